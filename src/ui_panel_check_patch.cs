@@ -2,11 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public enum e_progress_patch
-{
-    _e_skip,
-    _e_down,
-}
 public class ui_panel_check_patch : ui_panel_base
 {
     public // start of public variable

@@ -2,12 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 
-public enum e_progress_update
-{
-    _e_skip,
-    _e_update,
-}
-
 public class ui_panel_check_update : ui_panel_base
 {
     public bool _check_server_info = false;

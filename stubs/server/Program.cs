@@ -1,0 +1,201 @@
+// Game server stand-in: answers the game's HTTP requests on 127.0.0.1 from a state seeded at start.
+//
+// Usage: mono Server.exe PORT [--closed] [--min-version X] [--account ID]
+//   PORT             the port on 127.0.0.1
+//   --closed         seeds a CHK (maintenance) notice in its window, so the service reads closed
+//   --min-version X  the minimum bundle version (the current version is raised to it if lower)
+//   --account ID     the account whose last servers on_service_info_select returns (default guest)
+//
+// Paths (GET or POST; arguments from the query and from a JSON or form body):
+//   /service_info                 service info (the game's service-info URL)
+//   /on_service_info_select       server status and the account's last servers (acc_id)
+//   /terms/N  /notice/N  /store   plain text pages
+//   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+
+public class Program
+{
+	static service_state m_state;
+
+	public static int Main(string[] p_args)
+	{
+		int port;
+		if (p_args.Length < 1 || !int.TryParse(p_args[0], out port))
+		{
+			Console.Error.WriteLine("usage: Server.exe PORT [--closed] [--min-version X] [--account ID]");
+			return 2;
+		}
+		bool closed = false;
+		string min_version = null;
+		string account_id = null;
+		for (int i = 1; i < p_args.Length; ++i)
+		{
+			if ("--closed" == p_args[i])
+			{
+				closed = true;
+			}
+			else if ("--min-version" == p_args[i] && i + 1 < p_args.Length)
+			{
+				min_version = p_args[++i];
+			}
+			else if ("--account" == p_args[i] && i + 1 < p_args.Length)
+			{
+				account_id = p_args[++i];
+			}
+			else
+			{
+				Console.Error.WriteLine("unknown option: " + p_args[i]);
+				return 2;
+			}
+		}
+
+		m_state = new service_state(port, closed, min_version, account_id);
+
+		HttpListener listener = new HttpListener();
+		listener.Prefixes.Add(m_state.m_base_url + "/");
+		listener.Start();
+		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
+
+		while (true)
+		{
+			HttpListenerContext ctx = listener.GetContext();
+			try
+			{
+				handle(ctx);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e);
+				try
+				{
+					reply(ctx.Response, 500, "text/plain", e.Message);
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+	}
+
+	static void handle(HttpListenerContext p_ctx)
+	{
+		string path = p_ctx.Request.Url.AbsolutePath;
+		Dictionary<string, object> args = read_args(p_ctx.Request);
+		Console.WriteLine(p_ctx.Request.HttpMethod + " " + path + " " + json.write(args));
+
+		string type;
+		string body = dispatch(path, args, out type);
+		if (null == body)
+		{
+			reply(p_ctx.Response, 404, "text/plain", "Not Found: " + path);
+			return;
+		}
+		reply(p_ctx.Response, 200, type, body);
+	}
+
+	/// <summary>
+	/// The answer for a path, or null (404) when there is none.
+	/// </summary>
+	static string dispatch(string p_path, Dictionary<string, object> p_args, out string r_type)
+	{
+		r_type = "application/json; charset=utf-8";
+		if ("/service_info" == p_path)
+		{
+			return json.write(m_state.answer_service_info());
+		}
+		if ("/on_service_info_select" == p_path)
+		{
+			object acc_id;
+			p_args.TryGetValue("acc_id", out acc_id);
+			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
+		}
+
+		r_type = "text/plain; charset=utf-8";
+		if ("/store" == p_path)
+		{
+			return m_state.get_store_page();
+		}
+		if ("/patch" == p_path || "/patch/" == p_path)
+		{
+			return m_state.get_bundle_list();
+		}
+		if (p_path.StartsWith("/patch/"))
+		{
+			return m_state.get_bundle(p_path.Substring("/patch/".Length));
+		}
+		int idx;
+		if (p_path.StartsWith("/terms/") && int.TryParse(p_path.Substring("/terms/".Length), out idx))
+		{
+			return m_state.get_terms(idx);
+		}
+		if (p_path.StartsWith("/notice/") && int.TryParse(p_path.Substring("/notice/".Length), out idx))
+		{
+			return m_state.get_notice_page(idx);
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// The query's pairs, then the body's: a JSON object, or form pairs (a=1&amp;b=2).
+	/// </summary>
+	static Dictionary<string, object> read_args(HttpListenerRequest p_req)
+	{
+		Dictionary<string, object> args = new Dictionary<string, object>();
+		read_pairs(p_req.Url.Query.TrimStart('?'), args);
+		if (!p_req.HasEntityBody)
+		{
+			return args;
+		}
+		string body;
+		using (StreamReader reader = new StreamReader(p_req.InputStream, Encoding.UTF8))
+		{
+			body = reader.ReadToEnd().Trim();
+		}
+		if (body.StartsWith("{"))
+		{
+			foreach (KeyValuePair<string, object> pair in (Dictionary<string, object>)json.read(body))
+			{
+				args[pair.Key] = pair.Value;
+			}
+		}
+		else
+		{
+			read_pairs(body, args);
+		}
+		return args;
+	}
+
+	static void read_pairs(string p_text, Dictionary<string, object> r_args)
+	{
+		foreach (string pair in p_text.Split('&'))
+		{
+			if (string.Empty == pair)
+			{
+				continue;
+			}
+			int eq = pair.IndexOf('=');
+			string key = 0 <= eq ? pair.Substring(0, eq) : pair;
+			string value = 0 <= eq ? pair.Substring(eq + 1) : string.Empty;
+			r_args[unescape(key)] = unescape(value);
+		}
+	}
+
+	static string unescape(string p_str)
+	{
+		return Uri.UnescapeDataString(p_str.Replace('+', ' '));
+	}
+
+	static void reply(HttpListenerResponse p_res, int p_code, string p_type, string p_body)
+	{
+		byte[] data = Encoding.UTF8.GetBytes(p_body);
+		p_res.StatusCode = p_code;
+		p_res.ContentType = p_type;
+		p_res.ContentLength64 = data.Length;
+		p_res.OutputStream.Write(data, 0, data.Length);
+		p_res.OutputStream.Close();
+	}
+}
