@@ -1,7 +1,9 @@
 // The start: does Unity's part and no more. Builds the first scene, runs frames and reads the
 // player's commands from standard input (see README.md).
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -24,13 +26,64 @@ public static class host
 		return 0;
 	}
 
-	// The first scene: the managers' object, kept across scene loads.
+	// The first scene: the managers' object, kept across scene loads, then scene 0 (the UI root
+	// and the logo), which a restart loads again.
 	public static GameObject load_scene()
 	{
 		EngineLoop.reset();
 		GameObject _mgr = new GameObject("managers");
+		_mgr.SetActive(false);
 		_mgr.AddComponent<DontDestroyOnLoad>();
+		_mgr.AddComponent<mgr_resource>();
+		_mgr.AddComponent<table_resource>();
+		_mgr.AddComponent<table_string>();
+		_mgr.AddComponent<table_coding_string>();
+		mgr_gui _gui = _mgr.AddComponent<mgr_gui>();
+		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
+		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
+		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;
+		_mgr.AddComponent<mgr_loader>();
+		_mgr.AddComponent<mgr_reset>();
+		_mgr.AddComponent<mgr_prologue>();
+		_mgr.AddComponent<mgr_network>();
+		_mgr.AddComponent<mgr_wrap_native>();
+		_mgr.AddComponent<mgr_wrap_net>();
+		_mgr.AddComponent<mgr_quest>();
+		_mgr.AddComponent<mgr_obj>();
+		_mgr.AddComponent<mgr_input>();
+		_mgr.AddComponent<FenteRio.web>();
+		_mgr.SetActive(true);
+
+		EngineLoop.add_scene(build_title_scene);
+		Application.LoadLevel(0);
 		return _mgr;
+	}
+
+	static void build_title_scene()
+	{
+		mgr_gui _gui = mgr_gui.singleton;
+		_gui.m_ui_2d_anchor = anchors("ui_root");
+		_gui.m_ui_top_anchor = anchors("ui_top");
+		_gui.m_ui_3d_anchor = new GameObject("ui_3d");
+		_gui._ui_top_layer = new GameObject("top_layer");
+		_gui._ui_top_layer.transform.parent = _gui.m_ui_top_anchor[(int)e_ui_anchor._e_center].transform;
+		_gui._ui_top_layer.AddComponent<ui_panel_top_layer>();
+		GameObject _logo = new GameObject("panel_logo_title");
+		_logo.transform.parent = _gui.m_ui_2d_anchor[(int)e_ui_anchor._e_center].transform;
+		_logo.AddComponent<ui_panel_logo_title>();
+	}
+
+	static GameObject[] anchors(string p_root)
+	{
+		GameObject _root = new GameObject(p_root);
+		string[] _names = Enum.GetNames(typeof(e_ui_anchor));
+		GameObject[] _anchors = new GameObject[_names.Length];
+		for (int _i = 0; _i < _names.Length; ++_i)
+		{
+			_anchors[_i] = new GameObject("anchor" + _names[_i]);
+			_anchors[_i].transform.parent = _root.transform;
+		}
+		return _anchors;
 	}
 
 	public static void frames(int p_count)
@@ -48,38 +101,106 @@ public static class host
 		string _line;
 		while (!Application.quit_requested && (_line = p_in.ReadLine()) != null)
 		{
-			string[] _w = _line.Trim().Split(new char[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			string[] _w = _line.Trim().Split(new char[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
 			if (_w.Length == 0) continue;
-			switch (_w[0])
+			try
 			{
-			case "frames":
-				frames(_w.Length > 1 ? int.Parse(_w[1]) : 1);
-				break;
-			case "show":
-				p_out.Write(show());
-				break;
-			case "quit":
-				return;
-			default:
-				p_out.WriteLine("unknown command: " + _w[0]);
-				break;
+				if (!command(_w, p_out)) return;
+			}
+			catch (Exception _e)
+			{
+				p_out.WriteLine("error: " + _e.Message);
 			}
 		}
 	}
 
-	// Each active object at the root of the scene, with its active children indented.
+	static bool command(string[] p_w, TextWriter p_out)
+	{
+		switch (p_w[0])
+		{
+		case "frames":
+			frames(p_w.Length > 1 ? int.Parse(p_w[1]) : 1);
+			break;
+		case "show":
+			p_out.Write(show());
+			break;
+		case "click":
+			click(p_w[1], p_w[2], p_w.Length > 3 ? p_w[3] : null);
+			break;
+		case "type":
+			type(p_w[1], p_w[2], p_w.Length > 3 ? p_w[3] : string.Empty);
+			break;
+		case "key":
+			if (p_w[1] != "escape") throw new ArgumentException("unknown key " + p_w[1]);
+			Input.release_key(KeyCode.Escape);
+			frames(1);
+			break;
+		case "quit":
+			return false;
+		default:
+			p_out.WriteLine("unknown command: " + p_w[0]);
+			break;
+		}
+		return true;
+	}
+
+	// The newest active component of that type name, as the top of the screen.
+	public static Component find(string p_type)
+	{
+		Component _found = null;
+		foreach (GameObject _go in EngineLoop.all_objects())
+		{
+			if (!_go.activeInHierarchy) continue;
+			foreach (MonoBehaviour _c in _go.GetComponents<MonoBehaviour>())
+				if (_c.GetType().Name == p_type) _found = _c;
+		}
+		if (_found == null) throw new ArgumentException("no active " + p_type);
+		return _found;
+	}
+
+	// What a prefab's button does: calls the method on the component.
+	public static void click(string p_type, string p_method, string p_arg)
+	{
+		Component _c = find(p_type);
+		foreach (MethodInfo _m in _c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+		{
+			if (_m.Name != p_method || _m.GetParameters().Length != (p_arg == null ? 0 : 1)) continue;
+			object[] _args = p_arg == null ? null : new object[] { convert(p_arg, _m.GetParameters()[0].ParameterType) };
+			_m.Invoke(_c, _args);
+			return;
+		}
+		throw new ArgumentException("no method " + p_type + "." + p_method);
+	}
+
+	static object convert(string p_arg, Type p_type)
+	{
+		if (p_type.IsEnum) return Enum.Parse(p_type, p_arg);
+		return Convert.ChangeType(p_arg, p_type, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	// Text into the component's UIInput field.
+	public static void type(string p_type, string p_field, string p_text)
+	{
+		Component _c = find(p_type);
+		FieldInfo _f = _c.GetType().GetField(p_field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		((UIInput)_f.GetValue(_c)).value = p_text;
+	}
+
+	// Each active panel with the text of its active labels.
 	public static string show()
 	{
 		StringBuilder _sb = new StringBuilder();
 		foreach (GameObject _go in EngineLoop.all_objects())
-			if (_go.transform.parent == null && _go.activeInHierarchy) describe(_go.transform, 0, _sb);
+		{
+			if (!_go.activeInHierarchy) continue;
+			foreach (ui_panel_base _panel in _go.GetComponents<ui_panel_base>())
+			{
+				_sb.Append(_panel.GetType().Name);
+				foreach (UILabel _lbl in _go.GetComponentsInChildren<UILabel>())
+					if (_lbl.text.Length > 0) _sb.Append(" | ").Append(_lbl.text.Replace("\n", " "));
+				_sb.AppendLine();
+			}
+		}
 		return _sb.ToString();
-	}
-
-	static void describe(Transform p_tr, int p_depth, StringBuilder p_sb)
-	{
-		p_sb.Append(' ', p_depth * 2).AppendLine(p_tr.name);
-		foreach (Transform _c in p_tr)
-			if (_c.gameObject.activeInHierarchy) describe(_c, p_depth + 1, p_sb);
 	}
 }

@@ -146,7 +146,7 @@ public partial class mgr_gui : MonoBehaviour
         GameObject parents = m_ui_2d_anchor[(int)p_anchor];
 
         int path_idx = (int)p_type;
-        GameObject any = null;
+        GameObject any = create_ui(m_res_ui[path_idx], parents);
         if (any == null){ return null; }
 
         Transform trans = any.transform;
@@ -169,7 +169,7 @@ public partial class mgr_gui : MonoBehaviour
         GameObject parents = m_ui_3d_anchor;
 
         int path_idx = (int)p_type;
-        GameObject any = null;
+        GameObject any = create_ui(m_res_ui[path_idx], parents);
         if (any == null)
         {
             return null;
@@ -193,7 +193,7 @@ public partial class mgr_gui : MonoBehaviour
          GameObject parents = m_ui_top_anchor[(int)p_anchor];
  
          int path_idx = (int)p_type;
-         GameObject any = null;
+         GameObject any = create_ui(m_res_ui[path_idx], parents);
          if (any == null){ return null; }
  
          Transform trans = any.transform;
@@ -719,7 +719,7 @@ public partial class mgr_gui : MonoBehaviour
         // Server type 0 is compared as a raw int, not by enum name.
         if ((int)mgr_network.singleton._server_type == 0)
         {
-           _pl_connect_web.on_connect_gs();
+           _pl_connect_server.on_connect_gs();
         }
     }
     // connect 웹서버 접속 완료시 호출.

@@ -418,14 +418,10 @@ public partial class mgr_gui : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// With no fps label assigned, the frame ends here, so the Escape check below also only
-		// runs when the label is set.
-		if( null == _label_fps )
-			return;		
+		if( null != _label_fps )
+			_label_fps.gameObject.SetActive( _show_fps );
 
-		_label_fps.gameObject.SetActive( _show_fps );
-
-		if (_show_fps) {
+		if (_show_fps && null != _label_fps) {
 			// Frames are counted until at least _refreshTime seconds have gathered. The frame that
 			// closes the window computes the rate and is not itself counted.
 			if (_timeCounter < _refreshTime) {
@@ -462,16 +458,13 @@ public partial class mgr_gui : MonoBehaviour {
 		StopCoroutine ("disappear_topright_ui");
 	}
 	
-	/// <summary>
-	/// Restarts the same countdown that drives the bottom-right lobby panel.
-	/// </summary>
 	public void StartCo_BottomLeftUI(){
-		StopCoroutine ("disappear_bottomright_ui");
-		StartCoroutine ("disappear_bottomright_ui");
+		StopCoroutine ("disappear_bottomleft_ui");
+		StartCoroutine ("disappear_bottomleft_ui");
 	}
 	
 	public void StopCo_BottomLeftUI(){
-		StopCoroutine ("disappear_bottomright_ui");
+		StopCoroutine ("disappear_bottomleft_ui");
 	}
 
 	public void StartCo_LeftUI(){
@@ -505,6 +498,15 @@ public partial class mgr_gui : MonoBehaviour {
 		}
 	}
 	
+	IEnumerator disappear_bottomleft_ui() {
+		yield return new WaitForSeconds(10);
+		if(mgr_prologue.singleton.is_Tutorial()) yield return null;
+		if(_obj_ui_bottom_left != null && !mgr_prologue.singleton.is_Tutorial()) {
+			_obj_ui_bottom_left.GetComponent<ui_panel_lobby_bottom_left>().on_disappear();
+			yield return null;
+		}
+	}
+
 	IEnumerator disappear_bottomright_ui() {
 		yield return new WaitForSeconds(10);
 		if(mgr_prologue.singleton.is_Tutorial()) yield return null;

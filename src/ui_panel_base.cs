@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Holoville.HOTween;
 
 /*! @brief  GUI Panel의 base class. 내부적으로 유니크 식별자원인할 수 있는 type() 요구.
     코루틴은 start coroutine과 function호출을 묶어서 체크가 어려우므로 그냥 update에서 보자. */

@@ -10,7 +10,7 @@ public class HostTests
 		host.load_scene();
 		StringWriter _out = new StringWriter();
 		host.run(new StringReader("frames 3\nshow\nquit\nshow\n"), _out);
-		Assert.Equal("managers\n", _out.ToString().Replace("\r", ""));
+		Assert.Equal("ui_panel_logo_title\n", _out.ToString().Replace("\r", ""));
 		Assert.Equal(3, Time.frameCount);
 	}
 

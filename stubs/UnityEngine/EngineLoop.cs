@@ -19,6 +19,7 @@ namespace UnityEngine
 		{
 			s_objects.Clear();
 			s_destroys.Clear();
+			s_scenes.Clear();
 			Time.reset();
 			Input.reset();
 			Application.s_quit = false;
@@ -135,6 +136,20 @@ namespace UnityEngine
 				if (_b is MonoBehaviour) ((MonoBehaviour)_b).StopAllCoroutines();
 			}
 			p_c.m_destroyed = true;
+		}
+
+		static List<Action> s_scenes = new List<Action>();
+		internal static int s_level;
+
+		// The host names its scenes: each builds its objects when loaded.
+		public static void add_scene(Action p_build) { s_scenes.Add(p_build); }
+
+		public static void load_scene(int p_level)
+		{
+			unload_scene();
+			s_level = p_level;
+			Time.timeSinceLevelLoad = 0f;
+			s_scenes[p_level]();
 		}
 
 		// Unity's scene load: every root object not kept by DontDestroyOnLoad is destroyed.

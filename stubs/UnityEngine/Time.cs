@@ -82,6 +82,10 @@ namespace UnityEngine
 			s_quit = true;
 		}
 
+		public static int loadedLevel { get { return EngineLoop.s_level; } }
+
+		public static void LoadLevel(int p_level) { EngineLoop.load_scene(p_level); }
+
 		public static void OpenURL(string p_url)
 		{
 			s_last_url = p_url;

@@ -1,0 +1,3 @@
+public class check_popup_data
+{
+}

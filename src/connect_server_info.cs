@@ -1,0 +1,3 @@
+public class connect_server_info
+{
+}

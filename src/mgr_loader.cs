@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the game's scenes and data: the first-load flag, the event to run after a load, and the
+/// scene being shown.
+/// </summary>
+public class mgr_loader : MonoBehaviour
+{
+	public e_post_load_event m_e_post_evt;
+	public db_scene _db_scene;
+	public int m_next_scene = -1;
+
+	private bool _b_first_load = true;
+
+	private static mgr_loader m_singleton = null;
+
+	public static mgr_loader singleton
+	{
+		get
+		{
+			return m_singleton;
+		}
+	}
+
+	void Awake()
+	{
+		m_singleton = this;
+	}
+
+	/// <summary>
+	/// The tables that the screens before the table load show come with the program.
+	/// </summary>
+	void Start()
+	{
+		table_resource.singleton.load_data("table_resource");
+		table_string.singleton.load_data("table_string");
+		table_coding_string.singleton.load_data("table_coding_string");
+	}
+
+	public bool is_first_load()
+	{
+		return _b_first_load;
+	}
+
+	public void set_first_load_off()
+	{
+		_b_first_load = false;
+	}
+
+	/// <summary>
+	/// The next scene is loaded behind the load panel.
+	/// </summary>
+	public void request_next_scene(int p_scene)
+	{
+		m_next_scene = p_scene;
+		mgr_gui.singleton.request_load();
+	}
+
+	public void create_lobby_3d()
+	{
+		create_scene("lobby_3d");
+	}
+
+	public void create_square()
+	{
+		create_scene("square");
+	}
+
+	private void create_scene(string p_name)
+	{
+		if (null != _db_scene)
+		{
+			Destroy(_db_scene.gameObject);
+		}
+		GameObject _go = Instantiate(mgr_resource.singleton.Load("scene", "scene/" + p_name)) as GameObject;
+		_db_scene = _go.GetComponent<db_scene>();
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Restarts the game from its start scene. _b_rest tells the patch step that this start is a
+/// restart, so the download is skipped.
+/// </summary>
+public class mgr_reset : MonoBehaviour
+{
+	public bool _b_rest = false;
+
+	private static mgr_reset m_singleton = null;
+
+	public static mgr_reset singleton
+	{
+		get
+		{
+			return m_singleton;
+		}
+	}
+
+	void Awake()
+	{
+		m_singleton = this;
+	}
+
+	public void request_restart()
+	{
+		_b_rest = true;
+		Application.LoadLevel(0);
+	}
+}

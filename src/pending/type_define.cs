@@ -1,0 +1,6 @@
+// Declaration of the first-commit class in type_define.cs while that file is out of the build (README.md):
+// only what files in the build name. Deleted when type_define.cs comes in.
+public delegate void query_gacha_play_rep(object _resp);
+public delegate void query_ui(ui_panel_base p_ui);
+public delegate void query_empty();
+public delegate void query_request_panel_inner(mgr_gui.panel_stack_data p_panel_stack_data, bool p_back_to_current);

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// UI texts by ZENVOVIA.e_coding_string key (key name, text a row). A key with no row gives its
+/// own name, so a missing text shows where it belongs.
+/// </summary>
+public class table_coding_string : MonoBehaviour
+{
+	public Dictionary<ZENVOVIA.e_coding_string, string> _dic_info = new Dictionary<ZENVOVIA.e_coding_string, string>();
+
+	private static table_coding_string m_singleton = null;
+
+	public static table_coding_string singleton
+	{
+		get
+		{
+			return m_singleton;
+		}
+	}
+
+	public void Awake()
+	{
+		m_singleton = this;
+	}
+
+	public void load_data(string p_path)
+	{
+		_dic_info.Clear();
+		foreach (string[] _row in table_text.read_rows("game_data", p_path))
+		{
+			ZENVOVIA.e_coding_string _key = (ZENVOVIA.e_coding_string)Enum.Parse(typeof(ZENVOVIA.e_coding_string), _row[0]);
+			_dic_info[_key] = _row[1].Replace("\\n", "\n");
+		}
+	}
+
+	public string get_coding_string(ZENVOVIA.e_coding_string p_key)
+	{
+		string _str = null;
+		if (_dic_info.TryGetValue(p_key, out _str))
+		{
+			return _str;
+		}
+		return p_key.ToString();
+	}
+}

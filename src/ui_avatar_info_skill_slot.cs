@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ui_avatar_info_skill_slot : MonoBehaviour
+{
+}

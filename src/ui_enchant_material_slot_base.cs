@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ui_enchant_material_slot_base : MonoBehaviour
+{
+}

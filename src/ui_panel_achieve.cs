@@ -1,0 +1,3 @@
+public class ui_panel_achieve : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_achieve_reward : ui_panel_base
+{
+}

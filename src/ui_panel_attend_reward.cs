@@ -1,0 +1,3 @@
+public class ui_panel_attend_reward : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_block_ui : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_collection_attr : ui_panel_base
+{
+}

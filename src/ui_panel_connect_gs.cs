@@ -1,0 +1,3 @@
+public class ui_panel_connect_gs : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_connect_sns : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_eco_bar : ui_panel_base
+{
+}

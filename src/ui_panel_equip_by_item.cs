@@ -1,0 +1,3 @@
+public class ui_panel_equip_by_item : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_evol_collection : ui_panel_base
+{
+}

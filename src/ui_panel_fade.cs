@@ -1,0 +1,3 @@
+public class ui_panel_fade : ui_panel_base
+{
+}

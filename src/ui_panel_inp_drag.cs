@@ -1,0 +1,3 @@
+public class ui_panel_inp_drag : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_lobby_square : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_lobbyhero_info : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_minimap : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_multi_list : ui_panel_base
+{
+}

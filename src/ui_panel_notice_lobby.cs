@@ -1,0 +1,3 @@
+public class ui_panel_notice_lobby : ui_panel_base
+{
+}

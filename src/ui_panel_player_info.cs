@@ -1,0 +1,3 @@
+public class ui_panel_player_info : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_req_loading : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_set_equip : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_shop : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_shop_result : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_skill_slot : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_top_menu_base : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_tut_arrow : ui_panel_base
+{
+}

@@ -1,0 +1,3 @@
+public class ui_panel_tut_move_char : ui_panel_base
+{
+}

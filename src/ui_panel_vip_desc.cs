@@ -1,0 +1,3 @@
+public class ui_panel_vip_desc : ui_panel_base
+{
+}

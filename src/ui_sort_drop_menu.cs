@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ui_sort_drop_menu : MonoBehaviour
+{
+}

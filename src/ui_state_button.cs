@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ui_state_button : MonoBehaviour
+{
+}

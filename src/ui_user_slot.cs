@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ui_user_slot : MonoBehaviour
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ui_weapon_slot_base : MonoBehaviour
+{
+}

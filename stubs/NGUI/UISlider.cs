@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UISlider: a progress bar the player can drag; sliderValue is NGUI's older
+// name for value.
+public class UISlider : UIProgressBar
+{
+	public float sliderValue { get { return value; } set { this.value = value; } }
+}
