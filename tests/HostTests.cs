@@ -2,6 +2,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
+// The engine stand-in is one static world: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class HostTests
 {
 	[Fact]
