@@ -5,6 +5,8 @@ namespace FenteRio
 	public class web : UnityEngine.MonoBehaviour
 	{
 		public static web singleton;
+		public string _account_id = string.Empty;
+		public TrackedBundleVersion _player_setting_identification = new TrackedBundleVersion();
 
 		private void Awake()
 		{
@@ -12,6 +14,15 @@ namespace FenteRio
 		}
 
 		public void send_user_update_req()
+		{
+		}
+
+		public void on_service_status(service_info p_service_info)
+		{
+			mgr_gui.singleton._b_service_status_from_server = true;
+		}
+
+		public void on_server_status(service_info p_service_info)
 		{
 		}
 
