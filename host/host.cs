@@ -15,20 +15,23 @@ public static class host
 	{
 		Console.OutputEncoding = new UTF8Encoding(false);
 		string _prefs = "prefs.txt";
+		string _service_url = "http://127.0.0.1:8090/service_info";
 		for (int _i = 0; _i + 1 < p_args.Length; _i += 2)
 		{
 			if (p_args[_i] == "--prefs") _prefs = p_args[_i + 1];
+			if (p_args[_i] == "--service-url") _service_url = p_args[_i + 1];
 		}
 		PlayerPrefs.use_file(_prefs);
-		load_scene();
+		load_scene(_service_url);
 		run(Console.In, Console.Out);
 		PlayerPrefs.Save();
 		return 0;
 	}
 
-	// The first scene: the managers' object, kept across scene loads, then scene 0 (the UI root
-	// and the logo), which a restart loads again.
-	public static GameObject load_scene()
+	// The first scene: the managers' object, kept across scene loads, with the scene's settings
+	// (the service-info URL points at the server stand-in), then scene 0 (the UI root and the
+	// logo), which a restart loads again.
+	public static GameObject load_scene(string p_service_url)
 	{
 		EngineLoop.reset();
 		GameObject _mgr = new GameObject("managers");
@@ -38,6 +41,13 @@ public static class host
 		_mgr.AddComponent<table_resource>();
 		_mgr.AddComponent<table_string>();
 		_mgr.AddComponent<table_coding_string>();
+		_mgr.AddComponent<table_avatar_transcend>();
+		_mgr.AddComponent<table_trial_dungeon>();
+		_mgr.AddComponent<table_weapon>();
+		_mgr.AddComponent<table_weekly_dungeon>();
+		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
+		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
+		_service_info.m_serviceinfo_dev_url = p_service_url;
 		mgr_gui _gui = _mgr.AddComponent<mgr_gui>();
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
@@ -50,6 +60,7 @@ public static class host
 		_mgr.AddComponent<mgr_wrap_net>();
 		_mgr.AddComponent<mgr_quest>();
 		_mgr.AddComponent<mgr_obj>();
+		_mgr.AddComponent<mgr_sound>()._audio_bgm = _mgr.AddComponent<AudioSource>();
 		_mgr.AddComponent<mgr_input>();
 		_mgr.AddComponent<FenteRio.web>();
 		_mgr.SetActive(true);

@@ -187,4 +187,24 @@ public partial class mgr_gui : MonoBehaviour
 	{
 		request_quit_application();
 	}
+
+	public float get_screen_ratio()
+	{
+		return _screen_ratio;
+	}
+
+	public void request_terms_of_use()
+	{
+		GameObject any = create_ui_by_path("res_ui_base/panel/panel_termsofuse", e_ui_anchor._e_center);
+		any.GetComponent<ui_panel_termsofuse>().start_panel();
+	}
+
+	/// <summary>
+	/// The notices of the day, each in a web view.
+	/// </summary>
+	public void request_notice()
+	{
+		GameObject any = create_ui_by_path("res_ui_base/panel/panel_notice", e_ui_anchor._e_center);
+		any.GetComponent<ui_panel_notice>().start_panel();
+	}
 }

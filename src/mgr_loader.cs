@@ -10,6 +10,7 @@ public class mgr_loader : MonoBehaviour
 	public db_scene _db_scene;
 	public int m_next_scene = -1;
 
+	public bool _b_table_loaded = false;
 	private bool _b_first_load = true;
 
 	private static mgr_loader m_singleton = null;
@@ -35,6 +36,18 @@ public class mgr_loader : MonoBehaviour
 		table_resource.singleton.load_data("table_resource");
 		table_string.singleton.load_data("table_string");
 		table_coding_string.singleton.load_data("table_coding_string");
+	}
+
+	/// <summary>
+	/// The data tables, read once the patch is in.
+	/// </summary>
+	public void load_table_base()
+	{
+		table_avatar_transcend.singleton.load_data("table_avatar_transcend");
+		table_trial_dungeon.singleton.load_data("table_trial_dungeon");
+		table_weapon.singleton.load_data("table_weapon");
+		table_weekly_dungeon.singleton.load_data("table_weekly_dungeon");
+		_b_table_loaded = true;
 	}
 
 	public bool is_first_load()

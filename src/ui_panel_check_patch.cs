@@ -26,7 +26,7 @@ public class ui_panel_check_patch : ui_panel_base
 
     // 0.0 ~ 1.0
     public float _f_progress = 0.0f;
-    public e_progress_patch _progress = e_progress_patch._e_skip;
+    public e_progress_patch _progress = e_progress_patch._e_down; // the prefab's setting; a restart skips
     public string _url_info = "http://203.0.113.19/mobile/android_internal/patch_info.xml";
     public List<patch_info> _lst_patch_info = new List<patch_info>();
 

@@ -304,7 +304,7 @@ public class ui_panel_select_server : ui_panel_base
 
         set_text();
         
-        if (null != m_tw_end_pos)
+        if (null != m_tw_alpha)
         {
             m_tw_alpha.eventReceiver = null;
             m_tw_alpha.from = 0.0f;

@@ -72,13 +72,11 @@ public class ui_panel_termsofuse : ui_panel_base
         _init++;
     }
 
-    /// <summary>
-    /// Only sets the flags. Submission still needs _init to be at least 2.
-    /// </summary>
     public void on_submit_all()
     {
         _b_agree_1 = true;
         _b_agree_2 = true;
+        on_submit();
     }
 
     public void on_submit()

@@ -24,16 +24,16 @@ public class GuiTests
 	[Fact]
 	public void the_logo_hands_over_to_the_enter_game_panel()
 	{
-		host.load_scene();
+		host.load_scene(server_stand_in.service_url());
 		Assert.Equal("ui_panel_logo_title\n", run("frames 1\nshow\n"));
-		Assert.Equal("ui_panel_enter_game\n", run("frames 70\nshow\n"));
+		Assert.StartsWith("ui_panel_enter_game\n", run("frames 70\nshow\n"));
 		Assert.NotNull(mgr_gui.singleton._pl_enter_game);
 	}
 
 	[Fact]
 	public void a_popup_shows_its_text_and_its_ok_reaches_the_receiver()
 	{
-		host.load_scene();
+		host.load_scene(server_stand_in.service_url());
 		host.frames(1);
 		receiver_for_test _receiver = new GameObject("receiver").AddComponent<receiver_for_test>();
 		mgr_gui.singleton.show_msg(e_ui_msg_type._e_normal, "hello", e_ui_msg._e_ok, _receiver.gameObject, "on_yes", null);
@@ -46,7 +46,7 @@ public class GuiTests
 	[Fact]
 	public void the_back_key_asks_to_quit_and_ok_quits()
 	{
-		host.load_scene();
+		host.load_scene(server_stand_in.service_url());
 		Assert.Contains("ui_panel_msg | Do you want to quit the game?", run("frames 1\nkey escape\nframes 1\nshow\n"));
 		Assert.False(Application.quit_requested);
 		run("click ui_panel_msg on_ok\n");
@@ -56,7 +56,7 @@ public class GuiTests
 	[Fact]
 	public void a_popup_type_is_taken_until_the_first_is_removed_and_indexed_popups_reuse_ids()
 	{
-		host.load_scene();
+		host.load_scene(server_stand_in.service_url());
 		host.frames(1);
 		ui_panel_msg _first = mgr_gui.singleton.show_msg(e_ui_msg_type._e_notice, "one", e_ui_msg._e_ok, null, null, null);
 		Assert.NotNull(_first);
@@ -75,7 +75,7 @@ public class GuiTests
 	[Fact]
 	public void a_locked_cancel_keeps_the_popup_and_an_auto_popup_goes_after_its_time()
 	{
-		host.load_scene();
+		host.load_scene(server_stand_in.service_url());
 		host.frames(1);
 		ui_panel_msg _msg = mgr_gui.singleton.show_msg(e_ui_msg_type._e_notice, "update", e_ui_msg._e_yes_no, null, null, null);
 		_msg.set_lock_evt_hide(e_msg_event._e_cancel);
@@ -96,7 +96,7 @@ public class GuiTests
 	[Fact]
 	public void the_reset_screen_restarts_after_its_wait()
 	{
-		host.load_scene();
+		host.load_scene(server_stand_in.service_url());
 		host.frames(70);
 		new GameObject("panel_reset").AddComponent<ui_panel_reset>();
 		host.frames(80);

@@ -24,6 +24,10 @@ namespace FenteRio
 
 		public void on_server_status(service_info p_service_info)
 		{
+			if (null != mgr_gui.singleton._pl_enter_game)
+			{
+				mgr_gui.singleton._pl_enter_game.on_server_status();
+			}
 		}
 
 		public void game_exit()

@@ -61,6 +61,7 @@ namespace UnityEngine
 		public bool isDone { get { return m_task.IsCompleted; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+		public string data { get { return text; } }
 		public AssetBundle assetBundle { get { AssetBundle _b = new AssetBundle(); _b.name = url; return _b; } }
 
 		internal bool wait_done()

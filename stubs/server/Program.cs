@@ -4,7 +4,7 @@
 //   PORT             the port on 127.0.0.1
 //   --closed         seeds a CHK (maintenance) notice in its window, so the service reads closed
 //   --min-version X  the minimum bundle version (the current version is raised to it if lower)
-//   --account ID     the account whose last servers on_service_info_select returns (default guest)
+//   --account ID     the account whose last servers on_service_info_select returns (default: this machine's name, the device id the game sends before login)
 //
 // Paths (GET or POST; arguments from the query and from a JSON or form body):
 //   /service_info                 service info (the game's service-info URL)

@@ -44,7 +44,7 @@ public class service_state
 	public string m_name = "stand-in service";
 	public string m_ver_min = "1.0.0";
 	public string m_ver_cur = "1.0.0";
-	public string m_account_id = "guest";
+	public string m_account_id = Environment.MachineName.ToLowerInvariant();
 	public List<st_notice> m_notice_list = new List<st_notice>();
 	public List<st_gsg> m_gsg_list = new List<st_gsg>();
 	public List<st_last_server> m_last_server_list = new List<st_last_server>();
