@@ -24,6 +24,7 @@ public static class host
 		PlayerPrefs.use_file(_prefs);
 		load_scene(_service_url);
 		run(Console.In, Console.Out);
+		WWW.wait_all();
 		PlayerPrefs.Save();
 		return 0;
 	}
@@ -45,6 +46,7 @@ public static class host
 		_mgr.AddComponent<table_trial_dungeon>();
 		_mgr.AddComponent<table_weapon>();
 		_mgr.AddComponent<table_weekly_dungeon>();
+		_mgr.AddComponent<table_banned_word>();
 		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
 		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
 		_service_info.m_serviceinfo_dev_url = p_service_url;
@@ -63,6 +65,7 @@ public static class host
 		_mgr.AddComponent<mgr_sound>()._audio_bgm = _mgr.AddComponent<AudioSource>();
 		_mgr.AddComponent<mgr_input>();
 		_mgr.AddComponent<FenteRio.web>();
+		_mgr.AddComponent<mgr_charge>();
 		_mgr.SetActive(true);
 
 		EngineLoop.add_scene(build_title_scene);

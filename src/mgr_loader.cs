@@ -47,6 +47,7 @@ public class mgr_loader : MonoBehaviour
 		table_trial_dungeon.singleton.load_data("table_trial_dungeon");
 		table_weapon.singleton.load_data("table_weapon");
 		table_weekly_dungeon.singleton.load_data("table_weekly_dungeon");
+		table_banned_word.singleton.load_data("table_banned_word");
 		_b_table_loaded = true;
 	}
 

@@ -24,4 +24,12 @@ public class mgr_wrap_net : MonoBehaviour
 	{
 		FenteRio.web.singleton.send_user_update_req();
 	}
+
+	/// <summary>
+	/// A new account registers its nickname by logging in with it.
+	/// </summary>
+	public void send_nickname_register_req(string p_nick)
+	{
+		FenteRio.web.singleton.send_login_req(p_nick);
+	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The loading screen: the file being loaded and a progress bar; when it finishes it answers the
-/// caller's query.
+/// caller's query. The first load after login reads the player's state from the server and then
+/// opens the lobby.
 /// </summary>
 public class ui_panel_load : ui_panel_base
 {
@@ -29,6 +30,27 @@ public class ui_panel_load : ui_panel_base
 	{
 		mgr_gui.singleton._pl_load = this;
 		base.start();
+		if (load_type.first == _load_type)
+		{
+			mgr_gui.singleton.set_load_progress("user", 0f);
+			FenteRio.web.singleton.send_select_user_info_by_account_id_req(on_user_info);
+		}
+	}
+
+	/// <summary>
+	/// An error is shown by the web and the load stays.
+	/// </summary>
+	private void on_user_info(object[] p_parameters)
+	{
+		if (false == (bool)p_parameters[0])
+		{
+			return;
+		}
+		mgr_gui.singleton.set_load_progress("lobby", 1f);
+		mgr_gui.singleton.complete_enter_game();
+		mgr_loader.singleton.create_lobby_3d();
+		mgr_gui.singleton.request_main();
+		mgr_gui.singleton.complete_load(false);
 	}
 
 	public void set_load_file(string p_name)

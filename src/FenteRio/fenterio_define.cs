@@ -301,8 +301,8 @@ namespace FenteRio
 	public enum eServerURL
 	{
 		None = 0,
-		JongHoon_Internal = 1,
-		JeongUk_Internal = 2,
+		ObtaNo_Internal = 1,
+		ZenvaRa_Internal = 2,
 		Develop_External = 3,
 		QA_Test_Server = 4,
 		Japan_Test_Server = 5,

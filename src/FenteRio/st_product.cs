@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DSP.DProtocols;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 namespace FenteRio {

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace FenteRio
 {
 	/// <summary>
-	/// The device's id and the server's clock.
+	/// The device's id and the server's clock (unix seconds and local times).
 	/// </summary>
 	public static class util
 	{
@@ -21,6 +21,24 @@ namespace FenteRio
 		public static DateTime server_now()
 		{
 			return DateTime.Now + _server_time_gap;
+		}
+
+		public static uint server_unix_now_sec()
+		{
+			return (uint)server_now().ToUnixTimestamp();
+		}
+
+		public static DateTime unix_sec_to_date(uint p_unxs)
+		{
+			return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(p_unxs).ToLocalTime();
+		}
+
+		/// <summary>
+		/// Whole days from p_begin_unxs to p_unxs.
+		/// </summary>
+		public static uint get_days_from_begin_unxs(uint p_begin_unxs, uint p_unxs)
+		{
+			return p_unxs < p_begin_unxs ? 0 : (p_unxs - p_begin_unxs) / (24 * 60 * 60);
 		}
 	}
 

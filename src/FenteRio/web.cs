@@ -235,6 +235,7 @@ namespace FenteRio
 				case "/on_gacha_play":
 					{
 						packet_gacha_play.response _response32 = ((packet_gacha_play)_packet)._response;
+						on_gacha_play_rep(_response32);
 						break;
 					}
 				case "/on_avatar_levelup":
@@ -1033,8 +1034,9 @@ namespace FenteRio
 		}
 		private void request(packet _packet)
 		{
-			// Requests are dropped until login has set an account id. The check compares against
-			// the empty string only, so a null _aid is not caught here.
+			// Requests are dropped until the sign-in has set the account id (web._account_id is this
+			// same id). The check compares against the empty string only, so a null _aid is not
+			// caught here.
 			if (string.Empty == _user_info._aid)
 			{
 				Debug.Log("Login First !!!");
@@ -1131,11 +1133,12 @@ namespace FenteRio
 			_packet._pid = _pid;
 			_packet._data = _data;
 			string _str = _packet.write();
-			// SendAsync completes on a WebSocketSharp worker thread, so its callback only logs. A
-			// failed send is not reported back here, and nothing in this method ends the
-			// transaction opened just above.
+			// SendAsync completes on a WebSocketSharp worker thread: its callback ends the
+			// transaction opened just above (the tracker locks) and logs. A failed send is not
+			// reported back here.
 			_web_socket.SendAsync(_str, delegate (bool _b_complete)
 			{
+				m_ws_packet_tran.end_tran(_pid.ToString());
 				if (_b_complete)
 				{
 					Debug.Log("web_socket : send_async() complete : " + _str);

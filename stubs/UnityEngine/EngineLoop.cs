@@ -70,6 +70,12 @@ namespace UnityEngine
 				if (_b.m_started && _b.isActiveAndEnabled && !_b.m_destroyed) invoke(_b, p_message, null);
 		}
 
+		internal static void send_quit()
+		{
+			foreach (MonoBehaviour _b in live_behaviours())
+				if (_b.isActiveAndEnabled && !_b.m_destroyed) invoke(_b, "OnApplicationQuit", null);
+		}
+
 		static List<MonoBehaviour> live_behaviours()
 		{
 			List<MonoBehaviour> _lst = new List<MonoBehaviour>();

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's Time, Debug (to standard output) and Application (Quit ends
-// the host's loop; OpenURL is logged, there is no browser here).
+// Stand-in for the Unity engine's Time, Debug (to standard output) and Application (Quit sends
+// OnApplicationQuit and ends the host's loop; OpenURL is logged, there is no browser here).
 using System;
 
 namespace UnityEngine
@@ -76,10 +76,13 @@ namespace UnityEngine
 
 		public static bool quit_requested { get { return s_quit; } }
 
+		// Unity's quit: every live script gets OnApplicationQuit, once.
 		public static void Quit()
 		{
 			Console.WriteLine("Application.Quit");
+			if (s_quit) return;
 			s_quit = true;
+			EngineLoop.send_quit();
 		}
 
 		public static int loadedLevel { get { return EngineLoop.s_level; } }

@@ -19,10 +19,21 @@ namespace UnityEngine
 
 		public WWW(string p_url) : this(p_url, null) { }
 
+		static System.Collections.Generic.List<Task> s_tasks = new System.Collections.Generic.List<Task>();
+
 		public WWW(string p_url, byte[] p_post_data)
 		{
 			url = p_url;
 			m_task = Task.Run(() => fetch(p_post_data));
+			lock (s_tasks) { s_tasks.RemoveAll(_t => _t.IsCompleted); s_tasks.Add(m_task); }
+		}
+
+		// The host waits for the requests still out (a quit's logout) before the process ends.
+		public static void wait_all()
+		{
+			Task[] _tasks;
+			lock (s_tasks) { _tasks = s_tasks.ToArray(); s_tasks.Clear(); }
+			Task.WaitAll(_tasks, s_timeout_ms);
 		}
 
 		void fetch(byte[] p_post_data)

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+namespace FenteRio
+{
+	/// <summary>
+	/// /on_avatar_sell: Sells avatars.
+	/// </summary>
+	public class packet_avatar_sell : packet
+	{
+		public class request
+		{
+			public List<ulong> _avatar_ids = new List<ulong>();
+		}
+
+		public class response : packet_response
+		{
+		}
+
+		public request _request = new request();
+		public response _response = new response();
+
+		public packet_avatar_sell() : base("/on_avatar_sell")
+		{
+		}
+
+		protected override object get_request()
+		{
+			return _request;
+		}
+
+		protected override IPacket get_response()
+		{
+			return _response;
+		}
+	}
+}

@@ -1,0 +1,34 @@
+namespace FenteRio
+{
+	/// <summary>
+	/// /on_buddy_summon_apply: Takes the called friend's help.
+	/// </summary>
+	public class packet_buddy_summon_apply : packet
+	{
+		public class request
+		{
+			public string _target_acc_id = string.Empty;
+		}
+
+		public class response : packet_response
+		{
+		}
+
+		public request _request = new request();
+		public response _response = new response();
+
+		public packet_buddy_summon_apply() : base("/on_buddy_summon_apply")
+		{
+		}
+
+		protected override object get_request()
+		{
+			return _request;
+		}
+
+		protected override IPacket get_response()
+		{
+			return _response;
+		}
+	}
+}

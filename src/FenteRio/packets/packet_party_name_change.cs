@@ -1,0 +1,35 @@
+namespace FenteRio
+{
+	/// <summary>
+	/// /on_party_name_change: Renames a team.
+	/// </summary>
+	public class packet_party_name_change : packet
+	{
+		public class request
+		{
+			public uint _team;
+			public string _name = string.Empty;
+		}
+
+		public class response : packet_response
+		{
+		}
+
+		public request _request = new request();
+		public response _response = new response();
+
+		public packet_party_name_change() : base("/on_party_name_change")
+		{
+		}
+
+		protected override object get_request()
+		{
+			return _request;
+		}
+
+		protected override IPacket get_response()
+		{
+			return _response;
+		}
+	}
+}

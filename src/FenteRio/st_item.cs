@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace FenteRio
+{
+	/// <summary>
+	/// An item the player owns.
+	/// </summary>
+	public class st_item : IPacket
+	{
+		public ulong _id;
+		public uint _index;
+		public uint _count;
+
+		public void read(Dictionary<string, object> p_dic)
+		{
+			_id = (ulong)json_dic_parse.parse_int64("id", p_dic);
+			_index = json_dic_parse.parse_uint("index", p_dic);
+			_count = json_dic_parse.parse_uint("count", p_dic);
+		}
+	}
+}
