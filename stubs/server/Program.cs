@@ -11,6 +11,7 @@
 //   /on_service_info_select       server status and the account's last servers (acc_id)
 //   /terms/N  /notice/N  /store   plain text pages
 //   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
+//   /on_login ...                 the game's pids (game_state.cs); the chat WebSocket /access
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +21,7 @@ using System.Text;
 public class Program
 {
 	static service_state m_state;
+	static game_state m_game_state;
 
 	public static int Main(string[] p_args)
 	{
@@ -54,6 +56,7 @@ public class Program
 		}
 
 		m_state = new service_state(port, closed, min_version, account_id);
+		m_game_state = new game_state();
 
 		HttpListener listener = new HttpListener();
 		listener.Prefixes.Add(m_state.m_base_url + "/");
@@ -112,6 +115,11 @@ public class Program
 			object acc_id;
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
+		}
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args);
+		if (null != game_answer)
+		{
+			return json.write(game_answer);
 		}
 
 		r_type = "text/plain; charset=utf-8";
