@@ -25,11 +25,16 @@ public class WebTests
 		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\nclick ui_panel_select_server on_select_pre_server\nframes 40\n");
 	}
 
-	// Signed in as a new account named Hero, in the lobby.
-	static void to_lobby(string p_options)
+	// Signed in, in the lobby: the first time the account registers the nickname Hero.
+	static void to_lobby()
 	{
-		to_start_button(p_options);
-		run("click ui_panel_enter_game on_connect_sns\nframes 40\ntype ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\n");
+		to_start_button("--account lobby_test");
+		run("click ui_panel_enter_game on_connect_sns\nframes 40\n");
+		if (null != mgr_gui.singleton._pl_nickname)
+		{
+			run("type ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\n");
+		}
+		run("frames 60\n");
 	}
 
 	static bool wait_until(Func<bool> p_done)
@@ -99,7 +104,7 @@ public class WebTests
 	[Fact]
 	public void a_coin_recharges_on_its_schedule()
 	{
-		to_lobby("--account coin_test");
+		to_lobby();
 		// The frames' clock runs ahead of the server's: the charge is timed from a fresh reply.
 		web.singleton.send_user_update_req();
 		host.frames(3);
@@ -116,7 +121,7 @@ public class WebTests
 	[Fact]
 	public void a_chat_message_makes_the_round_trip()
 	{
-		to_lobby("--account chat_test");
+		to_lobby();
 		web.singleton.send_chat_channel_guide_req(null);
 		Assert.True(wait_until(() => "#lobby" == web.singleton._chat_channel));
 		web.singleton.send_normal_chat("hello");
@@ -132,7 +137,7 @@ public class WebTests
 	[Fact]
 	public void quitting_sends_logout()
 	{
-		to_lobby("--account quit_test");
+		to_lobby();
 		string _token = web.singleton.get_token();
 		Assert.NotEqual(string.Empty, _token);
 		run("key escape\nclick ui_panel_msg on_ok\n");

@@ -25,7 +25,9 @@ public static class server_stand_in
 		_info.UseShellExecute = false;
 		_info.RedirectStandardOutput = true;
 		Process _server = Process.Start(_info);
-		AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!_server.HasExited) _server.Kill(); };
+		EventHandler _stop = (s, e) => { if (!_server.HasExited) _server.Kill(); };
+		AppDomain.CurrentDomain.ProcessExit += _stop;
+		AppDomain.CurrentDomain.DomainUnload += _stop;
 		string _line;
 		while ((_line = _server.StandardOutput.ReadLine()) != null && !_line.Contains("listening")) { }
 		System.Threading.Thread _drain = new System.Threading.Thread(() => { while (_server.StandardOutput.ReadLine() != null) { } });
