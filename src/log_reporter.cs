@@ -9,4 +9,12 @@ public static class log_reporter
 	{
 		Debug.LogError(p_msg);
 	}
+
+	/// <summary>
+	/// Logs p_msg indented p_depth steps under the line it belongs to (a reply under its request).
+	/// </summary>
+	public static void ReportLog_CurrentDepth(int p_depth, string p_msg)
+	{
+		Debug.Log(new string('\t', p_depth) + p_msg);
+	}
 }

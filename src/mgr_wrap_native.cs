@@ -7,6 +7,8 @@ public class mgr_wrap_native : MonoBehaviour
 {
 	public query_empty _qy_web_start;
 	public query_empty _qy_web_close;
+	public community_login _login;
+	public community_fri_list _fri_list;
 
 	private static mgr_wrap_native m_singleton = null;
 
@@ -21,6 +23,23 @@ public class mgr_wrap_native : MonoBehaviour
 	void Awake()
 	{
 		m_singleton = this;
+	}
+
+	/// <summary>
+	/// The native side's message (comma-separated, field 0 its event): the record its event names,
+	/// applied and kept; null for an unknown event.
+	/// </summary>
+	public community_msg on_community_msg(string p_msg)
+	{
+		community_msg _msg = null;
+		switch (p_msg.Split(',')[0])
+		{
+			case "login":		_msg = _login = new community_login();			break;
+			case "friend_list":	_msg = _fri_list = new community_fri_list();	break;
+		}
+		if (null != _msg)
+			_msg.apply_data(p_msg);
+		return _msg;
 	}
 
 	/// <summary>

@@ -2,7 +2,6 @@ using Lidgren.Network;
 using System.Net;
 using System.IO.Compression;
 using System.Security;
-using epp_mobile;
 
 /// <summary>
 /// Holds the connection, connect address and state for one remote player.

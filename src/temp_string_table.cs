@@ -157,10 +157,10 @@ public class temp_string_table : MonoBehaviour
 		/// ZENVOVIA.e_weapon; inserting or reordering an entry shifts every later label. Index 0 holds
 		/// "NONE" for the zero value.
 		/// </summary>
-		private static string[] _z_string_to_weapon_type			= { "NONE", "칼과 방패", "한손검", "쌍검", "양손검", "해머", "듀얼건", "라이플", "활", "런처", "지팡이", "글러브", "완드" };
+		private static string[] _z_string_to_weapon_type			= { "NONE", "칼과 방패", "한손검", "쌍검", "양손검", "해머", "너클", "듀얼건", "라이플", "활", "런처", "지팡이", "글러브", "완드" };
 		/// <summary>
 		/// Casts the enum straight to an index with no range check, so a value below zero or at or
-		/// above the array length (13) throws IndexOutOfRangeException rather than returning a
+		/// above the array length (14) throws IndexOutOfRangeException rather than returning a
 		/// fallback.
 		/// </summary>
 		public static string get_weapon_type_string(ZENVOVIA.e_weapon p_weapon_type)

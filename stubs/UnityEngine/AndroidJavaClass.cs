@@ -1,16 +1,19 @@
 // Stand-in for the Unity engine's AndroidJavaObject and AndroidJavaClass (Java objects and classes
-// reached through JNI). There is no Android here: each call is logged and does nothing.
+// reached through JNI). There is no Android here: each call is logged (the last one kept in
+// s_last_call) and does nothing.
 namespace UnityEngine
 {
 	public class AndroidJavaObject
 	{
+		public static string s_last_call;
 		protected string m_class_name;
 
 		protected AndroidJavaObject() { }
 
 		public void Call(string p_method, params object[] p_args)
 		{
-			Debug.Log("AndroidJava " + m_class_name + "." + p_method + ": no Android here, not called");
+			s_last_call = m_class_name + "." + p_method;
+			Debug.Log("AndroidJava " + s_last_call + ": no Android here, not called");
 		}
 	}
 
