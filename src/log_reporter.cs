@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reports problems found at run time to the log, and logs the request trail indented by depth.
+/// Reports problems found at run time to the log.
 /// </summary>
 public static class log_reporter
 {
@@ -10,8 +10,11 @@ public static class log_reporter
 		Debug.LogError(p_msg);
 	}
 
+	/// <summary>
+	/// Logs p_msg indented p_depth steps under the line it belongs to (a reply under its request).
+	/// </summary>
 	public static void ReportLog_CurrentDepth(int p_depth, string p_msg)
 	{
-		Debug.Log(new string(' ', p_depth * 2) + p_msg);
+		Debug.Log(new string('\t', p_depth) + p_msg);
 	}
 }
