@@ -56,11 +56,11 @@ public class Program
 		}
 
 		m_state = new service_state(port, closed, min_version, account_id);
-		m_game_state = new game_state();
 
 		HttpListener listener = new HttpListener();
 		listener.Prefixes.Add(m_state.m_base_url + "/");
 		listener.Start();
+		m_game_state = new game_state();
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
