@@ -47,6 +47,8 @@ public static class host
 		_mgr.AddComponent<table_weapon>();
 		_mgr.AddComponent<table_weekly_dungeon>();
 		_mgr.AddComponent<table_banned_word>();
+		_mgr.AddComponent<table_item>();
+		_mgr.AddComponent<table_common>();
 		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
 		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
 		_service_info.m_serviceinfo_dev_url = p_service_url;

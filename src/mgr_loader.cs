@@ -8,6 +8,7 @@ public class mgr_loader : MonoBehaviour
 {
 	public e_post_load_event m_e_post_evt;
 	public db_scene _db_scene;
+	public dh_camera _dh_cam;
 	public int m_next_scene = -1;
 
 	public bool _b_table_loaded = false;
@@ -48,6 +49,8 @@ public class mgr_loader : MonoBehaviour
 		table_weapon.singleton.load_data("table_weapon");
 		table_weekly_dungeon.singleton.load_data("table_weekly_dungeon");
 		table_banned_word.singleton.load_data("table_banned_word");
+		table_item.singleton.load_data("table_item");
+		table_common.singleton.load_data("table_common");
 		_b_table_loaded = true;
 	}
 

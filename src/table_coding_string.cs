@@ -44,4 +44,12 @@ public class table_coding_string : MonoBehaviour
 		}
 		return p_key.ToString();
 	}
+
+	/// <summary>
+	/// An item grade's name: GRADE_01 to GRADE_06 run in grade order.
+	/// </summary>
+	public string get_str_item_grade(int p_grade)
+	{
+		return get_coding_string(ZENVOVIA.e_coding_string.GRADE_01 + (p_grade - 1));
+	}
 }

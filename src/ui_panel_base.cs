@@ -50,6 +50,11 @@ public class ui_panel_base : MonoBehaviour
 
 	}
 
+	public virtual void set_active(bool p_active)
+	{
+		gameObject.SetActive(p_active);
+	}
+
 	/// <summary>
 	/// A coroutine stopped by disabling is restarted fresh on re-enable. A finish requested
 	/// meanwhile is then still handled.

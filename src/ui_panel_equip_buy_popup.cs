@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FenteRio;
-using PROTOCOL.GAME_RES.SHOP;
-using PROTOCOL;
 
 /// <summary>
 /// Buy popup for one point-shop product. InitScene must run first, because the text, stat and buy
@@ -240,7 +238,7 @@ public class ui_panel_equip_buy_popup: ui_panel_base
         _if_pt_shop = p_info_shop;
         // The product id is looked up as an item id. If no item matches, the popup is left
         // unfilled.
-        if_item = FenteRio.table_item.singleton.find_item((int)_if_pt_shop.info_product_id);
+        if_item = table_item.singleton.find_item((int)_if_pt_shop.info_product_id);
         if( null == if_item )
         {
             Debug.Log("item reuslt null");

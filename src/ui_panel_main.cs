@@ -15,6 +15,7 @@ public class ui_panel_main : ui_panel_base
 	public override void start()
 	{
 		mgr_gui.singleton._pl_main = this;
+		mgr_gui.singleton._lst_lobby_main.Add(this);
 		base.start();
 	}
 
@@ -35,6 +36,7 @@ public class ui_panel_main : ui_panel_base
 		{
 			mgr_gui.singleton._pl_main = null;
 		}
+		mgr_gui.singleton._lst_lobby_main.Remove(this);
 		base.finish();
 	}
 }

@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using FenteRio;
-using DATA_TABLE;
-using PROTOCOL.GAME_RES.SHOP;
 using CodeStage.AntiCheat.ObscuredTypes;
-using PROTOCOL;
 
 /// <summary>
 /// Shop panel with two tabs. The normal tab lists the user's server-supplied goods and refreshes on
@@ -140,20 +137,21 @@ public class ui_panel_shop_etc : ui_panel_base
         // The countdown runs only in network mode, not in single mode.
         if (!mgr_network.singleton._b_single)
         {
+            StopCoroutine("RefreshData");
             StartCoroutine("RefreshData");
         }
     }
 
     public void set_text()
     {
-        _lbl_title.text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.SHOP);
+        _lbl_title.text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.SHOP);
 
-        textList[0].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL);
-        textList[1].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_ETC);
-        textList[2].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL_TEXT);
-        textList[3].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL_GACHA_TEXT);
-        textList[4].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.LEFT_REFRESH_TIME);
-        textList[5].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.REFRESH);
+        textList[0].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL);
+        textList[1].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_ETC);
+        textList[2].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL_TEXT);
+        textList[3].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL_GACHA_TEXT);
+        textList[4].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.LEFT_REFRESH_TIME);
+        textList[5].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.REFRESH);
     }
     private void InitScene(GameObject pf_scr)
     {
@@ -289,10 +287,10 @@ public class ui_panel_shop_etc : ui_panel_base
         ulong balance = FenteRio.web.singleton._user_info.getbalance(cost_type);
 
 
-        // A short balance ends the draw here, with only a log line and no message to the player.
+        // A short balance ends the draw here with a message to the player.
         if (cost > balance)
         {
-            Debug.Log("no enough money!!!!");
+            mgr_gui.singleton.show_msg(e_ui_msg_type._e_normal, table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.WARNING_MESSAGE_SHORTAGE_MONEY), e_ui_msg._e_ok, null, null, null);
             return;
         }
 
@@ -314,7 +312,7 @@ public class ui_panel_shop_etc : ui_panel_base
         {
             return;
         }
-        textList[2].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL_TEXT);
+        textList[2].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_NORMAL_TEXT);
 
         view_normal_layout(true);
 
@@ -337,7 +335,7 @@ public class ui_panel_shop_etc : ui_panel_base
     {
         if (CurShoptype == e_shop_etc_type.e_func_shop)
             return;
-        textList[2].text = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_ETC_TEXT);
+        textList[2].text = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.GOODS_ETC_TEXT);
 
         view_normal_layout(false);
         DrawFuncShop();
@@ -373,6 +371,7 @@ public class ui_panel_shop_etc : ui_panel_base
 
         if (!mgr_network.singleton._b_single)
         {
+            StopCoroutine("RefreshData");
             StartCoroutine("RefreshData");
         }
     }
@@ -402,13 +401,13 @@ public class ui_panel_shop_etc : ui_panel_base
         // When checkfresh_itemshop reports false, only a message is shown and no request is sent.
         if (!FenteRio.web.singleton._user_info.checkfresh_itemshop())
         {
-            refreshTxt = FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.ERROR_MSG_REFRESH_OVER);//ERROR_MSG_REFRESH_OVER :갱신 완료
+            refreshTxt = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.ERROR_MSG_REFRESH_OVER);//ERROR_MSG_REFRESH_OVER :갱신 완료
             mgr_gui.singleton.show_msg(e_ui_msg_type._e_normal, refreshTxt, e_ui_msg._e_ok, null, null, null);
             return;
         }
         // The fee shown is the reset-cost constant cast to int. On OK, the message box calls
         // "send_refreshtime" by name on this object, so the method name must stay.
-        refreshTxt = string.Format(FenteRio.table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.NEW_SUPPLY_TEXT), (int)table_common.singleton.get_constant(FenteRio.ZENVOVIA.e_constant.CONSTANT_POINT_SHOP_RESET_COST));
+        refreshTxt = string.Format(table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.NEW_SUPPLY_TEXT), (int)table_common.singleton.get_constant(ZENVOVIA.e_constant.CONSTANT_POINT_SHOP_RESET_COST));
         mgr_gui.singleton.show_msg(e_ui_msg_type._e_notice, refreshTxt,
         e_ui_msg._e_ok_cancel, this.gameObject, "send_refreshtime", null);
     }

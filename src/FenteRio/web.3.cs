@@ -74,6 +74,11 @@ namespace FenteRio
 			request(_packet, null);
 		}
 
+		public void send_shop_info_select_req(on_req__callback p_callback)
+		{
+			request(new packet_shop_info_select(), p_callback);
+		}
+
 		public void request_shop_act(bool p_b_special, int p_shop_idx, on_req__callback p_callback)
 		{
 			packet_shop_act _packet = new packet_shop_act();
@@ -310,7 +315,8 @@ namespace FenteRio
 		}
 
 		/// <summary>
-		/// The draw goes to the quest reward waiting for it, then to the caller.
+		/// The draw goes to the quest reward waiting for it, else to the result panel (the shop shows
+		/// the balance left), then to the caller.
 		/// </summary>
 		private void on_gacha_play_rep(packet_gacha_play.response p_resp)
 		{
@@ -318,6 +324,14 @@ namespace FenteRio
 			if (null != mgr_gui.singleton._query_qt_reward)
 			{
 				mgr_gui.singleton._query_qt_reward(p_resp);
+			}
+			else
+			{
+				mgr_gui.singleton.request_gacha_result(p_resp);
+			}
+			if (null != mgr_gui.singleton._pl_shop_etc)
+			{
+				mgr_gui.singleton._pl_shop_etc._top_menu.restart();
 			}
 			answer("/on_gacha_play", true, p_resp);
 		}
@@ -358,8 +372,15 @@ namespace FenteRio
 			apply_rep("/on_shop_info_select", p_resp);
 		}
 
+		/// <summary>
+		/// A special purchase's new count and time count against its offer.
+		/// </summary>
 		private void on_shop_act_rep(packet_shop_act.response p_resp)
 		{
+			if (null != p_resp._st_special_purchase)
+			{
+				__user_info._shop_info.update_st_special_purchase(p_resp._st_special_purchase);
+			}
 			apply_rep("/on_shop_act", p_resp);
 		}
 
@@ -473,11 +494,24 @@ namespace FenteRio
 			apply_rep("/on_buddy_honor_gift", p_resp);
 		}
 
+		/// <summary>
+		/// The open shop shows the new goods unless its etc goods are up, and the balance a paid
+		/// refresh left.
+		/// </summary>
 		private void on_point_shop_pd_list_rep(packet_point_shop_pd_list.response p_resp)
 		{
 			__user_info._st_item_shop_list = p_resp._st_product_list;
 			__user_info._next_item_shop_refreshtime = p_resp._next_refresh_time;
 			apply_rep("/on_point_shop_pd_list", p_resp);
+			ui_panel_shop_etc _pl_shop_etc = mgr_gui.singleton._pl_shop_etc;
+			if (null != _pl_shop_etc)
+			{
+				_pl_shop_etc._top_menu.restart();
+				if (e_shop_etc_type.e_func_shop != _pl_shop_etc.CurShoptype)
+				{
+					_pl_shop_etc.DrawNormalShop();
+				}
+			}
 		}
 
 		private void on_point_shop_buy_rep(packet_point_shop_buy.response p_resp)
@@ -488,6 +522,15 @@ namespace FenteRio
 				_st_product._purchase_count = p_resp._st_product._purchase_count;
 			}
 			apply_rep("/on_point_shop_buy", p_resp);
+			ui_panel_shop_etc _pl_shop_etc = mgr_gui.singleton._pl_shop_etc;
+			if (null != _pl_shop_etc)
+			{
+				_pl_shop_etc._top_menu.restart();
+				if (e_shop_etc_type.e_normal_shop == _pl_shop_etc.CurShoptype)
+				{
+					_pl_shop_etc.DrawNormalShop();
+				}
+			}
 		}
 
 		private void on_lobby_refresh_rep(packet_lobby_refresh.response p_resp)

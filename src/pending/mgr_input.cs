@@ -24,4 +24,15 @@ public class mgr_input : MonoBehaviour
 	{
 		_orbit = p_orbit;
 	}
+
+	public bool get_touch_screen_position(out Vector3 p_position_in_screen_space)
+	{
+		p_position_in_screen_space = Vector3.zero;
+		if (0 == Input.touchCount)
+		{
+			return false;
+		}
+		p_position_in_screen_space = Input.GetTouch(0).position;
+		return true;
+	}
 }
