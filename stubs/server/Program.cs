@@ -12,6 +12,7 @@
 //   /terms/N  /notice/N  /store   plain text pages
 //   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
 //   /on_login ...                 the game's pids (game_state.cs); the chat WebSocket /access
+//   /on_point_shop_pd_list ...    the shop's pids (shop_state.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +23,7 @@ public class Program
 {
 	static service_state m_state;
 	static game_state m_game_state;
+	static shop_state m_shop_state;
 
 	public static int Main(string[] p_args)
 	{
@@ -61,6 +63,7 @@ public class Program
 		listener.Prefixes.Add(m_state.m_base_url + "/");
 		listener.Start();
 		m_game_state = new game_state();
+		m_shop_state = new shop_state(m_game_state);
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
@@ -116,7 +119,7 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_shop_state.answer(p_path, p_args);
 		if (null != game_answer)
 		{
 			return json.write(game_answer);

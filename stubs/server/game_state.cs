@@ -180,14 +180,14 @@ public class game_state
 		return null;
 	}
 
-	static Dictionary<string, object> reply()
+	public static Dictionary<string, object> reply()
 	{
 		Dictionary<string, object> result = new Dictionary<string, object>();
 		result["server_time"] = service_state.now_unxs();
 		return result;
 	}
 
-	static Dictionary<string, object> error(string p_code, string p_msg)
+	public static Dictionary<string, object> error(string p_code, string p_msg)
 	{
 		Dictionary<string, object> err = new Dictionary<string, object>();
 		err["code"] = p_code;
