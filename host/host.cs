@@ -47,6 +47,17 @@ public static class host
 		_mgr.AddComponent<table_weapon>();
 		_mgr.AddComponent<table_weekly_dungeon>();
 		_mgr.AddComponent<table_banned_word>();
+		_mgr.AddComponent<table_scene>();
+		_mgr.AddComponent<table_quest>();
+		_mgr.AddComponent<table_episode>();
+		_mgr.AddComponent<table_local_map>();
+		_mgr.AddComponent<table_enemy>();
+		_mgr.AddComponent<table_reward>();
+		_mgr.AddComponent<table_gachapon>();
+		_mgr.AddComponent<table_avatar>();
+		_mgr.AddComponent<table_item>();
+		_mgr.AddComponent<table_consume_item>();
+		_mgr.AddComponent<table_common>();
 		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
 		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
 		_service_info.m_serviceinfo_dev_url = p_service_url;
@@ -54,6 +65,7 @@ public static class host
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;
+		wire_prefabs(_gui);
 		_mgr.AddComponent<mgr_loader>();
 		_mgr.AddComponent<mgr_reset>();
 		_mgr.AddComponent<mgr_prologue>();
@@ -66,11 +78,43 @@ public static class host
 		_mgr.AddComponent<mgr_input>();
 		_mgr.AddComponent<FenteRio.web>();
 		_mgr.AddComponent<mgr_charge>();
+		_mgr.AddComponent<mgr_dungeon_map>();
 		_mgr.SetActive(true);
 
 		EngineLoop.add_scene(build_title_scene);
 		Application.LoadLevel(0);
 		return _mgr;
+	}
+
+	// The wiring a placeholder prefab can't have (the project's own components, arrays), as the
+	// scene and the prefabs hold it: mgr_gui's common buttons, and the difficulty picker's three
+	// slots with its button.
+	static void wire_prefabs(mgr_gui p_gui)
+	{
+		p_gui._prefab_ui_button = prefab<ui_button>("res_ui_base/common/ui_button");
+		p_gui._prefab_ui_button_back = prefab<ui_button>("res_ui_base/common/ui_button_back");
+		string _path = "res_ui_base/panel/panel_training_area_select_difficulty";
+		ui_panel_training_area_select_difficulty _picker = prefab<ui_panel_training_area_select_difficulty>(_path);
+		if (null != _picker._prefab__ui_training_area_difficulty_button) return;
+		_picker._prefab__ui_training_area_difficulty_button = prefab<ui_training_area_difficulty_button>(_path + "/difficulty_button");
+		_picker._transforminfo__difficulty_button = new UIWidget[3];
+		for (int _i = 0; _i < 3; ++_i)
+		{
+			_picker._transforminfo__difficulty_button[_i] = prefab<UIWidget>(_path + "/slot_" + _i);
+			_picker._transforminfo__difficulty_button[_i].transform.parent = _picker.transform;
+		}
+		UISprite[] _icons = _picker._prefab__ui_training_area_difficulty_button._sprite_list;
+		for (int _i = 0; _i < _icons.Length; ++_i)
+		{
+			_icons[_i] = prefab<UISprite>(_path + "/difficulty_button/icon_" + _i);
+			_icons[_i].spriteName = "icon_difficulty_" + (_i + 1);
+			_icons[_i].transform.parent = _picker._prefab__ui_training_area_difficulty_button.transform;
+		}
+	}
+
+	static T prefab<T>(string p_path) where T : Component
+	{
+		return Resources.placeholder(p_path).GetComponent<T>();
 	}
 
 	static void build_title_scene()

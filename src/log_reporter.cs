@@ -11,6 +11,14 @@ public static class log_reporter
 	}
 
 	/// <summary>
+	/// A case the game does not handle yet.
+	/// </summary>
+	public static void ReportNotImplemented(string p_msg)
+	{
+		Debug.LogWarning("not implemented : " + p_msg);
+	}
+
+	/// <summary>
 	/// Logs p_msg indented p_depth steps under the line it belongs to (a reply under its request).
 	/// </summary>
 	public static void ReportLog_CurrentDepth(int p_depth, string p_msg)

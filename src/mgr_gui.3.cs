@@ -17,6 +17,8 @@ public partial class mgr_gui : MonoBehaviour
 		ranking,
 		crusader,
 		dungeon_ready,
+		training_area,
+		training_area_select_difficulty,
 	}
 
 	public class panel_stack_data

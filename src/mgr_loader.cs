@@ -48,6 +48,18 @@ public class mgr_loader : MonoBehaviour
 		table_weapon.singleton.load_data("table_weapon");
 		table_weekly_dungeon.singleton.load_data("table_weekly_dungeon");
 		table_banned_word.singleton.load_data("table_banned_word");
+		table_scene.singleton.load_data("table_scene");
+		table_quest.singleton.load_data("table_quest");
+		table_episode.singleton.load_data("table_episode");
+		table_local_map.singleton.load_data("table_local_map");
+		table_enemy.singleton.load_data("table_enemy");
+		table_reward.singleton.load_data("table_reward");
+		table_gachapon.singleton.load_data("table_gachapon");
+		table_avatar.singleton.load_data("table_avatar");
+		table_item.singleton.load_data("table_item");
+		table_consume_item.singleton.load_data("table_consume_item");
+		table_common.singleton.load_data("table_common");
+		mgr_dungeon_map.singleton.initialize();
 		_b_table_loaded = true;
 	}
 

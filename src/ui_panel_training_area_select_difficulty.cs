@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
 using System.Text;
-using Protocol;
 using System.Collections.Generic;
 using FenteRio;
-using Holoville.HOTween;
 
 
 /// <summary>

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using PROTOCOL.GAME.REQ;
-using RRuleMaker;
-using RClientAdmin;
 using ZENVOVIA;
-using RSG;
-using RSG.Promises;
 
 public class util_dungeon
 {

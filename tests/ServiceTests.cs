@@ -45,7 +45,7 @@ public class ServiceTests
 		Assert.True(mgr_resource.singleton._dic_bundle.ContainsKey("game_data"));
 		Assert.Contains("ui_panel_termsofuse | Terms of service  1.", host.show());
 		run("click ui_panel_termsofuse on_submit_all\nframes 90\n");
-		Assert.Equal(2, table_trial_dungeon.singleton._dic_info.Count);
+		Assert.Equal(4, table_trial_dungeon.singleton._dic_info.Count);
 		Assert.Contains("ui_panel_select_server | [FF0000]2. Server 2[-]", host.show());
 		run("click ui_panel_select_server on_select_pre_server\nframes 40\n");
 		Assert.Equal("ui_panel_enter_game | 2. Server 2 (FULL)\n", host.show());

@@ -107,6 +107,11 @@ namespace FenteRio
 			request(_packet, p_callback);
 		}
 
+		public void send_event_info_select_req(on_req__callback p_callback)
+		{
+			request(new packet_event_info_select(), p_callback);
+		}
+
 		public void request_tpvp_history(string p_special_code, uint p_count, on_req__callback p_callback)
 		{
 			packet_tpvp_history _packet = new packet_tpvp_history();
@@ -380,6 +385,7 @@ namespace FenteRio
 
 		private void on_event_info_select_rep(packet_event_info_select.response p_resp)
 		{
+			__db_basis_info._info_event_list = p_resp._info_event_list;
 			apply_rep("/on_event_info_select", p_resp);
 		}
 

@@ -12,6 +12,7 @@
 //   /terms/N  /notice/N  /store   plain text pages
 //   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
 //   /on_login ...                 the game's pids (game_state.cs); the chat WebSocket /access
+//   /on_event_info_select         the events and the account's trial records (trial_state.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +23,7 @@ public class Program
 {
 	static service_state m_state;
 	static game_state m_game_state;
+	static trial_state m_trial_state;
 
 	public static int Main(string[] p_args)
 	{
@@ -61,6 +63,7 @@ public class Program
 		listener.Prefixes.Add(m_state.m_base_url + "/");
 		listener.Start();
 		m_game_state = new game_state();
+		m_trial_state = new trial_state(m_game_state);
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
@@ -120,6 +123,11 @@ public class Program
 		if (null != game_answer)
 		{
 			return json.write(game_answer);
+		}
+		Dictionary<string, object> trial_answer = m_trial_state.answer(p_path, p_args);
+		if (null != trial_answer)
+		{
+			return json.write(trial_answer);
 		}
 
 		r_type = "text/plain; charset=utf-8";

@@ -118,9 +118,10 @@ public class game_state
 	}
 
 	/// <summary>
-	/// The player's state: nickname and level, balances, slots, and stamina as charged by now.
+	/// The player's state: nickname and level, event records, balances, slots, and stamina as
+	/// charged by now.
 	/// </summary>
-	Dictionary<string, object> user(st_account p_account)
+	public Dictionary<string, object> user(st_account p_account)
 	{
 		long now = service_state.now_unxs();
 		while (p_account._stamina < STAMINA_MAX && p_account._stamina_unxs + STAMINA_CHARGE_SEC <= now)
@@ -136,6 +137,7 @@ public class game_state
 		player["acc_id"] = p_account._acc_id;
 		player["nick"] = p_account._nick;
 		player["lv"] = p_account._lv;
+		player["event_info"] = trial_state.event_info(p_account._acc_id);
 		Dictionary<string, object> stamina = new Dictionary<string, object>();
 		stamina["type"] = "STAMINA";
 		stamina["count"] = p_account._stamina;
