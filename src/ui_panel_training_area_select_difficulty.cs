@@ -170,11 +170,14 @@ public class ui_panel_training_area_select_difficulty : ui_panel_base
 
         if (null != _selected_st_event)
         {
+            // Can reach zero or below when _cnt reaches the maximum. Entry is then refused by
+            // is_enabled__remain_enter_count.
+            _remain_enter_count                 = max_enter_count - (int)_selected_st_event._cnt;
+
             // Seconds until the cooldown ends, from the server clock. Example: end 1000, now 940
             // gives 60. A past end gives zero or less, and then no cooldown is shown.
             cooltime                            = (int)(_selected_st_event.get_cool_end_unxs() - FenteRio.util.server_unix_now_sec());
-            // At this point _remain_enter_count still holds the daily maximum. The cooldown shows
-            // whenever that maximum is above zero and time remains.
+            // The cooldown shows while entries remain today and time remains.
             if ((0 < _remain_enter_count) &&
                 (0 < cooltime))
             {
@@ -182,10 +185,6 @@ public class ui_panel_training_area_select_difficulty : ui_panel_base
 
                 _label_value_cooltime.text      = util_common.get_hour_min_sec_from_sec(cooltime);
             }
-
-            // Can reach zero or below when _cnt reaches the maximum. Entry is then refused by
-            // is_enabled__remain_enter_count.
-            _remain_enter_count                 = max_enter_count - (int)_selected_st_event._cnt;
         }
 
         util_common.set_active(_label_static_cooltime.gameObject, show_cooltime);
@@ -385,7 +384,7 @@ public class ui_training_area_difficulty_button : MonoBehaviour
         if (!_parent.is_enabled__remain_enter_count())
         {
             popup_depth                         = mgr_gui.singleton.get_popup_depth_front(20);
-            mgr_gui.singleton.request_message_box(table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.WEEKLY_ENTER_COUNT),
+            mgr_gui.singleton.request_message_box(table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.ENTER_COUNT),
                                                   e_ui_msg._e_ok, 
                                                   popup_depth, 
                                                   null, null, null);

@@ -732,9 +732,9 @@ public class util_dungeon
 		}
 
 		/// <summary>
-		/// The held count comes from the episode group's consume item, while the id handed back is
-		/// the quest's info_value_consume. A missing item counts as 0 held. Example: a cost of 3
-		/// against 2 held returns false.
+		/// The held count and the id handed back are the episode group's consume item; the cost is
+		/// the quest's info_value2. A missing item counts as 0 held. Example: a cost of 3 against 2
+		/// held returns false.
 		/// </summary>
 		public bool has_enough_cost_for_episode_dungeon(ref int p_consume_item_id, ref int p_cost)
 		{
@@ -748,7 +748,7 @@ public class util_dungeon
 			{
 				num3 = (uint)st_consume_item._count;
 			}
-			p_consume_item_id = num2;
+			p_consume_item_id = this.get_episode_consume_item_id();
 			p_cost = num;
 			return num <= (long)((ulong)num3);
 		}
@@ -851,16 +851,20 @@ public class util_dungeon
 				util_dungeon.dungeon_local_map_slot_info.e_local_map_slot_state state = local_map_slot_info.get_state();
 				if (state == util_dungeon.dungeon_local_map_slot_info.e_local_map_slot_state.closed)
 				{
-					// The break leaves only the slot loop, so later acts still run and the last
-					// closed slot found sets the result. num2 holds the index of the act that owns
-					// the most recent slot that is not closed. Example: act 0 has slots cleared
-					// and opened, act 1 has slot 0 opened and slot 1 closed, so num2 becomes 1 and
-					// the result is 1. If act 1's first slot were closed, the result would be 0.
+					// The first closed slot ends both loops. num2 holds the index of the act that
+					// owns the most recent slot that is not closed. Example: act 0 has slots
+					// cleared and opened, act 1 has slot 0 opened and slot 1 closed, so num2
+					// becomes 1 and the result is 1. If act 1's first slot were closed, the result
+					// would be 0.
 					num = num2;
 					flag = true;
 					break;
 				}
 				num2 = i;
+			}
+			if (flag)
+			{
+				break;
 			}
 		}
 		// The result is capped at the smaller of N-1 and _max_open_local_map-1. Example: with 5

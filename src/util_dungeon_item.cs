@@ -156,9 +156,7 @@ public class util_dungeon_item
 						if (lstAvatar == null)
 						{
 							log_reporter.ReportError(string.Format("can't find info_avatar_group. id = {0}.", current.info_drop_group_id));
-							// break leaves the whole package loop, so any packages after a missing
-							// avatar group are not added.
-							break;
+							continue;
 						}
 						else
 						{
@@ -180,9 +178,7 @@ public class util_dungeon_item
 						if (lstConsumeItem == null)
 						{
 							log_reporter.ReportError(string.Format("can't find info_item_group. id = {0}.", current.info_drop_group_id));
-							// break leaves the whole package loop, so any packages after a missing
-							// group are not added.
-							break;
+							continue;
 						}
 						else
 						{
@@ -211,9 +207,7 @@ public class util_dungeon_item
 							if (lstItem == null)
 							{
 								log_reporter.ReportError(string.Format("can't find info_item_group. id = {0}.", current.info_drop_group_id));
-								// break leaves the whole package loop, so any packages after a
-								// missing group are not added.
-								break;
+								continue;
 							}
 							else
 							{
