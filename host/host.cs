@@ -49,6 +49,9 @@ public static class host
 		_mgr.AddComponent<table_banned_word>();
 		_mgr.AddComponent<table_item>();
 		_mgr.AddComponent<table_common>();
+		_mgr.AddComponent<table_avatar>();
+		_mgr.AddComponent<table_consume_item>();
+		_mgr.AddComponent<table_gachapon>();
 		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
 		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
 		_service_info.m_serviceinfo_dev_url = p_service_url;
@@ -56,6 +59,7 @@ public static class host
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;
+		_gui.m_lst_obj_class_icon = new string[] { "icon_class_knight", "icon_class_magician", "icon_class_assassin" };
 		_mgr.AddComponent<mgr_loader>();
 		_mgr.AddComponent<mgr_reset>();
 		_mgr.AddComponent<mgr_prologue>();

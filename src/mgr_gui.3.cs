@@ -17,6 +17,7 @@ public partial class mgr_gui : MonoBehaviour
 		ranking,
 		crusader,
 		dungeon_ready,
+		user_levelup,
 	}
 
 	public class panel_stack_data

@@ -51,6 +51,9 @@ public class mgr_loader : MonoBehaviour
 		table_banned_word.singleton.load_data("table_banned_word");
 		table_item.singleton.load_data("table_item");
 		table_common.singleton.load_data("table_common");
+		table_avatar.singleton.load_data("table_avatar");
+		table_consume_item.singleton.load_data("table_consume_item");
+		table_gachapon.singleton.load_data("table_gachapon");
 		_b_table_loaded = true;
 	}
 

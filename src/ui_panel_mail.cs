@@ -151,7 +151,8 @@ public class ui_panel_mail : ui_panel_base
 	/// </summary>
 	private bool drawUnit(ui_panel_mail.mailsorttype p_sorttype, bool bForce = false)
 	{
-		if (this._mst_curScene == p_sorttype && !bForce)
+		// In single mode there is no scroll view to draw into.
+		if ((this._mst_curScene == p_sorttype && !bForce) || mgr_network.singleton._b_single)
 		{
 			return false;
 		}
@@ -314,10 +315,6 @@ public class ui_panel_mail : ui_panel_base
 		Debug.Log(string.Format("OnRecieveAllMail", new object[0]));
 		this._b_rcvAll = true;
 		this.RecieveAllMail();
-		if (this._b_rcvAll && this._lst_rcvallmail.Count > 0)
-		{
-			FenteRio.web.singleton.send_mail_recv_attached_req(this._lst_rcvallmail[0]);
-		}
 	}
 
 	/// <summary>

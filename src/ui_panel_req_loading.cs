@@ -1,10 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// The overlay shown while a request is out: it closes itself after its time.
+/// The overlay shown while a request is out: it closes itself after its time, or once bGo
+/// is cleared (what it waited for has come).
 /// </summary>
 public class ui_panel_req_loading : ui_panel_base
 {
+	public bool bGo = true;
 	float _time_left;
 
 	public void set_time(float p_time)
@@ -19,7 +21,7 @@ public class ui_panel_req_loading : ui_panel_base
 			return;
 		}
 		_time_left -= Time.deltaTime;
-		if (_time_left <= 0f)
+		if (!bGo || _time_left <= 0f)
 		{
 			request_finish();
 		}

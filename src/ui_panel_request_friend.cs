@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Panel whose finish always opens the event panel.
+/// Panel whose public-event button closes it and opens the event panel.
 /// </summary>
 public class ui_panel_request_friend : ui_panel_base
 {
@@ -92,8 +92,6 @@ public class ui_panel_request_friend : ui_panel_base
 
     public override void finish()
     {
-        // Every finish of this panel opens the event panel.
-        on_public_event();
         base.finish();
     }
 }

@@ -85,7 +85,8 @@ namespace FenteRio
 		}
 
 		/// <summary>
-		/// A reply's changes to the player's state, then its caller gets true and the reply.
+		/// A reply's changes to the player's state, then its caller gets true and the reply; a level
+		/// it raised shows the level-up popup.
 		/// </summary>
 		private void apply_rep(string p_pid, packet_response p_response)
 		{
@@ -94,8 +95,17 @@ namespace FenteRio
 
 		private void apply_rep(string p_pid, packet_response p_response, params object[] p_parameters)
 		{
+			util_user_data.user_data _before = new util_user_data.user_data();
+			util_user_data.get_current_user_data(ref _before);
 			__user_info.update(p_response._user, m_event_scheduler);
 			answer(p_pid, p_parameters);
+			util_user_data.user_data _after = new util_user_data.user_data();
+			util_user_data.get_current_user_data(ref _after);
+			// A reply that raises the player's level (not the first state, which has none) shows it.
+			if (0 < _before._level && _before._level < _after._level)
+			{
+				mgr_gui.singleton.request_user_levelup(_before, _after);
+			}
 		}
 
 		/// <summary>

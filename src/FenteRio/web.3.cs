@@ -42,6 +42,11 @@ namespace FenteRio
 			request(new packet_chat_channel_guide(), p_callback);
 		}
 
+		public void send_mail_select_req(on_req__callback p_callback)
+		{
+			request(new packet_mail_select(), p_callback);
+		}
+
 		public void send_mail_recv_attached_req(string p_mail_id)
 		{
 			packet_mail_recv_attached _packet = new packet_mail_recv_attached();
@@ -216,6 +221,7 @@ namespace FenteRio
 		private void on_mail_recv_attach_rep(packet_mail_recv_attached.response p_resp)
 		{
 			__user_info._mail_info.remove_mail(p_resp._mail_id);
+			mgr_gui.singleton.on_mail_recv_attached(p_resp._content_create_list);
 			apply_rep("/on_mail_recv_attached", p_resp);
 		}
 

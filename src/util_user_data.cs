@@ -1,0 +1,24 @@
+using FenteRio;
+
+/// <summary>
+/// The player's own data as the game shows it.
+/// </summary>
+public static class util_user_data
+{
+	/// <summary>
+	/// A snapshot of the player's data, so a change can be told by comparing two.
+	/// </summary>
+	public class user_data
+	{
+		public int _level;
+	}
+
+	/// <summary>
+	/// The player's data now; level 0 before the server has sent the player.
+	/// </summary>
+	public static void get_current_user_data(ref user_data p_data)
+	{
+		st_player _st_player = web.singleton._user_info._st_player;
+		p_data._level = null == _st_player ? 0 : _st_player._lv;
+	}
+}
