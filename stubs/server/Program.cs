@@ -1,10 +1,11 @@
 // Game server stand-in: answers the game's HTTP requests on 127.0.0.1 from a state seeded at start.
 //
-// Usage: mono Server.exe PORT [--closed] [--min-version X] [--account ID]
+// Usage: mono Server.exe PORT [--closed] [--min-version X] [--account ID] [--item-slots N]
 //   PORT             the port on 127.0.0.1
 //   --closed         seeds a CHK (maintenance) notice in its window, so the service reads closed
 //   --min-version X  the minimum bundle version (the current version is raised to it if lower)
 //   --account ID     the account whose last servers on_service_info_select returns (default: this machine's name, the device id the game sends before login)
+//   --item-slots N   the item inventory's size (default 50)
 //
 // Paths (GET or POST; arguments from the query and from a JSON or form body):
 //   /service_info                 service info (the game's service-info URL)
@@ -13,6 +14,7 @@
 //   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
 //   /on_login ...                 the game's pids (game_state.cs); the chat WebSocket /access
 //   /on_point_shop_pd_list ...    the shop's pids (shop_state.cs)
+//   /on_mail_select ...           the mailbox's pids (mail_state.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,18 +26,20 @@ public class Program
 	static service_state m_state;
 	static game_state m_game_state;
 	static shop_state m_shop_state;
+	static mail_state m_mail_state;
 
 	public static int Main(string[] p_args)
 	{
 		int port;
 		if (p_args.Length < 1 || !int.TryParse(p_args[0], out port))
 		{
-			Console.Error.WriteLine("usage: Server.exe PORT [--closed] [--min-version X] [--account ID]");
+			Console.Error.WriteLine("usage: Server.exe PORT [--closed] [--min-version X] [--account ID] [--item-slots N]");
 			return 2;
 		}
 		bool closed = false;
 		string min_version = null;
 		string account_id = null;
+		uint item_slots = 50;
 		for (int i = 1; i < p_args.Length; ++i)
 		{
 			if ("--closed" == p_args[i])
@@ -50,6 +54,10 @@ public class Program
 			{
 				account_id = p_args[++i];
 			}
+			else if ("--item-slots" == p_args[i] && i + 1 < p_args.Length)
+			{
+				item_slots = uint.Parse(p_args[++i]);
+			}
 			else
 			{
 				Console.Error.WriteLine("unknown option: " + p_args[i]);
@@ -63,7 +71,9 @@ public class Program
 		listener.Prefixes.Add(m_state.m_base_url + "/");
 		listener.Start();
 		m_game_state = new game_state();
+		m_game_state.m_max_item_slot = item_slots;
 		m_shop_state = new shop_state(m_game_state);
+		m_mail_state = new mail_state(m_game_state);
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
@@ -119,7 +129,7 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_shop_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args);
 		if (null != game_answer)
 		{
 			return json.write(game_answer);

@@ -16,6 +16,7 @@ public class game_state
 		public string _nick = string.Empty;
 		public string _token = string.Empty;
 		public int _lv = 1;
+		public long _exp;
 		public long _coin = 1000;
 		public long _cash = 50;
 		public uint _stamina = 5;
@@ -24,6 +25,7 @@ public class game_state
 
 	Dictionary<string, st_account> m_account_dic = new Dictionary<string, st_account>();
 	public int m_chat_port;
+	public uint m_max_item_slot = 50;
 
 	/// <summary>
 	/// Seeds one account with its nickname, and starts the chat server.
@@ -120,7 +122,7 @@ public class game_state
 	/// <summary>
 	/// The player's state: nickname and level, balances, slots, and stamina as charged by now.
 	/// </summary>
-	Dictionary<string, object> user(st_account p_account)
+	public Dictionary<string, object> user(st_account p_account)
 	{
 		long now = service_state.now_unxs();
 		while (p_account._stamina < STAMINA_MAX && p_account._stamina_unxs + STAMINA_CHARGE_SEC <= now)
@@ -148,7 +150,7 @@ public class game_state
 		result["cash"] = p_account._cash;
 		result["honor"] = 0;
 		result["max_avatar_slot"] = 20;
-		result["max_item_slot"] = 50;
+		result["max_item_slot"] = m_max_item_slot;
 		result["game_coins"] = new List<object> { stamina };
 		return result;
 	}
