@@ -19,6 +19,7 @@ public partial class mgr_gui : MonoBehaviour
 		dungeon_ready,
 		training_area,
 		training_area_select_difficulty,
+		user_levelup,
 	}
 
 	public class panel_stack_data

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The prize draws: "gachapon" rows (id, package), "package" rows (package, chance, drop type,
+/// The prize draws: "gachapon" rows (id, package, description), "package" rows (package, chance, drop type,
 /// group) and the groups' members: "avatar", "item" and "consume" rows (group, id).
 /// </summary>
 public class table_gachapon : MonoBehaviour
@@ -45,6 +45,7 @@ public class table_gachapon : MonoBehaviour
 					info_gachapon _info = new info_gachapon();
 					_info.info_id = _id;
 					_info.info_package_id = int.Parse(_row[2]);
+					_info.info_desc_id = int.Parse(_row[3]);
 					_dic_info[_id] = _info;
 					break;
 				case "package":

@@ -16,6 +16,7 @@ public class game_state
 		public string _nick = string.Empty;
 		public string _token = string.Empty;
 		public int _lv = 1;
+		public long _exp;
 		public long _coin = 1000;
 		public long _cash = 50;
 		public uint _stamina = 5;
@@ -24,6 +25,7 @@ public class game_state
 
 	Dictionary<string, st_account> m_account_dic = new Dictionary<string, st_account>();
 	public int m_chat_port;
+	public uint m_max_item_slot = 50;
 
 	/// <summary>
 	/// Seeds one account with its nickname, and starts the chat server.
@@ -150,7 +152,7 @@ public class game_state
 		result["cash"] = p_account._cash;
 		result["honor"] = 0;
 		result["max_avatar_slot"] = 20;
-		result["max_item_slot"] = 50;
+		result["max_item_slot"] = m_max_item_slot;
 		result["game_coins"] = new List<object> { stamina };
 		return result;
 	}
