@@ -10,6 +10,11 @@ public static class log_reporter
 		Debug.LogError(p_msg);
 	}
 
+	public static void ReportWarning(string p_msg)
+	{
+		Debug.LogWarning(p_msg);
+	}
+
 	/// <summary>
 	/// Logs p_msg indented p_depth steps under the line it belongs to (a reply under its request).
 	/// </summary>

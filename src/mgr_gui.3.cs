@@ -17,6 +17,9 @@ public partial class mgr_gui : MonoBehaviour
 		ranking,
 		crusader,
 		dungeon_ready,
+		avatar_list_normal,
+		avatar_list_detail,
+		collection,
 	}
 
 	public class panel_stack_data

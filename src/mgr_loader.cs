@@ -48,6 +48,10 @@ public class mgr_loader : MonoBehaviour
 		table_weapon.singleton.load_data("table_weapon");
 		table_weekly_dungeon.singleton.load_data("table_weekly_dungeon");
 		table_banned_word.singleton.load_data("table_banned_word");
+		table_avatar.singleton.load_data("table_avatar");
+		table_item.singleton.load_data("table_item");
+		table_consume_item.singleton.load_data("table_consume_item");
+		table_common.singleton.load_data("table_common");
 		_b_table_loaded = true;
 	}
 

@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +8,11 @@ using UnityEngine;
 public class mgr_obj : MonoBehaviour
 {
 	public obj_control _ctl_self;
+	/// <summary>
+	/// The characters' parent, kept with the managers across scene loads.
+	/// </summary>
+	public GameObject _root_game;
+	public Dictionary<int, obj_container> _dic_container = new Dictionary<int, obj_container>();
 	public bool _b_view_hud_char_info = true;
 	public bool _b_view_main_char_info_3d = false;
 	public bool _b_active_char_ui_info = true;
@@ -23,6 +30,99 @@ public class mgr_obj : MonoBehaviour
 	void Awake()
 	{
 		m_singleton = this;
+		_root_game = new GameObject("root_game");
+		_root_game.transform.parent = transform;
+	}
+
+	/// <summary>
+	/// The player's own control, made when the player's state has come from the server.
+	/// </summary>
+	public obj_control create_self_control()
+	{
+		if (null == _ctl_self)
+		{
+			GameObject go = new GameObject("ctl_self");
+			go.transform.parent = _root_game.transform;
+			_ctl_self = go.AddComponent<obj_control>();
+		}
+		return _ctl_self;
+	}
+
+	/// <summary>
+	/// A character of an avatar row under p_parent, with a new cid; its stats at level 1 until
+	/// its record is given.
+	/// </summary>
+	public obj_container create_char(int p_avatar_table_index, GameObject p_parent)
+	{
+		GameObject go = new GameObject("char_" + p_avatar_table_index);
+		go.transform.parent = p_parent.transform;
+		obj_container con = go.AddComponent<obj_container>();
+		con._char._cid = mgr_inven.singleton._gen_id_char.get_id();
+		con._char.set_info(p_avatar_table_index);
+		con.calc_level(false);
+		_dic_container[con.get_cid()] = con;
+		return con;
+	}
+
+	public obj_container find_container_obj_by_cid(int p_cid)
+	{
+		obj_container con = null;
+		_dic_container.TryGetValue(p_cid, out con);
+		return con;
+	}
+
+	/// <summary>
+	/// Destroys the character and hands its cid back; p_b_remove_inven also takes it out of the
+	/// player's inventory.
+	/// </summary>
+	public void remove_container_obj_by_cid(int p_cid, bool p_b_remove_inven)
+	{
+		obj_container con = find_container_obj_by_cid(p_cid);
+		if (null == con)
+		{
+			return;
+		}
+		_dic_container.Remove(p_cid);
+		if (p_b_remove_inven)
+		{
+			mgr_inven.singleton.remove_char(obj_control.get_user_aid(), p_cid);
+		}
+		mgr_inven.singleton._gen_id_char.return_id(p_cid);
+		Destroy(con.gameObject);
+	}
+
+	/// <summary>
+	/// Loads a UI atlas (table_resource id) and hands it to p_callback on the next frame; false
+	/// for an unknown id.
+	/// </summary>
+	public bool load_ui_atlas(int p_res, query_async_load p_callback)
+	{
+		if (null == table_resource.singleton.find_info(p_res))
+		{
+			return false;
+		}
+		StartCoroutine(co_load_ui_atlas(p_res, false, p_callback));
+		return true;
+	}
+
+	public bool load_ui_atlas_lu(int p_res, query_async_load p_callback)
+	{
+		if (null == table_resource.singleton.find_info(p_res))
+		{
+			return false;
+		}
+		StartCoroutine(co_load_ui_atlas(p_res, true, p_callback));
+		return true;
+	}
+
+	IEnumerator co_load_ui_atlas(int p_res, bool p_b_lu, query_async_load p_callback)
+	{
+		yield return null;
+		UIAtlas atlas = p_b_lu ? mgr_gui.singleton.get_ui_atlas_lu(p_res) : mgr_gui.singleton.get_ui_atlas(p_res);
+		if (null != p_callback)
+		{
+			p_callback(atlas);
+		}
 	}
 
 	public obj_control get_self_control()

@@ -44,4 +44,21 @@ public class table_coding_string : MonoBehaviour
 		}
 		return p_key.ToString();
 	}
+
+	/// <summary>
+	/// An element's name (FIRE to DARK); empty for none or all.
+	/// </summary>
+	public string get_str_avatar_element(ZENVOVIA.e_elem p_element)
+	{
+		if (p_element < ZENVOVIA.e_elem.FIRE || p_element > ZENVOVIA.e_elem.DARK)
+		{
+			return string.Empty;
+		}
+		return get_coding_string(ZENVOVIA.e_coding_string.FIRE + (p_element - ZENVOVIA.e_elem.FIRE));
+	}
+
+	public string get_str_avatar_element(int p_element)
+	{
+		return get_str_avatar_element((ZENVOVIA.e_elem)p_element);
+	}
 }

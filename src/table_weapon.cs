@@ -58,6 +58,7 @@ public class table_weapon : MonoBehaviour
             {
                 data_weapon data = new data_weapon();
                 data.read_file(reader);
+                _dic_info.Add(data._index, data);
             }
         }
         fs.Close();

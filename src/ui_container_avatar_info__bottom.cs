@@ -338,9 +338,13 @@ public class ui_container_avatar_info__bottom : MonoBehaviour
 
     public ui_avatar_slot_base get_avatar_slot_with_avatar_id(int p_avatar_id)
     {
-        // Takes column container 1 and walks three first-child levels down to the avatar slot.
-        // Changing the slot prefab hierarchy breaks this lookup.
-        UIColumnContainer cc = _list.get_column_container(1);
+        // Takes the column container of the avatar with that table id and walks three first-child
+        // levels down to the avatar slot. Changing the slot prefab hierarchy breaks this lookup.
+        UIColumnContainer cc = null;
+        for (int i = 0; null != (cc = _list.get_column_container(i)); i++)
+        {
+            if (((util_avatar_slot_info)cc.get_data_list()[0]).get_info_avatar_index() == p_avatar_id) break;
+        }
         if (cc == null) return null;
         ui_avatar_slot_base avatar_slot = cc.get_transform().GetChild(0).GetChild(0).GetChild(0).gameObject.GetComponent<ui_avatar_slot_base>();
         if (null == avatar_slot)
@@ -390,7 +394,7 @@ public class ui_container_avatar_info__bottom : MonoBehaviour
     public void on_click_avatar_list_detail()
     {
         mgr_gui.singleton.request_finish_current_ui_panel__step_into();
-        mgr_gui.singleton.request_avatar_info_list_normal(_parent);
+        mgr_gui.singleton.request_avatar_info_list_detail(_parent);
     }
 
     public void on_click_expand_avatar_slot()

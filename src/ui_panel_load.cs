@@ -48,6 +48,7 @@ public class ui_panel_load : ui_panel_base
 		}
 		mgr_gui.singleton.set_load_progress("lobby", 1f);
 		mgr_gui.singleton.complete_enter_game();
+		mgr_obj.singleton.create_self_control();
 		mgr_loader.singleton.create_lobby_3d();
 		mgr_gui.singleton.request_main();
 		mgr_gui.singleton.complete_load(false);

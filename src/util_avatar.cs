@@ -510,9 +510,9 @@ public class util_avatar_stat
     }
 
     /// <summary>
-    /// Builds a throwaway character from the record, equips a copy of its weapon, reads the
-    /// combined stats and then tears everything down. The stats are read before the container is
-    /// removed. The player's inventory is removed at the end whether or not this call created it.
+    /// Builds a throwaway character from the record, equips its weapon (a copy unless the
+    /// inventory already holds it), reads the combined stats and then tears down what it made.
+    /// The stats are read before the container is removed; an existing inventory and its item stay.
     /// </summary>
     public static void get_result_stat_from_st_avatar(FenteRio.user_info p_user_info, FenteRio.st_avatar p_st_avatar,
                                                       ref util_avatar_stat.avatar_stat_data p_avatar_stat_data)
@@ -536,10 +536,12 @@ public class util_avatar_stat
 
         string weapon_temp_db_id = p_st_avatar._st_equips._weapon_st_item._id;
         real_inven = mgr_inven.singleton.find_player_inven(p_logid);
+        bool inven_created = null == real_inven;
         if (null == real_inven)
         {
             real_inven = mgr_inven.singleton.create_inven(p_logid);
         }
+        bool item_created = null == real_inven.find_item(weapon_temp_db_id);
         real_weapon_item = mgr_inven.singleton.create_and_add_item_from_st_item(p_logid, p_st_avatar._st_equips._weapon_st_item);
 
         real_obj_container.change_weapon(real_weapon_item);
@@ -549,8 +551,14 @@ public class util_avatar_stat
         mgr_obj.singleton.remove_container_obj_by_cid(real_obj_container.get_cid(), false);
         real_obj_container = null;
 
-        real_inven.remove_item(p_st_avatar._st_equips._weapon_st_item._id);
-        mgr_inven.singleton.remove_inven(p_logid);
+        if (item_created)
+        {
+            real_inven.remove_item(p_st_avatar._st_equips._weapon_st_item._id);
+        }
+        if (inven_created)
+        {
+            mgr_inven.singleton.remove_inven(p_logid);
+        }
     }
 
     // 성장 계수(입력된 레벨과 돌파 스텝)에 의한 파라미터(아직 라인 스텟과 옵션에 의한 효과는 포함하지 않은 상태) 적용한 스탯.
@@ -818,5 +826,48 @@ public class util_avatar_stat
             log_reporter.ReportError("failed to get avatar max level in system.");
         }
         return level_max_avatar_exp.info_level;
+    }
+}
+
+/// <summary>
+/// Helpers over lists of avatars.
+/// </summary>
+public class util_avatar
+{
+    /// <summary>
+    /// Sorts by grade, level or enchant step in the given order. Ties keep the same avatars together
+    /// when grouping (by table id), then go by level and grade, highest first, then by cid. With
+    /// p_selected_first the avatar selected in the avatar info comes first.
+    /// </summary>
+    public static void sort_avatar_list(e_avatar_sort_by p_sort_by, e_sort_order p_sort_order, bool p_grouping, bool p_selected_first, ref List<obj_container> p_avatar_list)
+    {
+        p_avatar_list.Sort(delegate (obj_container a, obj_container b)
+        {
+            if (p_selected_first)
+            {
+                int selected = b.is_selected_from(e_selected_from.ui_avatar_info).CompareTo(a.is_selected_from(e_selected_from.ui_avatar_info));
+                if (0 != selected) return selected;
+            }
+            int result = get_sort_value(a, p_sort_by).CompareTo(get_sort_value(b, p_sort_by));
+            if (e_sort_order.descending == p_sort_order) result = -result;
+            if (0 == result && p_grouping) result = a.get_avatar_table_id().CompareTo(b.get_avatar_table_id());
+            if (0 == result) result = b.get_avatar_level().CompareTo(a.get_avatar_level());
+            if (0 == result) result = b._char.get_grade().CompareTo(a._char.get_grade());
+            if (0 == result) result = a.get_cid().CompareTo(b.get_cid());
+            return result;
+        });
+    }
+
+    static int get_sort_value(obj_container p_avatar, e_avatar_sort_by p_sort_by)
+    {
+        switch (p_sort_by)
+        {
+            case e_avatar_sort_by.level:
+                return p_avatar.get_avatar_level();
+            case e_avatar_sort_by.enchant:
+                return p_avatar.get_avatar_enchant_step();
+            default:
+                return p_avatar._char.get_grade();
+        }
     }
 }

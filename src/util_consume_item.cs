@@ -1,5 +1,4 @@
 using ZENVOVIA;
-using PdCommon;
 using FenteRio;
 using System.Text;
 

@@ -90,7 +90,7 @@ namespace FenteRio
 			}
 			foreach (object _id in json_dic_parse.parse_list("removed_items", p_dic) ?? new List<object>())
 			{
-				remove_item(Convert.ToUInt64(_id));
+				remove_item(Convert.ToString(_id));
 			}
 		}
 
@@ -114,12 +114,12 @@ namespace FenteRio
 			}
 		}
 
-		public st_item get_st_item(ulong p_id)
+		public st_item get_st_item(string p_id)
 		{
 			return _st_item_list.Find(delegate (st_item _st_item) { return _st_item._id == p_id; });
 		}
 
-		public void remove_item(ulong p_id)
+		public void remove_item(string p_id)
 		{
 			_st_item_list.RemoveAll(delegate (st_item _st_item) { return _st_item._id == p_id; });
 		}

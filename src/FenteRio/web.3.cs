@@ -74,6 +74,11 @@ namespace FenteRio
 			request(_packet, null);
 		}
 
+		public void send_shop_info_select_req(on_req__callback p_callback)
+		{
+			request(new packet_shop_info_select(), p_callback);
+		}
+
 		public void request_shop_act(bool p_b_special, int p_shop_idx, on_req__callback p_callback)
 		{
 			packet_shop_act _packet = new packet_shop_act();

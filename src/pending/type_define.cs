@@ -4,3 +4,5 @@ public delegate void query_gacha_play_rep(object _resp);
 public delegate void query_ui(ui_panel_base p_ui);
 public delegate void query_empty();
 public delegate void query_request_panel_inner(mgr_gui.panel_stack_data p_panel_stack_data, bool p_back_to_current);
+public delegate void query_parameters(object[] p_parameters);
+public delegate void query_async_load(UnityEngine.Object p_obj);

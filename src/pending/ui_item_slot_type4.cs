@@ -1,5 +1,0 @@
-// Declaration of the first-commit class in ui_item_slot_type4.cs while that file is out of the build (README.md):
-// only what files in the build name. Deleted when ui_item_slot_type4.cs comes in.
-public class ui_item_slot_type4 : UnityEngine.MonoBehaviour
-{
-}
