@@ -50,7 +50,13 @@ public static class host
 		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
 		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
 		_service_info.m_serviceinfo_dev_url = p_service_url;
+		_mgr.AddComponent<table_avatar>();
+		_mgr.AddComponent<table_item>();
+		_mgr.AddComponent<table_consume_item>();
+		_mgr.AddComponent<table_common>();
+		_mgr.AddComponent<mgr_inven>();
 		mgr_gui _gui = _mgr.AddComponent<mgr_gui>();
+		prefabs.wire_avatar_info(_gui);
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;

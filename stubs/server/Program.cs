@@ -116,7 +116,7 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state);
 		if (null != game_answer)
 		{
 			return json.write(game_answer);

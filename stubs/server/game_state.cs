@@ -24,6 +24,7 @@ public class game_state
 
 	Dictionary<string, st_account> m_account_dic = new Dictionary<string, st_account>();
 	public int m_chat_port;
+	public avatar_state m_avatar_state = new avatar_state();
 
 	/// <summary>
 	/// Seeds one account with its nickname, and starts the chat server.
@@ -147,7 +148,7 @@ public class game_state
 		result["coin"] = p_account._coin;
 		result["cash"] = p_account._cash;
 		result["honor"] = 0;
-		result["max_avatar_slot"] = 20;
+		m_avatar_state.fill_user(p_account._acc_id, result);
 		result["max_item_slot"] = 50;
 		result["game_coins"] = new List<object> { stamina };
 		return result;
