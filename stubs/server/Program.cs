@@ -11,7 +11,7 @@
 //   /on_service_info_select       server status and the account's last servers (acc_id)
 //   /terms/N  /notice/N  /store   plain text pages
 //   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
-//   /on_login ...                 the game's pids (game_state.cs); the chat WebSocket /access
+//   /on_login ...                 the game's pids (game_state.cs, avatar_state.cs); the chat WebSocket /access
 using System;
 using System.Collections.Generic;
 using System.IO;
