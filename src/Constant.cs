@@ -12,5 +12,16 @@ public class Constant
 
 		// How many dungeon acts (local maps) can be open.
 		public const int _max_open_local_map = 10;
+
+		/// <summary>
+		/// Materials an avatar's enchant step takes.
+		/// </summary>
+		public const int _max_number_of_enchant_material = 5;
+
+		// PlayerPrefs keys of the owned avatar list's settings.
+		public const string _prefkey__avatar_list_type = "avatar_list_type";
+		public const string _prefkey__avatar_sort_by = "avatar_sort_by";
+		public const string _prefkey__avatar_sort_order = "avatar_sort_order";
+		public const string _prefkey__avatar_sort__grouping = "avatar_sort_grouping";
 	}
 }

@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// One row of table_item: an item's name (string-table keys of its prefix and name), grade, weapon
-/// class, icon, the stats it gives and the text of its buff.
+/// One item of table_item: its slot, looks, name (string-table keys of its prefix and name), the
+/// stats it adds to the avatar wearing it and the text of its buff.
 /// </summary>
 public class info_item
 {
@@ -10,20 +10,29 @@ public class info_item
 	public int info_prefix_id;
 	public int info_name_id;
 	public int info_grade;
-	public ZENVOVIA.e_weapon info_type;
+	public ZENVOVIA.e_item_equip info_equip_type;
+	public ZENVOVIA.e_weapon info_weapon_type;
 	public int info_atlas;
 	public string info_icon = string.Empty;
-	public float info_ATK;
-	public float info_PHY_DEF;
-	public float info_MAG_DEF;
-	public float info_HP;
-	public float info_RECOVERY_HP;
+	public int info_HP;
+	public int info_ATK;
+	public int info_PHY_DEF;
+	public int info_MAG_DEF;
+	public int info_critical_damage;
+	public int info_critical_rate;
+	public int info_dodge_rate;
+	public int info_RECOVERY_HP;
+	public int info_hit_rate;
 	public float info_atk_speed_rate;
-	public float info_critical_damage;
-	public float info_critical_rate;
-	public float info_dodge_rate;
-	public float info_hit_rate;
 	public int info_buff_desc_id;
+
+	public ZENVOVIA.e_weapon info_type
+	{
+		get
+		{
+			return info_weapon_type;
+		}
+	}
 
 	public string get_name()
 	{

@@ -12,4 +12,7 @@ public class info_quest
 	public int info_value;
 	public int info_value2;
 	public int info_value_consume;
+	public int info_quest_form_idx;
+	public int info_next_quest;
+	public int info_reward;
 }

@@ -10,6 +10,11 @@ public static class log_reporter
 		Debug.LogError(p_msg);
 	}
 
+	public static void ReportWarning(string p_msg)
+	{
+		Debug.LogWarning(p_msg);
+	}
+
 	/// <summary>
 	/// A case the game does not handle yet.
 	/// </summary>

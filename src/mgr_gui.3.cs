@@ -20,6 +20,9 @@ public partial class mgr_gui : MonoBehaviour
 		training_area,
 		training_area_select_difficulty,
 		user_levelup,
+		avatar_list_normal,
+		avatar_list_detail,
+		collection,
 	}
 
 	public class panel_stack_data

@@ -131,23 +131,4 @@ public partial class mgr_gui : MonoBehaviour
 	{
 		return "icon_" + p_type.ToLowerInvariant();
 	}
-
-	public Color get_element_color(ZENVOVIA.e_elem p_elem)
-	{
-		switch (p_elem)
-		{
-			case ZENVOVIA.e_elem.FIRE:
-				return Color.red;
-			case ZENVOVIA.e_elem.WATER:
-				return Color.blue;
-			case ZENVOVIA.e_elem.WOOD:
-				return Color.green;
-			case ZENVOVIA.e_elem.LIGHT:
-				return Color.yellow;
-			case ZENVOVIA.e_elem.DARK:
-				return new Color(0.5f, 0f, 0.5f);
-			default:
-				return Color.white;
-		}
-	}
 }

@@ -86,19 +86,6 @@ public partial class mgr_gui : MonoBehaviour
 		request_team_setting(p_dungeon_slot_info, ui_panel_team_new.e_panel_team_type.set_pvp_offense_team);
 	}
 
-	/// <summary>
-	/// A message popup at p_popup_depth; OK and Cancel call the receiver's methods by name.
-	/// </summary>
-	public void request_message_box(string p_msg, e_ui_msg p_type, int p_popup_depth, GameObject p_receiver, string p_callback_ok, string p_callback_cancel)
-	{
-		int _id = show_msg(p_msg, p_type, p_receiver, p_callback_ok, p_callback_cancel);
-		ui_panel_msg _panel = null;
-		if (m_dic_msg.TryGetValue(_id, out _panel))
-		{
-			adjust_depth(_panel.gameObject, p_popup_depth);
-		}
-	}
-
 	public ui_button get_ui_button()
 	{
 		return Instantiate(_prefab_ui_button);
@@ -119,14 +106,5 @@ public partial class mgr_gui : MonoBehaviour
 			return p_cost_type;
 		}
 		return table_coding_string.singleton.get_coding_string((ZENVOVIA.e_coding_string)Enum.Parse(typeof(ZENVOVIA.e_coding_string), p_cost_type));
-	}
-
-	/// <summary>
-	/// The shared builder, emptied: use its text before the next call.
-	/// </summary>
-	public StringBuilder get_string_builder()
-	{
-		_string_builder.Length = 0;
-		return _string_builder;
 	}
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Items by id (id, prefix and name string keys, grade, weapon class, atlas, icon, ATK, PHY_DEF,
-/// MAG_DEF, HP, RECOVERY_HP, attack speed, critical damage and rate, dodge and hit rate, buff text
-/// key a row).
+/// The items (weapons and sockets): id name grade equip weapon_type atlas icon HP ATK PHY_DEF MAG_DEF
+/// critical_damage critical_rate dodge_rate prefix
+/// RECOVERY_HP hit_rate atk_speed_rate buff a row.
 /// </summary>
 public class table_item : MonoBehaviour
 {
@@ -33,23 +33,24 @@ public class table_item : MonoBehaviour
 		{
 			info_item _info = new info_item();
 			_info.info_id = int.Parse(_row[0]);
-			_info.info_prefix_id = int.Parse(_row[1]);
-			_info.info_name_id = int.Parse(_row[2]);
-			_info.info_grade = int.Parse(_row[3]);
-			_info.info_type = (ZENVOVIA.e_weapon)Enum.Parse(typeof(ZENVOVIA.e_weapon), _row[4]);
+			_info.info_name_id = int.Parse(_row[1]);
+			_info.info_grade = int.Parse(_row[2]);
+			_info.info_equip_type = (ZENVOVIA.e_item_equip)Enum.Parse(typeof(ZENVOVIA.e_item_equip), _row[3]);
+			_info.info_weapon_type = (ZENVOVIA.e_weapon)Enum.Parse(typeof(ZENVOVIA.e_weapon), _row[4]);
 			_info.info_atlas = int.Parse(_row[5]);
 			_info.info_icon = _row[6];
-			_info.info_ATK = float.Parse(_row[7]);
-			_info.info_PHY_DEF = float.Parse(_row[8]);
-			_info.info_MAG_DEF = float.Parse(_row[9]);
-			_info.info_HP = float.Parse(_row[10]);
-			_info.info_RECOVERY_HP = float.Parse(_row[11]);
-			_info.info_atk_speed_rate = float.Parse(_row[12]);
-			_info.info_critical_damage = float.Parse(_row[13]);
-			_info.info_critical_rate = float.Parse(_row[14]);
-			_info.info_dodge_rate = float.Parse(_row[15]);
-			_info.info_hit_rate = float.Parse(_row[16]);
-			_info.info_buff_desc_id = int.Parse(_row[17]);
+			_info.info_HP = int.Parse(_row[7]);
+			_info.info_ATK = int.Parse(_row[8]);
+			_info.info_PHY_DEF = int.Parse(_row[9]);
+			_info.info_MAG_DEF = int.Parse(_row[10]);
+			_info.info_critical_damage = int.Parse(_row[11]);
+			_info.info_critical_rate = int.Parse(_row[12]);
+			_info.info_dodge_rate = int.Parse(_row[13]);
+			_info.info_prefix_id = int.Parse(_row[14]);
+			_info.info_RECOVERY_HP = int.Parse(_row[15]);
+			_info.info_hit_rate = int.Parse(_row[16]);
+			_info.info_atk_speed_rate = float.Parse(_row[17], System.Globalization.CultureInfo.InvariantCulture);
+			_info.info_buff_desc_id = int.Parse(_row[18]);
 			_dic_info[_info.info_id] = _info;
 		}
 	}

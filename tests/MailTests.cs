@@ -87,7 +87,7 @@ public class MailTests
 		ui_panel_mail _mail = to_mailbox("--account mail_claim");
 		row(_mail, "Knight", "Sword").on_recieve();
 		Assert.Contains("ui_panel_mail_reward | Received | Sturdy Sword and Shield", run("frames 10\nshow\n"));
-		Assert.Equal(101u, web.singleton._user_info._st_item_list[0]._index);
+		Assert.Equal(101, web.singleton._user_info._st_item_list[web.singleton._user_info._st_item_list.Count - 1]._index);
 		run("click ui_panel_mail_reward on_exit\nclick ui_panel_mail on_exit\nframes 10\n");
 		Assert.True(null == mgr_gui.singleton._pl_mail);
 		_mail = to_mailbox_again();
@@ -117,10 +117,11 @@ public class MailTests
 	[Fact]
 	public void a_claim_with_a_full_inventory_is_refused_with_a_message()
 	{
-		ui_panel_mail _mail = to_mailbox("--account mail_full --item-slots 0");
+		ui_panel_mail _mail = to_mailbox("--account mail_full --item-slots 4");
+		int _items = web.singleton._user_info._st_item_list.Count;
 		row(_mail, "Knight", "Sword").on_recieve();
 		Assert.Contains("ui_panel_msg | Your item inventory is full.", run("frames 10\nshow\n"));
-		Assert.Empty(web.singleton._user_info._st_item_list);
+		Assert.Equal(_items, web.singleton._user_info._st_item_list.Count);
 		Assert.Equal(6, rows(_mail).Count);
 	}
 

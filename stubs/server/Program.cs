@@ -12,7 +12,7 @@
 //   /on_service_info_select       server status and the account's last servers (acc_id)
 //   /terms/N  /notice/N  /store   plain text pages
 //   /patch                        the bundle list;  /patch/NAME.assetBundle  a bundle file
-//   /on_login ...                 the game's pids (game_state.cs); the chat WebSocket /access
+//   /on_login ...                 the game's pids (game_state.cs, avatar_state.cs); the chat WebSocket /access
 //   /on_point_shop_pd_list ...    the shop's pids (shop_state.cs)
 //   /on_event_info_select         the events and the account's trial records (trial_state.cs)
 //   /on_mail_select ...           the mailbox's pids (mail_state.cs)
@@ -132,7 +132,11 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args);
+		if ("/on_shop_info_select" == p_path && null != game_answer && game_answer.ContainsKey("shop_basis"))
+		{
+			m_game_state.m_avatar_state.add_products(game_answer);
+		}
 		if (null != game_answer)
 		{
 			return json.write(game_answer);
