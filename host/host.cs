@@ -58,6 +58,9 @@ public static class host
 		_mgr.AddComponent<table_item>();
 		_mgr.AddComponent<table_consume_item>();
 		_mgr.AddComponent<table_common>();
+		_mgr.AddComponent<table_skill>();
+		_mgr.AddComponent<table_buff>();
+		_mgr.AddComponent<table_buff_string>();
 		FenteRio.service_info _service_info = _mgr.AddComponent<FenteRio.service_info>();
 		_service_info.m_e_access_server_type = FenteRio.eServerURL.Develop_External;
 		_service_info.m_serviceinfo_dev_url = p_service_url;

@@ -585,6 +585,7 @@ public class char_skill : slot_item
             _checker._e_type = _info.get_skill_equip();
             _checker._view_skill_id = _info.get_skill_id();
             _checker._view_skill_name = _info.get_skill_name();
+            _target_checker = _info.create_checker(_info._res.info_checker, p_con_owner);
         }
         return _checker;
     }

@@ -19,6 +19,9 @@ public class info_skill
 	public int info_atlas;
 	public string info_icon = string.Empty;
 	public ZENVOVIA.e_interface_target info_interface_target;
+	public ZENVOVIA.e_status info_re_status;
+	public ZENVOVIA.e_cast_type info_cast_type;
+	public List<ZENVOVIA.buff_target> _lst_target = new List<ZENVOVIA.buff_target>();
 	public Dictionary<ZENVOVIA.e_weapon, info_skill_res> _dic_res = new Dictionary<ZENVOVIA.e_weapon, info_skill_res>();
 
 	public info_skill_res get_res_by_weapon(ZENVOVIA.e_weapon p_weapon)

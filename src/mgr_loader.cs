@@ -9,6 +9,7 @@ public class mgr_loader : MonoBehaviour
 	public e_post_load_event m_e_post_evt;
 	public db_scene _db_scene;
 	public dh_camera _dh_cam;
+	public mgr_rule _mgr_rule;
 	public int m_next_scene = -1;
 
 	public bool _b_table_loaded = false;
@@ -60,6 +61,8 @@ public class mgr_loader : MonoBehaviour
 		table_item.singleton.load_data("table_item");
 		table_consume_item.singleton.load_data("table_consume_item");
 		table_common.singleton.load_data("table_common");
+		table_buff.singleton.load_data("table_buff");
+		table_buff_string.singleton.load_data("table_buff_string");
 		mgr_dungeon_map.singleton.initialize();
 		_b_table_loaded = true;
 	}

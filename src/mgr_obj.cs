@@ -16,6 +16,15 @@ public class mgr_obj : MonoBehaviour
 	public bool _b_view_hud_char_info = true;
 	public bool _b_view_main_char_info_3d = false;
 	public bool _b_active_char_ui_info = true;
+	/// <summary>
+	/// The characters on the player's side and on the enemy side of the battle.
+	/// </summary>
+	public List<obj_container> _lst_friend = new List<obj_container>();
+	public List<obj_container> _lst_enemy = new List<obj_container>();
+	/// <summary>
+	/// Skills charge their cost by time (true) or by points (false).
+	/// </summary>
+	public bool _b_skill_cool_time;
 
 	private static mgr_obj m_singleton = null;
 
@@ -122,6 +131,47 @@ public class mgr_obj : MonoBehaviour
 		if (null != p_callback)
 		{
 			p_callback(atlas);
+		}
+	}
+
+	public obj_container get_obj_by_cid(int p_cid)
+	{
+		return find_container_obj_by_cid(p_cid);
+	}
+
+	/// <summary>
+	/// An effect (table_resource id) placed at p_pos under p_parent; null for an unknown id.
+	/// </summary>
+	public GameObject create_effect(int p_res, Vector3 p_pos, Quaternion p_rot, GameObject p_parent)
+	{
+		data_resource _res = table_resource.singleton.find_info(p_res);
+		if (null == _res)
+		{
+			return null;
+		}
+		GameObject _go = Object.Instantiate(mgr_resource.singleton.Load(_res._bundle_name, _res._name), p_pos, p_rot) as GameObject;
+		if (null != _go && null != p_parent)
+		{
+			_go.transform.parent = p_parent.transform;
+		}
+		return _go;
+	}
+
+	/// <summary>
+	/// Loads a resource (an effect) and places it on the next frame, as an asynchronous load would.
+	/// </summary>
+	public void load_async_res(e_res_type p_type, int p_res, Vector3 p_scale, Vector3 p_pos, Quaternion p_rot, GameObject p_parent)
+	{
+		StartCoroutine(co_load_async_res(p_res, p_scale, p_pos, p_rot, p_parent));
+	}
+
+	IEnumerator co_load_async_res(int p_res, Vector3 p_scale, Vector3 p_pos, Quaternion p_rot, GameObject p_parent)
+	{
+		yield return null;
+		GameObject _go = create_effect(p_res, p_pos, p_rot, p_parent);
+		if (null != _go)
+		{
+			_go.transform.localScale = p_scale;
 		}
 	}
 

@@ -183,4 +183,154 @@ public class obj_container : MonoBehaviour
 	{
 		return _selected_list.Contains(p_selected_from);
 	}
+
+	// The character in battle: side, HP, targets, aggro, skills, attack positions, AI state.
+	public e_friendship _friend_ship = e_friendship._e_friend;
+	public int _hp;
+	public bool _b_dead;
+	public bool _b_auto_skill = true;
+	/// <summary>
+	/// Time since the player picked the manual target.
+	/// </summary>
+	public float _t_auto_cur_manual_sel;
+	public obj_container _target;
+	public obj_container _manual_target;
+	public obj_container _last_hitter;
+	public List<agro_info> _lst_agro = new List<agro_info>();
+	public List<char_skill> _lst_skill = new List<char_skill>();
+	public char_skill _select_skill;
+	public char_skill _active_skill;
+	public obj_attack_lock _attack_lock;
+	public StateID _state_ai = StateID.NullStateID;
+	/// <summary>
+	/// Where a camera looking at this character sits (a child of it).
+	/// </summary>
+	public Transform _tf_target_camera;
+
+	public Transform get_target_camera()
+	{
+		return _tf_target_camera;
+	}
+
+	public Vector3 get_pos()
+	{
+		return transform.position;
+	}
+
+	public ZENVOVIA.e_class get_class()
+	{
+		return _char.get_class();
+	}
+
+	public e_friendship get_friend_ship()
+	{
+		return _friend_ship;
+	}
+
+	public bool is_enemy(obj_container p_con)
+	{
+		return null != p_con && p_con.get_friend_ship() != _friend_ship;
+	}
+
+	public int get_hp()
+	{
+		return _hp;
+	}
+
+	public bool is_dead()
+	{
+		return _b_dead;
+	}
+
+	/// <summary>
+	/// HP in percent of the maximum, 0 without a maximum.
+	/// </summary>
+	public int calc_hp_percent()
+	{
+		float _max = _stat._stat_result._hp_max;
+		return _max <= 0f ? 0 : (int)(_hp * 100f / _max);
+	}
+
+	public bool is_auto_skill()
+	{
+		return _b_auto_skill;
+	}
+
+	public obj_container get_target()
+	{
+		return _target;
+	}
+
+	public obj_container get_manual_target()
+	{
+		return _manual_target;
+	}
+
+	/// <summary>
+	/// The player's pick; the hold window (_t_auto_cur_manual_sel) starts again.
+	/// </summary>
+	public void set_manual_target(obj_container p_con)
+	{
+		_manual_target = p_con;
+		_t_auto_cur_manual_sel = 0f;
+	}
+
+	public obj_container get_last_hitter()
+	{
+		return _last_hitter;
+	}
+
+	/// <summary>
+	/// The attacker with the most aggro, null when none.
+	/// </summary>
+	public agro_info get_top_agro_info()
+	{
+		agro_info _top = null;
+		foreach (agro_info _a in _lst_agro)
+		{
+			if (null == _top || _top._agro < _a._agro)
+			{
+				_top = _a;
+			}
+		}
+		return _top;
+	}
+
+	public char_skill get_select_skill()
+	{
+		return _select_skill;
+	}
+
+	public bool is_active_skill(char_skill p_skill)
+	{
+		return _active_skill == p_skill;
+	}
+
+	/// <summary>
+	/// A used active skill charges the character's active skills by p_cost points.
+	/// </summary>
+	public void set_active_skill_cost(int p_cost)
+	{
+		foreach (char_skill _skill in _lst_skill)
+		{
+			if (_skill.get_skill_equip() == ZENVOVIA.e_skill_equip.ACTIVE)
+			{
+				_skill.set_skill_cost(p_cost);
+			}
+		}
+	}
+
+	/// <summary>
+	/// An attack position around this character free for p_con (or already p_con's), null when
+	/// all are taken or it has none.
+	/// </summary>
+	public atk_lock is_enable_lock(obj_container p_con)
+	{
+		return null == _attack_lock ? null : _attack_lock.is_enable_lock(p_con);
+	}
+
+	public void change_state_ai(StateID p_state)
+	{
+		_state_ai = p_state;
+	}
 }

@@ -580,7 +580,7 @@ public class skill_checker : MonoBehaviour
                 {
                     obj_container _o = _owner.get_target();
 
-                    if (_owner.get_class() == _codi._value_class &&
+                    if (_o.get_class() == _codi._value_class &&
                         _o.is_dead() == _codi._b_dead)
                     {
                         _lst_select.Add(_o);
@@ -994,13 +994,11 @@ public class skill_checker : MonoBehaviour
                                 _codi.check_value(_dir.magnitude, _skill.get_max()))
                             {
                                 _b_find = true;
-                                break;
                             }
                         }
                         else if (_codi.check_value(_dir.magnitude, _codi._value_a))
                         {
                             _b_find = true;
-                            break;
                         }
                     }
                 }
@@ -1573,7 +1571,7 @@ public class skill_checker : MonoBehaviour
                 {
                     obj_container _o = _owner.get_target();
 
-                    if (_owner.get_class() == _codi._value_class &&
+                    if (_o.get_class() == _codi._value_class &&
                         _o.is_dead() == _codi._b_dead)
                     {
                         _lst_select.Add(_o);
@@ -1964,13 +1962,11 @@ public class skill_checker : MonoBehaviour
                                 _codi.check_value(_dir.magnitude, _skill.get_max()))
                             {
                                 _b_find = true;
-                                break;
                             }
                         }
                         else if (_codi.check_value(_dir.magnitude, _codi._value_a))
                         {
                             _b_find = true;
-                            break;
                         }
                     }
                 }

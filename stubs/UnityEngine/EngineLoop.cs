@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop. The host calls tick() once a frame: Start before an
-// object's first Update, Update, coroutines, Invoke, LateUpdate, end-of-frame coroutines, then the
+// object's first Update, Update, coroutines, Invoke, the trigger step, LateUpdate, end-of-frame coroutines, then the
 // destroys of the frame. Scripts' messages (Awake, Start, ...) are called by name as Unity does.
 using System;
 using System.Collections.Generic;
@@ -57,6 +57,7 @@ namespace UnityEngine
 					invoke(_b, _inv.Key, null);
 				}
 			}
+			Physics.step();
 			run(live_behaviours(), "LateUpdate");
 			foreach (MonoBehaviour _b in live_behaviours())
 				foreach (Coroutine _co in _b.m_coroutines.ToArray())

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine's colliders and Physics.Raycast, which tests the boxes of the
-// active colliders in the scene.
+// active colliders in the scene; each frame a box entering a trigger box sends OnTriggerEnter to both.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Collider : Component
@@ -49,6 +51,41 @@ namespace UnityEngine
 			return p_hit.collider != null;
 		}
 
+		static HashSet<KeyValuePair<BoxCollider, BoxCollider>> s_touching = new HashSet<KeyValuePair<BoxCollider, BoxCollider>>();
+
+		// The frame's trigger step: pairs of active boxes (one a trigger) that overlap now and did
+		// not last frame get OnTriggerEnter(other), rotation ignored.
+		internal static void step()
+		{
+			List<BoxCollider> _boxes = new List<BoxCollider>();
+			foreach (GameObject _go in EngineLoop.all_objects())
+				if (_go.activeInHierarchy)
+					foreach (BoxCollider _box in _go.GetComponents<BoxCollider>())
+						if (_box.enabled) _boxes.Add(_box);
+			HashSet<KeyValuePair<BoxCollider, BoxCollider>> _now = new HashSet<KeyValuePair<BoxCollider, BoxCollider>>();
+			for (int _i = 0; _i < _boxes.Count; ++_i)
+				for (int _j = _i + 1; _j < _boxes.Count; ++_j)
+				{
+					BoxCollider _a = _boxes[_i], _b = _boxes[_j];
+					if ((!_a.isTrigger && !_b.isTrigger) || !overlap(_a, _b)) continue;
+					KeyValuePair<BoxCollider, BoxCollider> _pair = new KeyValuePair<BoxCollider, BoxCollider>(_a, _b);
+					_now.Add(_pair);
+					if (s_touching.Contains(_pair)) continue;
+					_a.gameObject.SendMessage("OnTriggerEnter", _b, SendMessageOptions.DontRequireReceiver);
+					_b.gameObject.SendMessage("OnTriggerEnter", _a, SendMessageOptions.DontRequireReceiver);
+				}
+			s_touching = _now;
+		}
+
+		static bool overlap(BoxCollider p_a, BoxCollider p_b)
+		{
+			Vector3 _ca = p_a.transform.TransformPoint(p_a.center), _cb = p_b.transform.TransformPoint(p_b.center);
+			Vector3 _sa = Vector3.Scale(p_a.transform.lossyScale, p_a.size), _sb = Vector3.Scale(p_b.transform.lossyScale, p_b.size);
+			for (int _i = 0; _i < 3; ++_i)
+				if (Mathf.Abs(_ca[_i] - _cb[_i]) * 2f > Mathf.Abs(_sa[_i]) + Mathf.Abs(_sb[_i])) return false;
+			return true;
+		}
+
 		static bool hit_box(Ray p_ray, BoxCollider p_box, out float p_t)
 		{
 			Transform _tr = p_box.transform;
@@ -73,5 +110,15 @@ namespace UnityEngine
 			p_t = Mathf.Max(_near, 0f);
 			return true;
 		}
+	}
+}
+
+namespace UnityEngine
+{
+	// The contact passed to OnCollisionEnter/Exit: the other collider.
+	public class Collision
+	{
+		public Collider collider;
+		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
 	}
 }
