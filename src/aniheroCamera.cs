@@ -28,6 +28,7 @@ public class aniheroCamera : MonoBehaviour
     public void on_new_play(obj_container _lc_con)
     {
         int _slot_id = 0;
+        _obj_con = _lc_con;
         _slot_id = _lc_con._lobby_camera_slot_id;
         // A negative slot id means there is no camera slot, so nothing changes. Ids above 4 skip
         // the camera request but still open the panel.

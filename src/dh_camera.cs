@@ -12,6 +12,8 @@ public class dh_camera : MonoBehaviour
 	/// </summary>
 	public float m_distance = 9.0f;
 	public float m_height = 8.0f;
+	public Camera _camera;
+	public obj_container _follow;
 
 	public void set_active_rtt(bool p_active)
 	{
@@ -19,5 +21,24 @@ public class dh_camera : MonoBehaviour
 		{
 			_cam_rtt.enabled = p_active;
 		}
+	}
+
+	public void set_follow(obj_container p_con)
+	{
+		_follow = p_con;
+	}
+
+	/// <summary>
+	/// Behind and above the followed character, looking at it.
+	/// </summary>
+	void LateUpdate()
+	{
+		if (null == _follow)
+		{
+			return;
+		}
+		Vector3 _v_target = _follow.get_pos();
+		transform.position = _v_target - _follow.transform.forward * m_distance + Vector3.up * m_height;
+		transform.LookAt(_v_target);
 	}
 }

@@ -441,7 +441,7 @@ public class mgr_input : MonoBehaviour
 			{
 					if ( _con_selected_enemy != null )
 						if ( _con_seleted != null )
-							b_hostile = false;
+							b_hostile = true;
 			}
 			
 			_b_down			= false;
@@ -1296,7 +1296,7 @@ public class mgr_input : MonoBehaviour
 		Debug.Log ("--------------> request_move_select_all()");
 		// 바라보는 방향 
 		Vector3 forward = _v_hit - _lst_sel_all[0].get_pos();
-		forward.y = _v_hit.y;
+		forward.y = 0f;
 		forward.Normalize();
 		
 		if( null != _pos_data )

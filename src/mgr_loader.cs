@@ -89,6 +89,10 @@ public class mgr_loader : MonoBehaviour
 	public void create_lobby_3d()
 	{
 		create_scene("lobby_3d");
+		if (null != mgr_obj.singleton._ctl_self)
+		{
+			mgr_obj.singleton._ctl_self.load_lobby_avatars(_db_scene);
+		}
 	}
 
 	public void create_square()

@@ -333,4 +333,106 @@ public class obj_container : MonoBehaviour
 	{
 		_state_ai = p_state;
 	}
+
+	// What the player's input reaches: the selection marks, the info above the head, the move
+	// order, the lobby's camera slot and animations.
+	public int _lobby_camera_slot_id = -1;
+	public int _ava_slot_index;
+	public bool _b_control_by_user;
+	public bool _b_sel_player;
+	public bool _b_sel_enemy;
+	public bool _b_sel_all_mark;
+	public bool _b_ui_info = true;
+	public bool _b_ui_info_3d;
+	public bool _b_shadow;
+	public bool _b_move;
+	public Vector3 _v_move_target;
+	public StateID _state_ai_next = StateID.NullStateID;
+	public e_anim _e_ani = e_anim._e_stand;
+	public WrapMode _wrap_ani;
+
+	public ZENVOVIA.e_class get_avatar_class()
+	{
+		return _char.get_class();
+	}
+
+	public int get_ava_slot_index()
+	{
+		return _ava_slot_index;
+	}
+
+	public bool is_control_by_user()
+	{
+		return _b_control_by_user;
+	}
+
+	public void set_active(bool p_val)
+	{
+		gameObject.SetActive(p_val);
+	}
+
+	public void active_sel_player(bool p_val)
+	{
+		_b_sel_player = p_val;
+	}
+
+	public void active_sel_enemy(bool p_val)
+	{
+		_b_sel_enemy = p_val;
+	}
+
+	public void active_sel_all_mark(bool p_val)
+	{
+		_b_sel_all_mark = p_val;
+	}
+
+	public void active_ui_info(bool p_val)
+	{
+		_b_ui_info = p_val;
+	}
+
+	public void active_ui_info_3d(bool p_val)
+	{
+		_b_ui_info_3d = p_val;
+	}
+
+	public void set_shadow(bool p_val)
+	{
+		_b_shadow = p_val;
+	}
+
+	public void set_move_target_pos(Vector3 p_pos)
+	{
+		_v_move_target = p_pos;
+		_b_move = true;
+	}
+
+	/// <summary>
+	/// The AI state to take on its next update.
+	/// </summary>
+	public void set_next_ai_state(StateID p_state)
+	{
+		_state_ai_next = p_state;
+	}
+
+	public void reset_move()
+	{
+		_b_move = false;
+		_v_move_target = transform.position;
+	}
+
+	public void play_ani(e_anim p_ani, int p_idx)
+	{
+		_e_ani = p_ani;
+		_wrap_ani = WrapMode.Default;
+	}
+
+	/// <summary>
+	/// One of the animation's takes, blended in over p_fade.
+	/// </summary>
+	public void play_ani_rand(e_anim p_ani, WrapMode p_wrap, float p_speed, float p_fade)
+	{
+		_e_ani = p_ani;
+		_wrap_ani = p_wrap;
+	}
 }

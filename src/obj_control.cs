@@ -83,4 +83,118 @@ public class obj_control : MonoBehaviour
 		}
 		return _list;
 	}
+
+	// The lobby: the player's heroes standing in the scene's hero slots, the swipe that turns
+	// them, and the team the battle's selection works on.
+	public List<obj_container> _lst_lobby_hero = new List<obj_container>();
+	public obj_avatar_team _active_team = new obj_avatar_team();
+	public bool _b_finish_avatar_loading;
+	public bool _b_lobby_hero_move_start;
+	public bool bMoveHero;
+	public int ihero_move_Direction;
+	public float mv_time;
+	public float _f_swipe_rate = 0.01f;
+
+	/// <summary>
+	/// The player's avatars stand in the lobby scene's hero slots, each in the camera slot of its
+	/// place, pickable on the character layer.
+	/// </summary>
+	public void load_lobby_avatars(db_scene p_scene)
+	{
+		_lst_lobby_hero.Clear();
+		_active_team._lst_member.Clear();
+		List<GameObject> _gos = new List<GameObject>();
+		foreach (obj_container _con in get_avatar_container_list_from_inven())
+		{
+			if (_lst_lobby_hero.Count == p_scene._tf_hero_slot.Length)
+			{
+				break;
+			}
+			_con._lobby_camera_slot_id = _lst_lobby_hero.Count;
+			_con._ava_slot_index = _lst_lobby_hero.Count;
+			_con._b_control_by_user = true;
+			_con.gameObject.layer = LayerMask.NameToLayer("layer_char");
+			if (null == _con.GetComponent<BoxCollider>())
+			{
+				BoxCollider _box = _con.gameObject.AddComponent<BoxCollider>();
+				_box.center = new Vector3(0f, 1f, 0f);
+				_box.size = new Vector3(1f, 2f, 1f);
+			}
+			_con.transform.position = p_scene._tf_hero_slot[_con._lobby_camera_slot_id].position;
+			_lst_lobby_hero.Add(_con);
+			_active_team._lst_member.Add(_con);
+			_gos.Add(_con.gameObject);
+		}
+		_team_objs = _gos.ToArray();
+		_b_finish_avatar_loading = true;
+	}
+
+	public bool isFinishAvatarloading()
+	{
+		return _b_finish_avatar_loading;
+	}
+
+	public obj_avatar_team get_active_avatar_team()
+	{
+		return _active_team;
+	}
+
+	public void active_select_active_team(bool p_val)
+	{
+		foreach (obj_container _con in _active_team._lst_member)
+		{
+			_con.active_sel_player(p_val);
+		}
+	}
+
+	public void rest_select_active_team()
+	{
+		active_select_active_team(false);
+	}
+
+	public void set_active_team_shadow(bool p_val)
+	{
+		foreach (obj_container _con in _active_team._lst_member)
+		{
+			_con.set_shadow(p_val);
+		}
+	}
+
+	/// <summary>
+	/// While a swipe goes on, the heroes follow the finger (p_dir 0: to the right).
+	/// </summary>
+	public void update_hero_position_for_movetouch(int p_dir, float p_dist)
+	{
+		db_scene _scene = mgr_loader.singleton._db_scene;
+		Vector3 _v_offset = new Vector3((0 == p_dir ? 1f : -1f) * p_dist * _f_swipe_rate, 0f, 0f);
+		foreach (obj_container _con in _lst_lobby_hero)
+		{
+			_con.transform.position = _scene._tf_hero_slot[_con._lobby_camera_slot_id].position + _v_offset;
+		}
+	}
+
+	/// <summary>
+	/// The swipe's end: a strong one (bMoveHero) turns the heroes one slot in ihero_move_Direction
+	/// and gives the input back; a weak one puts them back in their slots.
+	/// </summary>
+	public void set_hero_position_for_movetouch()
+	{
+		db_scene _scene = mgr_loader.singleton._db_scene;
+		int _count = _lst_lobby_hero.Count;
+		if (bMoveHero && 0 < _count)
+		{
+			int _step = 0 == ihero_move_Direction ? 1 : _count - 1;
+			foreach (obj_container _con in _lst_lobby_hero)
+			{
+				_con._lobby_camera_slot_id = (_con._lobby_camera_slot_id + _step) % _count;
+			}
+			mgr_input.singleton.set_lock_control(false);
+		}
+		foreach (obj_container _con in _lst_lobby_hero)
+		{
+			_con.transform.position = _scene._tf_hero_slot[_con._lobby_camera_slot_id].position;
+		}
+		_b_lobby_hero_move_start = false;
+		bMoveHero = false;
+	}
 }

@@ -37,6 +37,7 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public float intensity = 1f;
+		public int cullingMask = -1;
 	}
 
 	public class Texture : Object
