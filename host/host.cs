@@ -1,6 +1,7 @@
 // The start: does Unity's part and no more. Builds the first scene, runs frames and reads the
 // player's commands from standard input (see README.md).
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -82,9 +83,11 @@ public static class host
 		_mgr.AddComponent<mgr_obj>();
 		_mgr.AddComponent<mgr_sound>()._audio_bgm = _mgr.AddComponent<AudioSource>();
 		_mgr.AddComponent<mgr_input>();
+		_mgr.AddComponent<mgr_blackboard>();
 		_mgr.AddComponent<FenteRio.web>();
 		_mgr.AddComponent<mgr_charge>();
 		_mgr.AddComponent<mgr_dungeon_map>();
+		prefabs.wire_input(_mgr);
 		_mgr.SetActive(true);
 
 		EngineLoop.add_scene(build_title_scene);
@@ -159,6 +162,19 @@ public static class host
 		}
 	}
 
+	// A tap at screen (X, Y) as Unity gives it: the touch begins (the mouse button goes down) for
+	// a frame, then ends (the button comes up) the next.
+	public static void touch(float p_x, float p_y)
+	{
+		Vector3 _pos = new Vector3(p_x, p_y, 0f);
+		Input.mouse(0, true, _pos);
+		Input.s_touches.Add(new Touch { position = new Vector2(p_x, p_y), phase = TouchPhase.Began, tapCount = 1 });
+		frames(1);
+		Input.mouse(0, false, _pos);
+		Input.s_touches.Add(new Touch { position = new Vector2(p_x, p_y), phase = TouchPhase.Ended, tapCount = 1 });
+		frames(1);
+	}
+
 	// One command a line until quit, the end of input, or Application.Quit.
 	public static void run(TextReader p_in, TextWriter p_out)
 	{
@@ -198,6 +214,9 @@ public static class host
 			if (p_w[1] != "escape") throw new ArgumentException("unknown key " + p_w[1]);
 			Input.release_key(KeyCode.Escape);
 			frames(1);
+			break;
+		case "touch":
+			touch(float.Parse(p_w[1], CultureInfo.InvariantCulture), float.Parse(p_w[2], CultureInfo.InvariantCulture));
 			break;
 		case "quit":
 			return false;

@@ -85,4 +85,59 @@ public static class prefabs
 		_row._set_data_funcion_name = "set_data__by_object";
 		p_panel._list._prefab_ui_slot_container = _row;
 	}
+
+	// The scene's main camera (a follow camera) straight above the field, so a touch at screen
+	// (X, Y) points at the ground's (X, Z); mgr_input's selection line, formation and hero
+	// close-up camera.
+	public static void wire_input(GameObject p_mgr)
+	{
+		GameObject _cam = new GameObject("main_camera");
+		_cam.transform.parent = p_mgr.transform;
+		_cam.transform.position = new Vector3(0f, 30f, 0f);
+		_cam.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+		dh_camera _dh = _cam.AddComponent<dh_camera>();
+		_dh._camera = _cam.AddComponent<Camera>();
+		p_mgr.GetComponent<mgr_loader>()._dh_cam = _dh;
+		mgr_input _input = p_mgr.GetComponent<mgr_input>();
+		_input._main_camera = _dh._camera;
+		_input._select_line = child<obj_sel_line>("select_line", p_mgr);
+		_input._select_line._obj_player = child<Transform>("sel_player", _input._select_line.gameObject).gameObject;
+		_input._pos_data = child<obj_pos_data>("pos_data", p_mgr);
+		for (int _i = 0; _i < 5; ++_i)
+		{
+			Transform _slot = child<Transform>("pos_" + _i, _input._pos_data.gameObject);
+			_slot.localPosition = new Vector3((_i % 3 - 1) * 1.5f, 0f, -(_i / 3) * 1.5f);
+			_input._pos_data._lst_pos.Add(_slot);
+		}
+		_input.obj_aniheroCamera = child<aniheroCamera>("anihero_camera", p_mgr);
+		_input.obj_aniheroCamera.obj_maincamera = _cam;
+		_input.obj_aniheroCamera.obj_herocamera = child<Camera>("hero_camera", p_mgr).gameObject;
+		_input.obj_aniheroCamera.obj_herocamera.SetActive(false);
+
+		// The lobby: its ground, five hero slots in a row, a close-up view of each and the
+		// lobby's own view (the camera's start).
+		db_scene _lobby = part<db_scene>("scene/lobby_3d", null);
+		BoxCollider _ground = part<BoxCollider>("scene/lobby_3d/ground", _lobby);
+		_ground.gameObject.layer = LayerMask.NameToLayer("layer_ground");
+		_ground.center = new Vector3(0f, -0.5f, 0f);
+		_ground.size = new Vector3(100f, 1f, 100f);
+		_lobby._trs_prop = part<Transform>("scene/lobby_3d/prop", _lobby);
+		_lobby._tf_hero_slot = parts<Transform>("scene/lobby_3d/hero_slot_", _lobby, 5);
+		_lobby._tf_view_slot = parts<Transform>("scene/lobby_3d/view_slot_", _lobby, 6);
+		for (int _i = 0; _i < 5; ++_i)
+		{
+			_lobby._tf_hero_slot[_i].localPosition = new Vector3(_i * 2f - 4f, 0f, 0f);
+			_lobby._tf_view_slot[_i].localPosition = new Vector3(_i * 2f - 4f, 2f, -4f);
+		}
+		_lobby._tf_view_slot[5].localPosition = _cam.transform.position;
+		_lobby._tf_view_slot[5].localRotation = _cam.transform.rotation;
+	}
+
+	static T child<T>(string p_name, GameObject p_parent) where T : Component
+	{
+		GameObject _go = new GameObject(p_name);
+		_go.transform.parent = p_parent.transform;
+		T _c = _go.GetComponent<T>();
+		return null == _c ? _go.AddComponent<T>() : _c;
+	}
 }

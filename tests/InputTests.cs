@@ -1,0 +1,76 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class InputTests
+{
+	static string run(string p_commands)
+	{
+		StringWriter _out = new StringWriter();
+		host.run(new StringReader(p_commands), _out);
+		return _out.ToString().Replace("\r", "");
+	}
+
+	// The lobby of a new account on a stand-in of its own: its three heroes stand in the lobby's
+	// first slots (screen x -4, -2, 0 on the row y 0).
+	static obj_control to_lobby(string p_account)
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
+		host.load_scene(server_stand_in.service_url("--account " + p_account));
+		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\nclick ui_panel_select_server on_select_pre_server\nframes 40\n");
+		run("click ui_panel_enter_game on_connect_sns\nframes 40\ntype ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\n");
+		return mgr_obj.singleton.get_self_control();
+	}
+
+	[Fact]
+	public void a_double_tap_on_a_lobby_hero_opens_the_close_up_and_back_returns()
+	{
+		obj_control _control = to_lobby("input_closeup");
+		Assert.Equal(3, _control._lst_lobby_hero.Count);
+		obj_container _hero = _control._lst_lobby_hero[1];
+		Vector3 _lobby_view = mgr_loader.singleton._dh_cam.transform.position;
+
+		run("touch -2 0\nframes 5\n");
+		Assert.Null(mgr_gui.singleton._pl_lobbyhero_info);
+		string _shown = run("touch -2 0\nframes 5\nshow\n");
+		Assert.Contains("ui_panel_lobbyhero_info | " + _hero._char.get_name() + " | Lv " + _hero.get_avatar_level(), _shown);
+		Assert.Equal(_hero, mgr_gui.singleton._pl_lobbyhero_info._obj_container);
+		Assert.Equal(1, mgr_loader.singleton._db_scene._view_slot);
+		Assert.True(mgr_input.singleton._b_orbit);
+
+		run("click ui_panel_lobbyhero_info on_exit\nframes 5\n");
+		Assert.Null(mgr_gui.singleton._pl_lobbyhero_info);
+		Assert.Equal(5, mgr_loader.singleton._db_scene._view_slot);
+		Assert.Equal(_lobby_view, mgr_loader.singleton._dh_cam.transform.position);
+		Assert.False(mgr_input.singleton._b_orbit);
+		Assert.Equal(e_anim._e_stand, _hero._e_ani);
+	}
+
+	[Fact]
+	public void a_tap_on_an_enemy_makes_it_the_selected_heros_target_and_a_ground_tap_moves_the_team()
+	{
+		obj_control _control = to_lobby("input_battle");
+		mgr_blackboard.singleton._save_pl_info._e_type = ui_panel_info.e_type._siege;
+		obj_container _enemy = mgr_obj.singleton.create_char(103, mgr_obj.singleton._root_game);
+		_enemy._friend_ship = e_friendship._e_enemy;
+		_enemy.gameObject.layer = LayerMask.NameToLayer("layer_enemy");
+		_enemy.gameObject.AddComponent<BoxCollider>().center = new Vector3(0f, 1f, 0f);
+		_enemy.transform.position = new Vector3(3f, 0f, 8f);
+		obj_container _hero = _control._lst_lobby_hero[2];
+
+		run("touch 0 0\nframes 2\ntouch 3 8\nframes 2\n");
+		Assert.Equal(_hero, mgr_input.singleton._con_seleted);
+		Assert.Equal(_enemy, _hero.get_manual_target());
+		Assert.True(_enemy._b_sel_enemy);
+
+		run("click mgr_gui request_select_all\ntouch 0 -10\nframes 2\n");
+		foreach (obj_container _con in _control._lst_lobby_hero)
+		{
+			Assert.True(_con._b_move);
+			Assert.Equal(StateID.ai_control_moving, _con._state_ai_next);
+			Assert.True(Vector3.Distance(_con._v_move_target, new Vector3(0f, 0f, -10f)) < 2f);
+		}
+		Assert.Empty(mgr_input.singleton._lst_sel_all);
+	}
+}
