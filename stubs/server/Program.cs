@@ -1,11 +1,12 @@
 // Game server stand-in: answers the game's HTTP requests on 127.0.0.1 from a state seeded at start.
 //
-// Usage: mono Server.exe PORT [--closed] [--min-version X] [--account ID] [--item-slots N]
+// Usage: mono Server.exe PORT [--closed] [--min-version X] [--account ID] [--item-slots N] [--arena-new]
 //   PORT             the port on 127.0.0.1
 //   --closed         seeds a CHK (maintenance) notice in its window, so the service reads closed
 //   --min-version X  the minimum bundle version (the current version is raised to it if lower)
 //   --account ID     the account whose last servers on_service_info_select returns (default: this machine's name, the device id the game sends before login)
 //   --item-slots N   the item inventory's size (default 50)
+//   --arena-new      accounts have not joined the arena yet (no defence team)
 //
 // Paths (GET or POST; arguments from the query and from a JSON or form body):
 //   /service_info                 service info (the game's service-info URL)
@@ -16,6 +17,7 @@
 //   /on_point_shop_pd_list ...    the shop's pids (shop_state.cs)
 //   /on_event_info_select         the events and the account's trial records (trial_state.cs)
 //   /on_mail_select ...           the mailbox's pids (mail_state.cs)
+//   /on_pvp2_info ...             the arena's pids (arena_state.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +31,7 @@ public class Program
 	static shop_state m_shop_state;
 	static trial_state m_trial_state;
 	static mail_state m_mail_state;
+	static arena_state m_arena_state;
 
 	public static int Main(string[] p_args)
 	{
@@ -42,6 +45,7 @@ public class Program
 		string min_version = null;
 		string account_id = null;
 		uint item_slots = 50;
+		bool arena_new = false;
 		for (int i = 1; i < p_args.Length; ++i)
 		{
 			if ("--closed" == p_args[i])
@@ -60,6 +64,10 @@ public class Program
 			{
 				item_slots = uint.Parse(p_args[++i]);
 			}
+			else if ("--arena-new" == p_args[i])
+			{
+				arena_new = true;
+			}
 			else
 			{
 				Console.Error.WriteLine("unknown option: " + p_args[i]);
@@ -77,6 +85,7 @@ public class Program
 		m_shop_state = new shop_state(m_game_state);
 		m_trial_state = new trial_state(m_game_state);
 		m_mail_state = new mail_state(m_game_state);
+		m_arena_state = new arena_state(m_game_state, arena_new);
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
@@ -132,7 +141,7 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args) ?? m_arena_state.answer(p_path, p_args);
 		if ("/on_shop_info_select" == p_path && null != game_answer && game_answer.ContainsKey("shop_basis"))
 		{
 			m_game_state.m_avatar_state.add_products(game_answer);

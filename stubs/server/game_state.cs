@@ -19,6 +19,7 @@ public class game_state
 		public long _exp;
 		public long _coin = 1000;
 		public long _cash = 50;
+		public long _honor; // the arena's points
 		public uint _stamina = 5;
 		public long _stamina_unxs; // when _stamina was counted
 	}
@@ -151,7 +152,7 @@ public class game_state
 		result["player"] = player;
 		result["coin"] = p_account._coin;
 		result["cash"] = p_account._cash;
-		result["honor"] = 0;
+		result["honor"] = p_account._honor;
 		m_avatar_state.fill_user(p_account._acc_id, result);
 		result["max_item_slot"] = m_max_item_slot;
 		result["game_coins"] = new List<object> { stamina };
