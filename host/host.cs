@@ -64,6 +64,7 @@ public static class host
 		_mgr.AddComponent<mgr_inven>();
 		mgr_gui _gui = _mgr.AddComponent<mgr_gui>();
 		prefabs.wire_avatar_info(_gui);
+		prefabs.wire_arena(_gui);
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;
@@ -82,6 +83,8 @@ public static class host
 		_mgr.AddComponent<FenteRio.web>();
 		_mgr.AddComponent<mgr_charge>();
 		_mgr.AddComponent<mgr_dungeon_map>();
+		_mgr.AddComponent<mgr_notice_point>();
+		_mgr.AddComponent<mgr_fake_server__refresh>();
 		_mgr.SetActive(true);
 
 		EngineLoop.add_scene(build_title_scene);

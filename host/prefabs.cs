@@ -85,4 +85,32 @@ public static class prefabs
 		_row._set_data_funcion_name = "set_data__by_object";
 		p_panel._list._prefab_ui_slot_container = _row;
 	}
+
+	// The arena: mgr_gui's close button, the number image and its digits; the arena's anchors
+	// (five defence slots, three opponents) with its opponent slot; the history's rows, one a row.
+	public static void wire_arena(mgr_gui p_gui)
+	{
+		p_gui._prefab_ui_button_close = part<ui_button>("res_ui_base/common/ui_button_close", null);
+		p_gui._prefab_ui_image_number = part<ui_image_number>("prefab/ui_image_number", null);
+		for (int _i = 0; _i < p_gui._sprite_image_number.Length; ++_i)
+			p_gui._sprite_image_number[_i] = sprite("prefab/image_number_" + _i, "number_" + _i);
+
+		string _path = "res_ui_base/panel/panel_arena";
+		ui_panel_arena _arena = part<ui_panel_arena>(_path, null);
+		_arena._transforminfo__avatar_slot = parts<UIWidget>(_path + "/avatar_slot", _arena, _arena._transforminfo__avatar_slot.Length);
+		_arena._transforminfo__search_result_slot = parts<UIWidget>(_path + "/search_result_slot", _arena, _arena._transforminfo__search_result_slot.Length);
+		_arena._prefab_ui_pvp_search_result_slot = part<ui_pvp_search_result_slot>("prefab/ui_pvp_search_result_slot", null);
+
+		_path = "res_ui_base/panel/panel_arena_history";
+		ui_panel_arena_history _history = part<ui_panel_arena_history>(_path, null);
+		_history._list = part<UIDragScrollViewListVertical>(_path + "/list", _history);
+		_history._list._grid.arrangement = UIGrid.Arrangement.Vertical;
+		_history._list._panel.baseClipRegion = new Vector4(0, -280, 600, 640);
+		UIDragScrollViewSlotVertical _row = part<UIDragScrollViewSlotVertical>(_path + "/row", null);
+		_row._widget.SetDimensions(600, 80);
+		_row._transforminfo__slots = parts<UIWidget>(_path + "/row/slot", _row, 1);
+		_row._prefab_slot = part<ui_arena_history_slot>("prefab/ui_arena_history_slot", null).gameObject;
+		_row._set_data_funcion_name = "set_data__by_object";
+		_history._list._prefab_ui_slot_container = _row;
+	}
 }

@@ -23,5 +23,16 @@ public class Constant
 		public const string _prefkey__avatar_sort_by = "avatar_sort_by";
 		public const string _prefkey__avatar_sort_order = "avatar_sort_order";
 		public const string _prefkey__avatar_sort__grouping = "avatar_sort_grouping";
+
+		// PlayerPrefs keys of the time the arena's opponents can be searched again.
+		public const string _prefkey__pvp_refresh_year = "pvp_refresh_year";
+		public const string _prefkey__pvp_refresh_month = "pvp_refresh_month";
+		public const string _prefkey__pvp_refresh_day = "pvp_refresh_day";
+		public const string _prefkey__pvp_refresh_hour = "pvp_refresh_hour";
+		public const string _prefkey__pvp_refresh_minute = "pvp_refresh_minute";
+		public const string _prefkey__pvp_refresh_second = "pvp_refresh_second";
+
+		// The arena's entries a day.
+		public const int _max_enter_count_for_pvp = 5;
 	}
 }

@@ -23,6 +23,8 @@ public partial class mgr_gui : MonoBehaviour
 		avatar_list_normal,
 		avatar_list_detail,
 		collection,
+		arena,
+		arena_history,
 	}
 
 	public class panel_stack_data

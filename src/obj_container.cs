@@ -5,7 +5,7 @@ using UnityEngine;
 /// A character in the game: its record (storage_char: table row, level, exp, enchant step,
 /// weapon), the server's record when it is a player's avatar, what it wears, and its stats.
 /// </summary>
-public class obj_container : MonoBehaviour
+public partial class obj_container : MonoBehaviour
 {
 	public storage_char _char = new storage_char();
 	public obj_stat _stat = new obj_stat();

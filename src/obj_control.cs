@@ -5,7 +5,7 @@ using UnityEngine;
 /// The player's control over a team of characters, and the player's own avatars: each avatar
 /// of the player's state is a character in the player's inventory.
 /// </summary>
-public class obj_control : MonoBehaviour
+public partial class obj_control : MonoBehaviour
 {
 	public GameObject[] _team_objs = new GameObject[0];
 	public bool _b_uichar_3d_team;

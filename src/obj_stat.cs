@@ -129,6 +129,7 @@ public class obj_stat
 		_stat_result.add(_stat_additional);
 	}
 
+	public float get_atk() { return _stat_result._atk; }
 	public int get_base_hp_max() { return (int)_stat_base._hp_max; }
 	public int get_base_atk() { return (int)_stat_base._atk; }
 	public int get_base_phy_def() { return (int)_stat_base._phy_def; }

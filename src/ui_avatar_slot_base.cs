@@ -72,6 +72,19 @@ public class ui_avatar_slot_base : MonoBehaviour
 	}
 
 	/// <summary>
+	/// An empty slot: no avatar, no level, no stars, no click.
+	/// </summary>
+	public void set_none_data()
+	{
+		_slot_info = null;
+		_sprite_icon.spriteName = string.Empty;
+		_label_level.text = string.Empty;
+		_label_enchant.text = string.Empty;
+		update_ui__grade(0);
+		_event_trigger.onClick.Clear();
+	}
+
+	/// <summary>
 	/// One star a grade, from the pool of star sprites, laid out across the grade widget.
 	/// </summary>
 	void update_ui__grade(int p_grade)

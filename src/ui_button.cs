@@ -9,6 +9,10 @@ public class ui_button : MonoBehaviour
 	public UIButton _button;
 	public UISprite _sprite_bg;
 	public UILabel _label;
+	/// <summary>
+	/// The mark that something waits behind the button.
+	/// </summary>
+	public UISprite _sprite_notice;
 
 	/// <summary>
 	/// A null caption keeps the prefab's own.
@@ -22,5 +26,10 @@ public class ui_button : MonoBehaviour
 		_sprite_bg.SetDimensions(p_transforminfo.width, p_transforminfo.height);
 		_button.onClick.Clear();
 		_button.onClick.Add(new EventDelegate(p_receiver, p_method));
+	}
+
+	public void set_notice(bool p_exist)
+	{
+		util_common.set_active(_sprite_notice.gameObject, p_exist);
 	}
 }

@@ -150,6 +150,7 @@ public class ui_panel_arena : ui_panel_base
     private obj_avatar_team     _pvp_defense_team;
 
     private e_cooltime_state   _cooltime_state;
+    private IEnumerator         _co_check_server_data;
 
     /// <summary>
     /// [처음 & 로컬 값]  다시 찾기가 가능한 시간(Year,Month,Day,Hour,Minute,Second)
@@ -170,7 +171,7 @@ public class ui_panel_arena : ui_panel_base
         initialize__search_result_slot();
         // StartCoroutine runs the body up to its first yield straight away, so the info request is
         // sent during this call.
-        StartCoroutine( check_server_data() );
+        StartCoroutine( _co_check_server_data = check_server_data() );
         initialize__ui_button();
         // The refresh time is loaded here before Update starts comparing against it every frame.
         initialize__refresh_time();
@@ -192,7 +193,7 @@ public class ui_panel_arena : ui_panel_base
         }
         _search_result_slot_list.Clear();
 
-        StopCoroutine( check_server_data() );
+        StopCoroutine( _co_check_server_data );
     }
     #endregion
 
@@ -696,6 +697,7 @@ public class ui_panel_arena : ui_panel_base
         _rank = packet._rank;
         _ranking_change = packet._changed_rank_value;
         _win = (int)packet._st_pvp2_info._win_cnt;
+        _lose = (int)packet._st_pvp2_info._lose_cnt;
         _remain_enter_count = (int)packet._st_pvp2_info._remain_cnt;
         _next_playtime = packet._st_pvp2_info._next_play_tm;
 
@@ -767,7 +769,6 @@ public class ui_panel_arena : ui_panel_base
         bool data_valid = (bool)p_parameters[ 0 ];
         if ( false == data_valid )
         {
-            _get_pvp2_info_response = true;
             return;
         }
   
@@ -788,7 +789,6 @@ public class ui_panel_arena : ui_panel_base
 
     public void callback__remove_cooltime( object[] p_parameters )
     {
-        _get_search_response = true;
         bool data_valid = (bool)p_parameters[ 0 ];
         if ( false == data_valid )
         {

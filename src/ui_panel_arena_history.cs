@@ -140,8 +140,8 @@ public class ui_panel_arena_history : ui_panel_base
     public void on_click_back()
     {
         mgr_gui.singleton.request_finish_current_ui_panel__to_back();
-        // This releases the input lock taken in start_panel.
-        mgr_input.singleton._lock = false;
+        // This releases the input lock taken in start_panel, unless the arena below still holds it.
+        mgr_input.singleton._lock = mgr_gui.singleton.ui_panel_type_is_in_stack( mgr_gui.e_ui_panel_type.arena );
     }
 
     public void callback_pvp2_history( object[] p_parameters )

@@ -8,6 +8,7 @@ public class ui_panel_team_new : ui_panel_base
 	{
 		set_dungeon_team,
 		set_pvp_offense_team,
-		set_crusader_team
+		set_crusader_team,
+		set_pvp_defense_team
 	}
 }

@@ -835,6 +835,25 @@ public class util_avatar_stat
 public class util_avatar
 {
     /// <summary>
+    /// The player's characters of a party's avatars, by slot; an avatar the player no longer has
+    /// leaves its slot empty (null). False without a party.
+    /// </summary>
+    public static bool get_exist_avatar_list_from_st_party(FenteRio.st_party p_st_party, ref List<obj_container> p_avatar_list)
+    {
+        p_avatar_list.Clear();
+        if (null == p_st_party)
+        {
+            return false;
+        }
+        List<obj_container> owned = mgr_obj.singleton.get_self_control().get_avatar_container_list_from_inven();
+        foreach (ulong id in p_st_party._avatar_id_list)
+        {
+            p_avatar_list.Add(owned.Find(delegate (obj_container p_con) { return id == p_con.get_st_avatar_in_user_info()._id; }));
+        }
+        return true;
+    }
+
+    /// <summary>
     /// Sorts by grade, level or enchant step in the given order. Ties keep the same avatars together
     /// when grouping (by table id), then go by level and grade, highest first, then by cid. With
     /// p_selected_first the avatar selected in the avatar info comes first.

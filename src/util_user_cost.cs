@@ -47,4 +47,12 @@ public class util_user_cost
         string msg = FenteRio.e_cost_type.COIN.ToString() == p_cost_type ? get_coding_string.common.msg_not_enough_coin() : get_coding_string.common.msg_not_enough_cost();
         return string.Format("{0} ({1} {2})", msg, p_cost_type, p_cost);
     }
+
+    /// <summary>
+    /// The arena's points (honour).
+    /// </summary>
+    public static ulong get_pvp_point()
+    {
+        return FenteRio.web.singleton._user_info._honor;
+    }
 }

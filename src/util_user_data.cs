@@ -29,4 +29,22 @@ public static class util_user_data
 		st_player _st_player = web.singleton._user_info._st_player;
 		return null == _st_player ? 0 : _st_player._lv;
 	}
+
+	/// <summary>
+	/// Joined once the player has set an arena defence team.
+	/// </summary>
+	public static bool is_joined_to_pvp()
+	{
+		st_party _st_party = util_st_party.get_pvp_defense_pary_from_user_info(web.singleton._user_info);
+		return null != _st_party && 0 < _st_party._avatar_id_list.Count;
+	}
+
+	/// <summary>
+	/// The arena reward can be claimed once its time (sent by the server) has come.
+	/// </summary>
+	public static bool is_enable_to_get_pvp_reward()
+	{
+		System.DateTime _reward_tm = web.singleton._user_info._st_pvp2_info._reward_tm;
+		return util.unix_sec_to_date(0) < _reward_tm && _reward_tm <= util.server_now();
+	}
 }

@@ -32,6 +32,9 @@ namespace FenteRio
 		public DateTime _ranking_list_expire_time__pvp;
 		public List<st_tpvp_rankinfo> _ranking_list__tpvp = new List<st_tpvp_rankinfo>();
 		public DateTime _ranking_list_expire_time__tpvp;
+		public st_pvp2_info _st_pvp2_info = new st_pvp2_info();
+		public List<st_party> _st_party_list = new List<st_party>();
+		public st_crusader _st_crusader;
 
 		public user_info()
 		{
@@ -84,6 +87,13 @@ namespace FenteRio
 				_st_consume_item_list.Remove(get_st_consume_item(_st_consume_item._index));
 				_st_consume_item_list.Add(_st_consume_item);
 			}
+			if (p_dic.ContainsKey("pvp2_info")) _st_pvp2_info.read(json_dic_parse.parse_dic("pvp2_info", p_dic));
+			if (p_dic.ContainsKey("crusader"))
+			{
+				_st_crusader = new st_crusader();
+				_st_crusader.read(json_dic_parse.parse_dic("crusader", p_dic));
+			}
+			if (p_dic.ContainsKey("parties")) _st_party_list = json_dic_parse.parse_list<st_party>("parties", p_dic);
 			foreach (object _id in json_dic_parse.parse_list("removed_avatars", p_dic) ?? new List<object>())
 			{
 				remove_avatar(Convert.ToUInt64(_id));
