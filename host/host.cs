@@ -64,6 +64,7 @@ public static class host
 		_mgr.AddComponent<mgr_inven>();
 		mgr_gui _gui = _mgr.AddComponent<mgr_gui>();
 		prefabs.wire_avatar_info(_gui);
+		prefabs.wire_battle(_gui);
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;

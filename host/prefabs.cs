@@ -28,6 +28,17 @@ public static class prefabs
 		return _sprite;
 	}
 
+	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite.
+	public static void wire_battle(mgr_gui p_gui)
+	{
+		ui_panel_hud_boss _boss = part<ui_panel_hud_boss>("res_ui_base/panel/panel_hud_boss", null);
+		if (null != _boss._tw_slider && _boss._tw_slider.gameObject == _boss._pb_hp.gameObject) return;
+		_boss._tw_slider = _boss._pb_hp.gameObject.AddComponent<TweenUISlider>();
+		_boss._tw_slider.enabled = false;
+		_boss._tw_sprfill = _boss._spr_fill.gameObject.AddComponent<TweenUISpriteFill>();
+		_boss._tw_sprfill.enabled = false;
+	}
+
 	// The avatar info's panels and the slots they show, and mgr_gui's prefabs and frames for them.
 	public static void wire_avatar_info(mgr_gui p_gui)
 	{

@@ -6,6 +6,7 @@ using UnityEngine;
 public class mgr_quest : MonoBehaviour
 {
 	public obj_quest _active_quest;
+	public obj_container _boss;	// the stage's boss, once spawned
 
 	private static mgr_quest m_singleton = null;
 
@@ -25,5 +26,10 @@ public class mgr_quest : MonoBehaviour
 	public obj_quest get_active()
 	{
 		return _active_quest;
+	}
+
+	public obj_container get_boss()
+	{
+		return _boss;
 	}
 }

@@ -162,6 +162,7 @@ public class obj_container : MonoBehaviour
 			Debug.Log(string.Format("level up {0} : {1} -> {2}", _char.get_name(), prev_level, _char._lvl_char));
 		}
 		_stat.calc(get_info_avatar(), _char._lvl_char, _char.get_enchant(), null == _equip_weapon ? null : _equip_weapon.get_info_item());
+		reset_hp();
 	}
 
 	public void set_selected_from(e_selected_from p_selected_from, bool p_select)
@@ -182,5 +183,60 @@ public class obj_container : MonoBehaviour
 	public bool is_selected_from(e_selected_from p_selected_from)
 	{
 		return _selected_list.Contains(p_selected_from);
+	}
+
+	// HP: full when the stats are worked out (calc_level), down by damage; 0 is death.
+	int _hp;
+	bool _b_dead;
+
+	public int get_hp()
+	{
+		return _hp;
+	}
+
+	public float get_hp_max()
+	{
+		return _stat._stat_result._hp_max;
+	}
+
+	public float get_hp_ratio()
+	{
+		float max = get_hp_max();
+		return 0f < max ? _hp / max : 0f;
+	}
+
+	public bool is_dead()
+	{
+		return _b_dead;
+	}
+
+	public string get_avatar_name()
+	{
+		return _char.get_name();
+	}
+
+	public void reset_hp()
+	{
+		_hp = (int)get_hp_max();
+		_b_dead = 0 >= _hp;
+	}
+
+	/// <summary>
+	/// Takes p_damage off the HP (not below 0); the boss HUD follows its boss; at 0 the character
+	/// dies.
+	/// </summary>
+	public void set_damage(int p_damage)
+	{
+		if (_b_dead)
+		{
+			return;
+		}
+		_hp = Mathf.Max(0, _hp - p_damage);
+		_b_dead = 0 == _hp;
+		ui_panel_hud_boss boss_hud = mgr_gui.singleton._pl_hud_boss;
+		if (null != boss_hud && mgr_quest.singleton.get_boss() == this)
+		{
+			boss_hud.set_hp(this, get_hp_ratio());
+		}
 	}
 }

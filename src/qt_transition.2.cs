@@ -1,6 +1,4 @@
 using UnityEngine;
-using PROTocol;
-using GameDB;
 
 public partial class qt_transition : MonoBehaviour 
 {

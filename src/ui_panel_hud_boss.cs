@@ -117,7 +117,7 @@ public class ui_panel_hud_boss : ui_panel_base
     {
         Color color = Color.white;
         string coding = string.Empty;
-        if (p_val == ZENVOVIA.e_elem.NONE)
+        if (p_val == ZENVOVIA.e_elem.ALL)
             coding = string.Empty;
         else if (p_val == ZENVOVIA.e_elem.FIRE)
             coding = table_coding_string.singleton.get_coding_string(ZENVOVIA.e_coding_string.AVATAR_PROPERTY_FIRE);

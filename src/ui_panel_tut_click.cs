@@ -1,7 +1,5 @@
 using UnityEngine;
-using Protocol;
 using FenteRio;
-using Holoville.HOTween;
 
 /// <summary>
 /// Tutorial pointer. It moves _ui_index onto the transform that the owner panel returns for the
@@ -69,8 +67,8 @@ public class ui_panel_tut_click : ui_panel_base
 		_condi = p_condi;
 		
 		
-		// 무조건 통과되도록 하자.
-		_condi._complete = true;
+		// The owner's click (on_callback) completes the condition.
+		_pl_ui._callback = query_ui;
 		
 	}
 	

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using Protocol;
 using System.Collections.Generic;
 using FenteRio;
-using Holoville.HOTween;
 
 /// <summary>
 /// Tutorial text overlay. It can close itself after _finish_time seconds.

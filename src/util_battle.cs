@@ -1,4 +1,3 @@
-using LOAD_CANVAS;
 
 public class util_battle
 {

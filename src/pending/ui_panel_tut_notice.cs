@@ -1,5 +1,0 @@
-// Declaration of the first-commit class in ui_panel_tut_notice.cs while that file is out of the build (README.md):
-// only what files in the build name. Deleted when ui_panel_tut_notice.cs comes in.
-public class ui_panel_tut_notice : ui_panel_base
-{
-}
