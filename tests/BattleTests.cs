@@ -1,0 +1,87 @@
+using UnityEngine;
+using Xunit;
+
+public class BattleTests
+{
+	// The scene with its tables (the start stops at the terms: the tables are not loaded twice).
+	static void load_tables()
+	{
+		PlayerPrefs.DeleteAll();
+		host.load_scene(server_stand_in.service_url());
+		host.frames(1);
+		mgr_loader.singleton.load_table_base();
+	}
+
+	[Fact]
+	public void the_boss_hud_follows_the_bosss_hp_and_closes_when_it_dies()
+	{
+		load_tables();
+		obj_container _boss = mgr_obj.singleton.create_char(101, mgr_obj.singleton._root_game);
+		mgr_quest.singleton._boss = _boss;
+		mgr_gui.singleton.request_hud_boss(_boss);
+		host.frames(30);
+		int _max = (int)_boss.get_hp_max();
+		Assert.Contains("ui_panel_hud_boss | " + _boss.get_avatar_name() + " | " + _max + "/" + _max, host.show());
+		_boss.set_damage(_max / 2);
+		host.frames(60);
+		ui_panel_hud_boss _hud = mgr_gui.singleton._pl_hud_boss;
+		Assert.Equal(_boss.get_hp_ratio(), _hud._pb_hp.value, 3);
+		Assert.Contains((_max - _max / 2) + "/" + _max, host.show());
+		_boss.set_damage(_max);
+		host.frames(90);
+		Assert.True(_boss.is_dead());
+		Assert.Null(mgr_gui.singleton._pl_hud_boss);
+		Assert.DoesNotContain("ui_panel_hud_boss", host.show());
+	}
+
+	[Fact]
+	public void a_tutorial_pointer_shows_on_its_target_and_its_condition_waits_for_the_click()
+	{
+		load_tables();
+		ui_panel_tut_click _tut = mgr_gui.singleton.request_tut_click();
+		host.frames(30);
+		Assert.True(mgr_input.singleton._lock);
+		GameObject _owner_go = new GameObject("panel_with_target");
+		target_panel _owner = _owner_go.AddComponent<target_panel>();
+		qt_condi _condi = new qt_condi();
+		_condi._code = 2;
+		_tut.set_info(_owner, _condi);
+		host.frames(2);
+		Assert.True(_tut._ui_index.activeSelf);
+		Assert.Equal(_owner._target.position, _tut._ui_index.transform.position);
+		Assert.False(_condi._complete);
+		_owner.on_callback();
+		Assert.True(_condi._complete);
+		mgr_gui.singleton.disappear_tut_click();
+		host.frames(30);
+		Assert.False(mgr_input.singleton._lock);
+	}
+
+	[Fact]
+	public void a_tutorial_notice_shows_its_text_for_its_time()
+	{
+		load_tables();
+		mgr_gui.singleton.request_tut_notice(8001, 2f);
+		host.frames(10);
+		Assert.Contains("ui_panel_tut_notice | " + table_string.singleton.get_string_by_key(1), host.show());
+		host.frames(70);
+		Assert.DoesNotContain("ui_panel_tut_notice", host.show());
+	}
+
+	// A panel whose UI target 2 is a button at (40, 10, 0).
+	class target_panel : ui_panel_base
+	{
+		public Transform _target;
+
+		public override Transform get_ui_tf_by_index(int p_idx)
+		{
+			if (2 != p_idx) return null;
+			if (null == _target)
+			{
+				_target = new GameObject("button").transform;
+				_target.position = new Vector3(40f, 10f, 0f);
+			}
+			return _target;
+		}
+	}
+}
