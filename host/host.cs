@@ -86,6 +86,7 @@ public static class host
 		_mgr.SetActive(true);
 
 		EngineLoop.add_scene(build_title_scene);
+		EngineLoop.add_scene(build_stage_scene);
 		Application.LoadLevel(0);
 		return _mgr;
 	}
@@ -133,6 +134,21 @@ public static class host
 		GameObject _logo = new GameObject("panel_logo_title");
 		_logo.transform.parent = _gui.m_ui_2d_anchor[(int)e_ui_anchor._e_center].transform;
 		_logo.AddComponent<ui_panel_logo_title>();
+	}
+
+	// Level 1, a stage: its UI root and its camera; the stage's own objects come from its prefab.
+	static void build_stage_scene()
+	{
+		mgr_gui _gui = mgr_gui.singleton;
+		_gui.m_ui_2d_anchor = anchors("ui_root");
+		_gui.m_ui_top_anchor = anchors("ui_top");
+		_gui.m_ui_3d_anchor = new GameObject("ui_3d");
+		_gui._ui_top_layer = new GameObject("top_layer");
+		_gui._ui_top_layer.transform.parent = _gui.m_ui_top_anchor[(int)e_ui_anchor._e_center].transform;
+		_gui._ui_top_layer.AddComponent<ui_panel_top_layer>();
+		GameObject _cam = new GameObject("stage_camera");
+		_cam.AddComponent<Camera>();
+		_cam.AddComponent<dh_camera>();
 	}
 
 	static GameObject[] anchors(string p_root)

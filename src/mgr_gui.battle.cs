@@ -6,6 +6,30 @@ using UnityEngine;
 /// </summary>
 public partial class mgr_gui : MonoBehaviour
 {
+	/// <summary>
+	/// The team screen's start: the dungeon chosen on dungeon ready loads; on its scene the
+	/// player's avatars stand at full HP, its quest is the active one and the HUD opens.
+	/// </summary>
+	public void request_battle_start()
+	{
+		if (null == _team_setting_slot_info)
+		{
+			return;
+		}
+		mgr_loader.singleton.request_next_scene(_team_setting_slot_info.get_scene_info().info_id, on_battle_scene);
+	}
+
+	void on_battle_scene(scene_info p_info)
+	{
+		foreach (obj_container con in mgr_obj.singleton.get_self_control().get_avatar_container_list_from_inven())
+		{
+			con.reset_hp();
+		}
+		GameObject quest = new GameObject("quest_" + p_info.info_quest_id);
+		mgr_quest.singleton._active_quest = quest.AddComponent<obj_quest>();
+		request_hud();
+	}
+
 	public void request_hud()
 	{
 		if (null != _pl_hud)

@@ -74,13 +74,39 @@ public class mgr_loader : MonoBehaviour
 		_b_first_load = false;
 	}
 
-	/// <summary>
-	/// The next scene is loaded behind the load panel.
-	/// </summary>
+	const int _level_stage = 1;	// the engine's level of a stage: its UI root and camera
+	query_scene _query_scene;
+
 	public void request_next_scene(int p_scene)
 	{
+		request_next_scene(p_scene, null);
+	}
+
+	/// <summary>
+	/// The next scene (a table_scene id) is loaded behind the load panel: the stage's level replaces
+	/// the scene's objects (DontDestroyOnLoad ones stay), then the scene's own objects and camera
+	/// are picked up and p_query gets the scene's row.
+	/// </summary>
+	public void request_next_scene(int p_scene, query_scene p_query)
+	{
 		m_next_scene = p_scene;
+		_query_scene = p_query;
 		mgr_gui.singleton.request_load();
+		StartCoroutine(load_next_scene());
+	}
+
+	System.Collections.IEnumerator load_next_scene()
+	{
+		yield return null;
+		Application.LoadLevel(_level_stage);
+		create_scene(m_next_scene.ToString());
+		_dh_cam = FindObjectOfType<dh_camera>();
+		scene_info info = table_scene.singleton.find_info(m_next_scene);
+		m_next_scene = -1;
+		if (null != _query_scene)
+		{
+			_query_scene(info);
+		}
 	}
 
 	public void create_lobby_3d()

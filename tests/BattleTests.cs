@@ -68,6 +68,39 @@ public class BattleTests
 		Assert.DoesNotContain("ui_panel_tut_notice", host.show());
 	}
 
+	static string run(string p_commands)
+	{
+		System.IO.StringWriter _out = new System.IO.StringWriter();
+		host.run(new System.IO.StringReader(p_commands), _out);
+		return _out.ToString().Replace("\r", "");
+	}
+
+	[Fact]
+	public void a_dungeon_started_from_dungeon_ready_loads_its_scene_and_keeps_the_managers()
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
+		GameObject _managers = host.load_scene(server_stand_in.service_url("--account battle_test"));
+		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\nclick ui_panel_select_server on_select_pre_server\nframes 40\nclick ui_panel_enter_game on_connect_sns\nframes 40\n");
+		run("type ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\n");
+		run("click mgr_gui request_training_area\nframes 40\nclick ui_panel_training_area on_click_button_1\nframes 40\n");
+		run("click ui_training_area_difficulty_button on_click\nframes 20\nclick ui_panel_dungeon_ready on_click_start\nframes 5\n");
+		mgr_gui _gui = mgr_gui.singleton;
+		Assert.False(util_battle.is_in_battle());
+		string _shown = run("click mgr_gui request_battle_start\nframes 30\nshow\n");
+		Assert.Contains("ui_panel_hud | " + System.Environment.UserName + "\nui_panel_hud_bg\nui_panel_hud_bg\nui_panel_hud_bottom_left", _shown);
+		Assert.DoesNotContain("ui_panel_dungeon_ready", _shown);
+		Assert.DoesNotContain("ui_panel_main", _shown);
+		Assert.True(null != _managers && _managers.activeSelf);
+		Assert.Same(_gui, mgr_gui.singleton);
+		Assert.Same(_managers, FenteRio.web.singleton.gameObject);
+		Assert.NotNull(mgr_loader.singleton._dh_cam);
+		Assert.NotNull(mgr_loader.singleton._db_scene);
+		Assert.True(util_battle.is_in_battle());
+		foreach (obj_container _con in mgr_obj.singleton.get_self_control().get_avatar_container_list_from_inven())
+			Assert.Equal((int)_con.get_hp_max(), _con.get_hp());
+	}
+
 	// A panel whose UI target 2 is a button at (40, 10, 0).
 	class target_panel : ui_panel_base
 	{

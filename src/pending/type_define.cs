@@ -7,3 +7,4 @@ public delegate void query_request_panel_inner(mgr_gui.panel_stack_data p_panel_
 public delegate void query_unit_init(UnityEngine.GameObject p_root, UnityEngine.GameObject p_obj, int idx, int code);
 public delegate void query_parameters(object[] p_parameters);
 public delegate void query_async_load(UnityEngine.Object p_obj);
+public delegate void query_scene(scene_info _info);
