@@ -62,5 +62,7 @@ public enum e_quest_form_type
 
     _cam_switch_start_3,
 
-    _cam_switch_end_3
+    _cam_switch_end_3,
+
+    _default = _none	// qt_transition.cs's name for _none
 }

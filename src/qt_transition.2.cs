@@ -186,7 +186,7 @@ public partial class qt_transition : MonoBehaviour
 						ui_panel_base base_ui = null;
 						bool active_now = false;
 						// Type none completes immediately without touching any panel.
-						if ( e_qt_tutorial._e_none == dt._e_qt_tut ) 
+						if ( e_qt_tutorial._e_pl_tut_none == dt._e_qt_tut ) 
 						{
 							dt._start = true;
 							dt._complete = true;
@@ -2229,7 +2229,7 @@ public partial class qt_transition : MonoBehaviour
 					obj_control con_slf = mgr_obj.singleton.get_self_control();
 					if ( !dt._start ) 
 					{
-						if ( e_sub_layer._e_friend == dt._type_layer ) 
+						if ( e_sub_layer._e_char == dt._type_layer ) 
 						{
 							if ( null != con_slf ) 
 							{

@@ -911,7 +911,7 @@ public partial class qt_transition : MonoBehaviour
 					l_condi._start = true;
 
 					// Registers the trigger object so it is removed along with this transition.
-					add_delete(l_new_trigger.gameObject);
+					if(null != l_new_trigger) add_delete(l_new_trigger.gameObject);
 				}
 				else
 				{
@@ -941,7 +941,7 @@ public partial class qt_transition : MonoBehaviour
 					}					
 					l_condi._start = true;
 
-					add_delete(l_new_trigger.gameObject);
+					if(null != l_new_trigger) add_delete(l_new_trigger.gameObject);
 				}
 				else
 				{
@@ -974,7 +974,7 @@ public partial class qt_transition : MonoBehaviour
 					}
 					l_condi._start = true;
 
-					add_delete(l_new_trigger.gameObject);
+					if(null != l_new_trigger) add_delete(l_new_trigger.gameObject);
 				}
 				else
 				{
@@ -1056,7 +1056,7 @@ public partial class qt_transition : MonoBehaviour
 					// callback instead of from this frame.
 					bool l_b_wait = false;
 
-					if(e_qt_interface._e_pl_skill == l_condi._e_qt_interface)
+					if(e_qt_interface._e_pl_skill_slot == l_condi._e_qt_interface)
 					{
 						if(l_condi._delete > 0)
 						{
@@ -1164,7 +1164,7 @@ public partial class qt_transition : MonoBehaviour
 						{
 							//	create
 							ui_panel_tut_click l_tut = mgr_gui.singleton.request_tut_click();
-							if(   e_qt_interface._e_pl_skill == l_condi._e_qt_interface 
+							if(   e_qt_interface._e_pl_skill_slot == l_condi._e_qt_interface 
 								&& null != mgr_gui.singleton._pl_skill_slot)
 							{
 								ui_panel_base l_pl = mgr_gui.singleton._pl_skill_slot;
@@ -2417,7 +2417,7 @@ public partial class qt_transition : MonoBehaviour
 
 				if(!l_condi._start)
 				{
-					if(e_sub_layer._e_friend == l_condi._type_layer)
+					if(e_sub_layer._e_char == l_condi._type_layer)
 					{
 						if(null != l_self)
 						{
@@ -3673,11 +3673,11 @@ public partial class qt_transition : MonoBehaviour
 			else if(l_condi._type == e_qt_condi._e_check_win_tvt)
 			{
 				bool l_b_complete = false;
-				bool l_b_win_my_team = false;
+				bool l_b_win_my_team = is_win_team_pvp( l_condi._e_friendship, l_condi._res_idx );
 				
 				if(!l_condi._start)
 				{
-					// The win result is taken only on the first frame.
+					// The win result is taken each frame (above).
 					if(is_win_team_pvp( l_condi._e_friendship, l_condi._res_idx ))
 					{
 						l_b_win_my_team = true;
@@ -3734,7 +3734,7 @@ public partial class qt_transition : MonoBehaviour
 					l_condi._start = true;
 				}
 				
-				if(!l_b_complete )
+				if(!l_condi._complete )
 				{
 					continue;
 				}

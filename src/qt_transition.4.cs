@@ -446,7 +446,7 @@ public partial class qt_transition : MonoBehaviour
                         qt_step._query = condiSub.query_enter;
                     }
                     condiSub._start = true;
-                    add_delete(qt_step.gameObject);
+                    if (null != qt_step) add_delete(qt_step.gameObject);
                 }
                 else
                 {
@@ -481,7 +481,7 @@ public partial class qt_transition : MonoBehaviour
                         qt_step._query = condiSub.query_enter;
                     }
                     condiSub._start = true;
-                    add_delete(qt_step.gameObject);
+                    if (null != qt_step) add_delete(qt_step.gameObject);
                 }
                 else
                 {
@@ -518,7 +518,7 @@ public partial class qt_transition : MonoBehaviour
                     }
                     condiSub._start = true;
 
-                    add_delete(qt_step.gameObject);
+                    if (null != qt_step) add_delete(qt_step.gameObject);
                 }
                 else
                 {
@@ -1058,7 +1058,7 @@ public partial class qt_transition : MonoBehaviour
                     bool check_active = false;
                     // The null tutorial kind completes immediately and skips the panel lookup and
                     // the subtree check for this call.
-                    if (condiSub._e_qt_tut == e_qt_tutorial._e_pl_tut_null)
+                    if (condiSub._e_qt_tut == e_qt_tutorial._e_pl_tut_none)
                     {
                         condiSub._start = true;
                         condiSub._complete = true;
@@ -3741,7 +3741,7 @@ public partial class qt_transition : MonoBehaviour
 
             else if (condiSub._type == e_qt_condi._e_check_win_tvt)
             {
-                bool win = false;
+                bool win = is_win_team_pvp(condiSub._e_friendship, condiSub._res_idx);
 
                 if (!condiSub._start)
                 {
@@ -3799,7 +3799,7 @@ public partial class qt_transition : MonoBehaviour
                     condiSub._start = true;
                 }
 
-                if (!check)
+                if (!condiSub._complete)
                 {
                     continue;
                 }

@@ -190,7 +190,7 @@ public partial class qt_transition : MonoBehaviour
 						bool visible = false;
 
 						// The default tutorial needs no panel and completes on its first frame.
-						if (con._e_qt_tut == e_qt_tutorial._e_default)
+						if (con._e_qt_tut == e_qt_tutorial._e_pl_tut_none)
 						{
 							con._start = true;
 							con._complete = true;
@@ -897,7 +897,7 @@ public partial class qt_transition : MonoBehaviour
 
 						// The trigger object is registered for deletion with this transition, so
 						// it does not outlive the step.
-						add_delete(trg.gameObject);
+						if (null != trg) add_delete(trg.gameObject);
 					}
 					else
 					{
@@ -931,7 +931,7 @@ public partial class qt_transition : MonoBehaviour
 						}
 						con._start = true;
 
-						add_delete(trg.gameObject);
+						if (null != trg) add_delete(trg.gameObject);
 					}
 					else
 					{
@@ -967,7 +967,7 @@ public partial class qt_transition : MonoBehaviour
 						}
 						con._start = true;
 
-						add_delete(trg.gameObject);
+						if (null != trg) add_delete(trg.gameObject);
 					}
 					else
 					{
@@ -2396,7 +2396,7 @@ public partial class qt_transition : MonoBehaviour
 							// accepts _code. This condition completes either way.
 							if (true == obj.set_transition(con._code))
 							{
-								obj.change_state(EZFramework.StateID.qt_end);
+								obj.change_state(StateID.qt_end);
 							}
 						}
 
@@ -2555,7 +2555,7 @@ public partial class qt_transition : MonoBehaviour
 							boss_con._cb_state = new query_empty(con.callback_pd_cam);
 							con._obj_con = boss_con;
 
-							boss_con.change_state_ai(EZFramework.StateID.ai_appearance);
+							boss_con.change_state_ai(StateID.ai_appearance);
 							mgr_gui.singleton.request_pl_skip(new query_empty(con.callback_pd_cam));
 							con._start = true;
 						}
@@ -2968,7 +2968,7 @@ public partial class qt_transition : MonoBehaviour
 						{
 							if (true == obj.set_transition(con._code))
 							{
-								obj.change_state(EZFramework.StateID.qt_end);
+								obj.change_state(StateID.qt_end);
 							}
 						}
 
@@ -3710,11 +3710,10 @@ public partial class qt_transition : MonoBehaviour
 				}
 				else if (con._type == e_qt_condi._e_check_win_tvt)
 				{
-					bool is_check_enemy_team = false;
+					bool is_check_enemy_team = is_win_team_pvp(con._e_friendship, con._res_idx);
 					if (false == con._start)
 					{
-						// Victory is evaluated only on the first frame. On later frames
-						// is_check_enemy_team is false.
+						// Victory is evaluated each frame (above).
 						if(is_win_team_pvp(con._e_friendship, con._res_idx) == false)
 						{
 							// defeat battle..
@@ -3774,7 +3773,7 @@ public partial class qt_transition : MonoBehaviour
 						con._start = true;
 					}
 
-					if (false == check_complete)
+					if (false == con._complete)
 					{
 						continue;
 					}
