@@ -123,6 +123,7 @@ public partial class mgr_gui : MonoBehaviour
 		}
 		GameObject any = create_ui_by_path("res_ui_base/panel/panel_hud_reward", e_ui_anchor._e_top);
 		_pl_hud_reward = any.GetComponent<ui_panel_hud_reward>();
+		_pl_hud_reward._query = p_query;
 		_pl_hud_reward.start_panel();
 	}
 
@@ -214,6 +215,9 @@ public partial class mgr_gui : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The balances' bar; p_query runs when it closes.
+	/// </summary>
 	public void request_lobby_eco_bar(query_empty p_query)
 	{
 		if (null != _pl_eco_bar)
@@ -222,6 +226,7 @@ public partial class mgr_gui : MonoBehaviour
 		}
 		GameObject any = create_ui_by_path("res_ui_base/panel/panel_eco_bar", e_ui_anchor._e_top);
 		_pl_eco_bar = any.GetComponent<ui_panel_eco_bar>();
+		_pl_eco_bar._query = p_query;
 		_pl_eco_bar.start_panel();
 	}
 
