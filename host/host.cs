@@ -59,6 +59,7 @@ public static class host
 		_mgr.AddComponent<table_item>();
 		_mgr.AddComponent<table_consume_item>();
 		_mgr.AddComponent<table_common>();
+		_mgr.AddComponent<table_quest_form>();
 		_mgr.AddComponent<table_skill>();
 		_mgr.AddComponent<table_buff>();
 		_mgr.AddComponent<table_buff_string>();
@@ -82,6 +83,7 @@ public static class host
 		_mgr.AddComponent<mgr_wrap_native>();
 		_mgr.AddComponent<mgr_wrap_net>();
 		_mgr.AddComponent<mgr_quest>();
+		_mgr.AddComponent<mgr_dgs>();
 		_mgr.AddComponent<mgr_obj>();
 		_mgr.AddComponent<mgr_sound>()._audio_bgm = _mgr.AddComponent<AudioSource>();
 		_mgr.AddComponent<mgr_input>();

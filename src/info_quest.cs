@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// One quest of table_quest: its scene and kind, the quest it needs cleared first, the level it
 /// needs, and its entry cost (stamina, then a count of the consume item info_value_consume).
@@ -15,4 +17,5 @@ public class info_quest
 	public int info_quest_form_idx;
 	public int info_next_quest;
 	public int info_reward;
+	public List<ZENVOVIA.buff_target> _lst_target = new List<ZENVOVIA.buff_target>();	// the buffs the quest gives its sides (at the stage's end)
 }

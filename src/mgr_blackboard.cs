@@ -6,6 +6,7 @@ using UnityEngine;
 public class mgr_blackboard : MonoBehaviour
 {
 	public ui_panel_info _save_pl_info = new ui_panel_info();
+	public bool _b_calc_fov = true;	// sight ranges are worked out; a quest step may turn it off
 
 	private static mgr_blackboard m_singleton = null;
 
@@ -20,5 +21,10 @@ public class mgr_blackboard : MonoBehaviour
 	void Awake()
 	{
 		m_singleton = this;
+	}
+
+	public void set_calc_fov(bool p_val)
+	{
+		_b_calc_fov = p_val;
 	}
 }

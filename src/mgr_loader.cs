@@ -61,6 +61,7 @@ public class mgr_loader : MonoBehaviour
 		table_item.singleton.load_data("table_item");
 		table_consume_item.singleton.load_data("table_consume_item");
 		table_common.singleton.load_data("table_common");
+		table_quest_form.singleton.load_data("table_quest_form");
 		table_buff.singleton.load_data("table_buff");
 		table_buff_string.singleton.load_data("table_buff_string");
 		mgr_dungeon_map.singleton.initialize();

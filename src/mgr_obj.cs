@@ -25,6 +25,10 @@ public class mgr_obj : MonoBehaviour
 	/// Skills charge their cost by time (true) or by points (false).
 	/// </summary>
 	public bool _b_skill_cool_time;
+	/// <summary>
+	/// The quest's choice of the characters' other material, for characters made later.
+	/// </summary>
+	public bool _b_change_mtl;
 
 	private static mgr_obj m_singleton = null;
 
@@ -69,6 +73,7 @@ public class mgr_obj : MonoBehaviour
 		con._char._cid = mgr_inven.singleton._gen_id_char.get_id();
 		con._char.set_info(p_avatar_table_index);
 		con.calc_level(false);
+		con._b_change_mtl = _b_change_mtl;
 		_dic_container[con.get_cid()] = con;
 		return con;
 	}
@@ -193,5 +198,16 @@ public class mgr_obj : MonoBehaviour
 	public void active_char_ui_info(bool p_val)
 	{
 		_b_active_char_ui_info = p_val;
+	}
+
+	/// <summary>
+	/// The player's own team takes the AI state p_state.
+	/// </summary>
+	public void change_state_ai_self(StateID p_state)
+	{
+		if (null != _ctl_self)
+		{
+			_ctl_self.change_state_ai(p_state);
+		}
 	}
 }

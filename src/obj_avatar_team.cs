@@ -44,4 +44,47 @@ public class obj_avatar_team
 		}
 		return null;
 	}
+
+	/// <summary>
+	/// No member is left alive (an empty team too).
+	/// </summary>
+	public bool is_dead_all()
+	{
+		return null == get_first_member();
+	}
+
+	/// <summary>
+	/// Every living member dies, p_killer as the last hitter.
+	/// </summary>
+	public void apply_dead_all(obj_container p_killer = null)
+	{
+		foreach (obj_container _con in _lst_member)
+		{
+			if (null != _con)
+			{
+				_con.apply_dead(p_killer);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Adds the living members to p_lst.
+	/// </summary>
+	public void get_team_members_no_dead(ref List<obj_container> p_lst)
+	{
+		foreach (obj_container _con in _lst_member)
+		{
+			if (null != _con && !_con.is_dead())
+			{
+				p_lst.Add(_con);
+			}
+		}
+	}
+
+	public int get_count_no_dead()
+	{
+		List<obj_container> _lst = new List<obj_container>();
+		get_team_members_no_dead(ref _lst);
+		return _lst.Count;
+	}
 }

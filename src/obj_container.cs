@@ -344,6 +344,7 @@ public partial class obj_container : MonoBehaviour
 	public void change_state_ai(StateID p_state)
 	{
 		_state_ai = p_state;
+		_t_state = 0f;
 	}
 
 	// What the player's input reaches: the selection marks, the info above the head, the move
@@ -459,8 +460,8 @@ public partial class obj_container : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Takes p_damage off the HP (not below 0); the boss HUD follows its boss; at 0 the character
-	/// dies.
+	/// Takes p_damage off the HP (not below 0, nor below 1 for the player's side while the
+	/// tutorial keeps it alive); the boss HUD follows its boss; at 0 the character dies.
 	/// </summary>
 	public void set_damage(int p_damage)
 	{
@@ -468,7 +469,8 @@ public partial class obj_container : MonoBehaviour
 		{
 			return;
 		}
-		_hp = Mathf.Max(0, _hp - p_damage);
+		int _hp_min = e_friendship._e_friend == _friend_ship && mgr_prologue.singleton._b_is_notdead_friend ? 1 : 0;
+		_hp = Mathf.Max(_hp_min, _hp - p_damage);
 		_b_dead = 0 == _hp;
 		ui_panel_hud_boss boss_hud = mgr_gui.singleton._pl_hud_boss;
 		if (null != boss_hud && mgr_quest.singleton.get_boss() == this)

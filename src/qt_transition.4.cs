@@ -25,7 +25,7 @@ public partial class qt_transition : MonoBehaviour
             // A pure check with no side effect of its own. check_true marks the kinds that pass on
             // a state test (force); the other kinds compare _limit_count against a counter in
             // cond_val.
-            if (condiSub._type == e_qt_condi._e_condition)
+            if (condiSub._type == e_qt_condi._e_hunt)
             {
                 int cond_val = 0;
                 bool force = false;

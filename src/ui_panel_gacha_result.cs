@@ -5,6 +5,10 @@ using FenteRio;
 /// </summary>
 public class ui_panel_gacha_result : ui_panel_base
 {
+	public override string type() { return type_name(); }
+
+	public static string type_name() { return "pl_gacha_result"; }
+
 	public UILabel _lbl_name;
 
 	public void set_result(e_gacha_drop_type p_drop_type, uint p_drop_index)

@@ -1,6 +1,6 @@
 /// <summary>
 /// Which screen the player is on, kept on the blackboard: the battle (siege), the collection, the
-/// avatar information, or the lobby.
+/// avatar information, the lobby, or a hidden dungeon.
 /// </summary>
 public class ui_panel_info
 {
@@ -10,7 +10,12 @@ public class ui_panel_info
 		_siege,
 		_collection,
 		_avatar_information,
+		_hidden,
 	}
 
 	public e_type _e_type = e_type._lobby;
+
+	// The hidden dungeon's boss HP, handed to its force_max_hp.
+	public int _value;
+	public int _value_1;
 }

@@ -18,7 +18,8 @@ public class ui_panel_load : ui_panel_base
 
 	public load_type _load_type = load_type.normal;
 	public bool _b_game;
-	public bool _b_ctl_quest;
+	public bool _b_ctl_quest;		// the quest holds the load until it says continue
+	public bool _b_ctl_continue;
 	public query_empty _query_compl;
 
 	public void initialize_before_first_update(load_type p_type)
@@ -62,6 +63,15 @@ public class ui_panel_load : ui_panel_base
 	public void set_pb_value(float p_val)
 	{
 		m_pb_load.value = p_val;
+	}
+
+	public override void request_finish()
+	{
+		if (_b_ctl_quest && !_b_ctl_continue)
+		{
+			return;
+		}
+		base.request_finish();
 	}
 
 	public override void finish()

@@ -1,5 +1,9 @@
 public class ui_panel_lobby_bottom_right : ui_panel_base
 {
+	public override string type() { return type_name(); }
+
+	public static string type_name() { return "pl_lobby_bottom_right"; }
+
 	public UnityEngine.GameObject _obj_new_mail;
 
 	/// <summary>

@@ -8,6 +8,10 @@ using UnityEngine;
 /// </summary>
 public class ui_panel_own_avatar : ui_panel_base
 {
+	public override string type() { return type_name(); }
+
+	public static string type_name() { return "pl_own_avatar"; }
+
 	public UIDragScrollViewListVertical _list;
 	public UILabel _label_avatar_count_value;
 	public int _max_number_of_ui_slot_in_view = 4;

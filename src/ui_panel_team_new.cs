@@ -4,6 +4,10 @@
 /// </summary>
 public class ui_panel_team_new : ui_panel_base
 {
+	public override string type() { return type_name(); }
+
+	public static string type_name() { return "pl_team_new"; }
+
 	public enum e_panel_team_type
 	{
 		set_dungeon_team,

@@ -1,13 +1,15 @@
 namespace ZENVOVIA
 {
     /// <summary>
-    /// A buff a skill puts on its target, with its value and time.
+    /// A buff a skill puts on its target, with its value and time, who cast it and whom it aims at.
     /// </summary>
     public class buff_target
     {
         public int _buff;
         public float _value;
         public float _time;
+        public int _caster_cid;
+        public e_target _e_target;
 
         /// <summary>
         /// The buff's description with {0} as its value and {1} as its time.

@@ -1,0 +1,6 @@
+public class ui_panel_episode_map : ui_panel_base
+{
+	public override string type() { return type_name(); }
+
+	public static string type_name() { return "pl_episode_map"; }
+}
