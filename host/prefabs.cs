@@ -28,15 +28,36 @@ public static class prefabs
 		return _sprite;
 	}
 
-	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite.
+	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite; the tested stage's scene.
 	public static void wire_battle(mgr_gui p_gui)
 	{
+		stage("scene/2020");
 		ui_panel_hud_boss _boss = part<ui_panel_hud_boss>("res_ui_base/panel/panel_hud_boss", null);
 		if (null != _boss._tw_slider && _boss._tw_slider.gameObject == _boss._pb_hp.gameObject) return;
 		_boss._tw_slider = _boss._pb_hp.gameObject.AddComponent<TweenUISlider>();
 		_boss._tw_slider.enabled = false;
 		_boss._tw_sprfill = _boss._spr_fill.gameObject.AddComponent<TweenUISpriteFill>();
 		_boss._tw_sprfill.enabled = false;
+	}
+
+	// A stage's scene: its team positions (group 0 the player's team at z -4, group 1 the enemies
+	// at z 4 facing it, five slots each along x), and its camera 0 straight above its battle
+	// area 0 at the centre, as the main camera looks.
+	static void stage(string p_path)
+	{
+		db_scene _scene = part<db_scene>(p_path, null);
+		if (0 < _scene._tf_team_group.Length) return;
+		_scene._tf_team_group = parts<Transform>(p_path + "/team_", _scene, 2);
+		for (int _g = 0; _g < 2; ++_g)
+			for (int _i = 0; _i < 5; ++_i)
+			{
+				Transform _slot = part<Transform>(p_path + "/team_" + _g + "/" + _i, _scene._tf_team_group[_g]);
+				_slot.localPosition = new Vector3(_i * 2f - 4f, 0f, 0 == _g ? -4f : 4f);
+				_slot.localRotation = Quaternion.Euler(0f, 180f * _g, 0f);
+			}
+		_scene._cameras = new Camera[] { part<Camera>(p_path + "/camera_0", _scene) };
+		_scene._cameras[0].transform.localPosition = new Vector3(0f, 30f, 0f);
+		_scene._battle_areas = new obj_battle_area[] { part<obj_battle_area>(p_path + "/battle_area_0", _scene) };
 	}
 
 	// The avatar info's panels and the slots they show, and mgr_gui's prefabs and frames for them.

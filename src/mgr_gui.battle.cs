@@ -8,7 +8,8 @@ public partial class mgr_gui : MonoBehaviour
 {
 	/// <summary>
 	/// The team screen's start: the dungeon chosen on dungeon ready loads; on its scene the
-	/// player's avatars stand at full HP, its quest is the active one and the HUD opens.
+	/// player's avatars stand at full HP, its quest (its steps from its script) is the active one
+	/// and the HUD opens.
 	/// </summary>
 	public void request_battle_start()
 	{
@@ -25,8 +26,10 @@ public partial class mgr_gui : MonoBehaviour
 		{
 			con.reset_hp();
 		}
-		GameObject quest = new GameObject("quest_" + p_info.info_quest_id);
-		mgr_quest.singleton._active_quest = quest.AddComponent<obj_quest>();
+		obj_quest quest = new GameObject("quest_" + p_info.info_quest_id).AddComponent<obj_quest>();
+		quest.load_script(p_info.info_quest_id);
+		quest.set_info(p_info.info_quest_id);
+		mgr_quest.singleton._active_quest = quest;
 		request_hud();
 	}
 

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -29,6 +33,65 @@ public class obj_quest : MonoBehaviour
 		_info_quest = table_quest.singleton.find_quest(p_quest_id);
 		_info_form = null == _info_quest ? null : table_quest_form.singleton.find_quest_form(_info_quest.info_quest_form_idx);
 		_transitions = GetComponentsInChildren<qt_transition>(true);
+	}
+
+	static readonly string[] s_lists = { "condi", "fail", "complete" };
+
+	/// <summary>
+	/// The quest's script (quest/quest_ID): one condition a row: its step, its list (condi: the
+	/// step's conditions, fail: its fail conditions, complete: its completing ones), its kind,
+	/// then its fields as name=value (a list's values comma-separated). Each step becomes a
+	/// transition under the quest.
+	/// </summary>
+	public void load_script(int p_quest_id)
+	{
+		List<List<qt_condi>[]> _steps = new List<List<qt_condi>[]>();
+		foreach (string[] _row in table_text.read_rows("quest", "quest/quest_" + p_quest_id))
+		{
+			int _step = int.Parse(_row[0]);
+			while (_steps.Count <= _step)
+			{
+				_steps.Add(new List<qt_condi>[] { new List<qt_condi>(), new List<qt_condi>(), new List<qt_condi>() });
+			}
+			qt_condi _condi = new qt_condi();
+			_condi._type = (e_qt_condi)Enum.Parse(typeof(e_qt_condi), _row[2]);
+			for (int _i = 3; _i < _row.Length; ++_i)
+			{
+				set_field(_condi, _row[_i].Split('='));
+			}
+			_steps[_step][Array.IndexOf(s_lists, _row[1])].Add(_condi);
+		}
+		foreach (List<qt_condi>[] _lists in _steps)
+		{
+			GameObject _go = new GameObject("step_" + transform.childCount);
+			_go.transform.parent = transform;
+			qt_transition _trans = _go.AddComponent<qt_transition>();
+			_trans._owner = this;
+			_trans._condi = _lists[0].ToArray();
+			_trans._fail_condi = _lists[1].ToArray();
+			_trans._condi_p_complete = _lists[2].ToArray();
+		}
+		_transitions = GetComponentsInChildren<qt_transition>(true);
+	}
+
+	// a number, a flag, an enum's value by name, or a list of numbers
+	static void set_field(qt_condi p_condi, string[] p_pair)
+	{
+		FieldInfo _f = typeof(qt_condi).GetField(p_pair[0]);
+		object _val;
+		if (typeof(List<int>) == _f.FieldType)
+		{
+			_val = new List<int>(Array.ConvertAll(p_pair[1].Split(','), int.Parse));
+		}
+		else if (_f.FieldType.IsEnum)
+		{
+			_val = Enum.Parse(_f.FieldType, p_pair[1]);
+		}
+		else
+		{
+			_val = Convert.ChangeType(p_pair[1], _f.FieldType, CultureInfo.InvariantCulture);
+		}
+		_f.SetValue(p_condi, _val);
 	}
 
 	public info_quest get_info_quest()

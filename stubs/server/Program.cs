@@ -18,6 +18,7 @@
 //   /on_event_info_select         the events and the account's trial records (trial_state.cs)
 //   /on_mail_select ...           the mailbox's pids (mail_state.cs)
 //   /on_pvp2_info ...             the arena's pids (arena_state.cs)
+//   /on_hidden_dungeon_end        a hidden-dungeon play's end (hidden_state.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +33,7 @@ public class Program
 	static trial_state m_trial_state;
 	static mail_state m_mail_state;
 	static arena_state m_arena_state;
+	static hidden_state m_hidden_state;
 
 	public static int Main(string[] p_args)
 	{
@@ -86,6 +88,7 @@ public class Program
 		m_trial_state = new trial_state(m_game_state);
 		m_mail_state = new mail_state(m_game_state);
 		m_arena_state = new arena_state(m_game_state, arena_new);
+		m_hidden_state = new hidden_state(m_game_state);
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
@@ -141,7 +144,7 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args) ?? m_arena_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args) ?? m_arena_state.answer(p_path, p_args) ?? m_hidden_state.answer(p_path, p_args);
 		if ("/on_shop_info_select" == p_path && null != game_answer && game_answer.ContainsKey("shop_basis"))
 		{
 			m_game_state.m_avatar_state.add_products(game_answer);
