@@ -28,10 +28,11 @@ public static class prefabs
 		return _sprite;
 	}
 
-	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite; the tested stage's scene.
+	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite; the tested stages' scenes.
 	public static void wire_battle(mgr_gui p_gui)
 	{
 		stage("scene/2020");
+		stage("scene/1001");
 		ui_panel_hud_boss _boss = part<ui_panel_hud_boss>("res_ui_base/panel/panel_hud_boss", null);
 		if (null != _boss._tw_slider && _boss._tw_slider.gameObject == _boss._pb_hp.gameObject) return;
 		_boss._tw_slider = _boss._pb_hp.gameObject.AddComponent<TweenUISlider>();

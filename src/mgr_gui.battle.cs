@@ -20,6 +20,16 @@ public partial class mgr_gui : MonoBehaviour
 		mgr_loader.singleton.request_next_scene(_team_setting_slot_info.get_scene_info().info_id, on_battle_scene);
 	}
 
+	/// <summary>
+	/// The lobby's first quest (the first act's first scenario quest, the tutorial stage a new
+	/// account can always enter) on dungeon ready.
+	/// </summary>
+	public void request_first_quest()
+	{
+		util_dungeon.dungeon_slot_info slot = mgr_dungeon_map.singleton.get_dungeon_act(1)._normal_act._local_map_slot_info_list[0]._scenario_slot_info;
+		request_dungeon_ready(slot, get_popup_depth_normal(0));
+	}
+
 	void on_battle_scene(scene_info p_info)
 	{
 		foreach (obj_container con in mgr_obj.singleton.get_self_control().get_avatar_container_list_from_inven())

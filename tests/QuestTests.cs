@@ -100,4 +100,25 @@ public class QuestTests
 		Assert.Null(mgr_quest.singleton.get_active());
 		Assert.True(null == _quest);
 	}
+
+	[Fact]
+	public void the_first_tutorial_quest_is_entered_from_the_lobby_and_shows_its_notice()
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
+		host.load_scene(server_stand_in.service_url("--account quest_tutorial"));
+		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\nclick ui_panel_select_server on_select_pre_server\nframes 40\nclick ui_panel_enter_game on_connect_sns\nframes 40\n");
+		run("type ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\n");
+		Assert.Contains("ui_panel_dungeon_ready", run("click mgr_gui request_first_quest\nframes 20\nshow\n"));
+		string _shown = run("click ui_panel_dungeon_ready on_click_start\nframes 5\nclick mgr_gui request_battle_start\nframes 10\nshow\n");
+		obj_quest _quest = mgr_quest.singleton.get_active();
+		Assert.Equal(1001, _quest.get_quest_id());
+		Assert.Contains("ui_panel_tut_notice | Tap the skill to strike", _shown);
+		frames_to_step(_quest, 1, 90);
+		host.frames(5);
+		Assert.Single(mgr_obj.singleton._lst_enemy);
+		mgr_obj.singleton._lst_enemy[0].set_damage((int)mgr_obj.singleton._lst_enemy[0].get_hp_max());
+		host.frames(5);
+		Assert.Equal(StateID.qt_reward, _quest._state);
+	}
 }
