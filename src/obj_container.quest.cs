@@ -146,8 +146,8 @@ public partial class obj_container
 	}
 
 	/// <summary>
-	/// The appearance ends after its time and reports it; a move order walks its path and reports
-	/// the arrival.
+	/// The appearance ends after its time and reports it; the combat AI runs; a move order walks
+	/// its path and reports the arrival.
 	/// </summary>
 	void Update()
 	{
@@ -162,6 +162,7 @@ public partial class obj_container
 				_cb();
 			}
 		}
+		update_ai();
 
 		if (!_b_move || _b_dead)
 		{

@@ -68,7 +68,7 @@ public class InputTests
 		foreach (obj_container _con in _control._lst_lobby_hero)
 		{
 			Assert.True(_con._b_move);
-			Assert.Equal(StateID.ai_control_moving, _con._state_ai_next);
+			Assert.Equal(StateID.ai_control_moving, _con._state_ai);
 			Assert.True(Vector3.Distance(_con._v_move_target, new Vector3(0f, 0f, -10f)) < 2f);
 		}
 		Assert.Empty(mgr_input.singleton._lst_sel_all);

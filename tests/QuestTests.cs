@@ -121,4 +121,20 @@ public class QuestTests
 		host.frames(5);
 		Assert.Equal(StateID.qt_reward, _quest._state);
 	}
+
+	// No test kills: the team's AI picks the nearest enemies, runs to them and strikes until the
+	// three are dead and the quest ends (about 370 frames).
+	[Fact]
+	public void the_team_fights_the_fire_trial_to_its_end_by_itself()
+	{
+		obj_quest _quest = enter_battle("quest_fight");
+		frames_to_step(_quest, 1, 60);
+		for (int _i = 0; _i < 600 && StateID.qt_reward != _quest._state; ++_i) host.frames(1);
+		Assert.Equal(StateID.qt_reward, _quest._state);
+		Assert.Equal(3, mgr_obj.singleton._lst_enemy.Count);
+		foreach (obj_container _enemy in mgr_obj.singleton._lst_enemy)
+			Assert.Equal(StateID.ai_dead, _enemy._state_ai);
+		foreach (obj_container _con in mgr_obj.singleton.get_self_control().get_active_avatar_team()._lst_member)
+			Assert.False(_con.is_dead());
+	}
 }
