@@ -71,6 +71,8 @@ public static class host
 		prefabs.wire_avatar_info(_gui);
 		prefabs.wire_arena(_gui);
 		prefabs.wire_battle(_gui);
+		prefabs.wire_shop(_gui);
+		prefabs.wire_mail(_gui);
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;

@@ -201,4 +201,54 @@ public static class prefabs
 		_row._set_data_funcion_name = "set_data__by_object";
 		_history._list._prefab_ui_slot_container = _row;
 	}
+	// The shop: its lists of widgets, which it reaches by position (six texts, three gacha
+	// anchors), and its scroll prefab's ScrollView; the point shop's buy popup's lists of labels.
+	public static void wire_shop(mgr_gui p_gui)
+	{
+		string _path = "res_ui_base/panel/panel_shop_etc";
+		ui_panel_shop_etc _shop = part<ui_panel_shop_etc>(_path, null);
+		list(_shop.textList, _path + "/text", _shop, 6);
+		list(_shop._lst_trs_gacha, _path + "/gacha", _shop, 3);
+		scroll_view(_path + "/scrollview/ScrollView", _shop.Pf_scrollview);
+
+		_path = "res_ui_base/panel/panel_equip_buy_popup";
+		ui_panel_equip_buy_popup _popup = part<ui_panel_equip_buy_popup>(_path, null);
+		list(_popup._lst_l_text, _path + "/text", _popup, 4);
+		list(_popup._lst_l_attr, _path + "/attr", _popup, 1);
+		list(_popup._lst_skill_attr, _path + "/skill_attr", _popup, 1);
+		list(_popup._lst_lbl_name, _path + "/name", _popup, 4);
+		list(_popup._lst_lbl_attr, _path + "/lbl_attr", _popup, 4);
+	}
+
+	// The mailbox: its scroll prefab's ScrollView and the rows' reward sprites by attach type;
+	// the received-items popup's grade badges, grades 1 to 6.
+	public static void wire_mail(mgr_gui p_gui)
+	{
+		string _path = "res_ui_base/panel/panel_mail";
+		ui_panel_mail _mail = part<ui_panel_mail>(_path, null);
+		scroll_view(_path + "/scrollview/ScrollView", _mail.pf_scrollview);
+		ui_unit_mail _unit = _mail.pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_row.GetComponent<ui_mail_row_container>()._pf_unit.GetComponent<ui_unit_mail>();
+		if (0 == _unit._list_reward_str.Count)
+			foreach (FenteRio.e_mail_attach_type _type in System.Enum.GetValues(typeof(FenteRio.e_mail_attach_type)))
+				_unit._list_reward_str.Add(p_gui.getRewardImage(_type.ToString()));
+
+		_path = "res_ui_base/panel/panel_mail_reward";
+		ui_panel_mail_reward _reward = part<ui_panel_mail_reward>(_path, null);
+		while (_reward._list_grade.Count < 6)
+			_reward._list_grade.Add(part<Transform>(_path + "/grade" + (_reward._list_grade.Count + 1), _reward).gameObject);
+	}
+
+	// A list of p_count blank parts under p_parent, by position.
+	static void list<T>(System.Collections.Generic.List<T> p_list, string p_path, Component p_parent, int p_count) where T : Component
+	{
+		while (p_list.Count < p_count) p_list.Add(part<T>(p_path + p_list.Count, p_parent));
+	}
+
+	// A scroll prefab's inner ScrollView (a panel that scrolls), found by name.
+	static void scroll_view(string p_path, GameObject p_scroll)
+	{
+		if (null != p_scroll.transform.FindChild("ScrollView")) return;
+		part<UIPanel>(p_path, p_scroll.transform);
+		part<UIScrollView>(p_path, null);
+	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -24,17 +23,6 @@ public partial class mgr_gui : MonoBehaviour
 			}
 			GameObject any = create_ui_by_path("res_ui_base/panel/panel_mail", e_ui_anchor._e_center);
 			ui_panel_mail _panel = any.GetComponent<ui_panel_mail>();
-			// What the blank prefab lacks: the scroll view's ScrollView and the rows' reward
-			// sprites by attach type.
-			GameObject _scroll_view = new GameObject("ScrollView");
-			_scroll_view.transform.parent = _panel.pf_scrollview.transform;
-			_scroll_view.AddComponent<UIPanel>();
-			_scroll_view.AddComponent<UIScrollView>();
-			ui_unit_mail _unit = _panel.pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_row.GetComponent<ui_mail_row_container>()._pf_unit.GetComponent<ui_unit_mail>();
-			foreach (FenteRio.e_mail_attach_type _type in Enum.GetValues(typeof(FenteRio.e_mail_attach_type)))
-			{
-				_unit._list_reward_str.Add(getRewardImage(_type.ToString()));
-			}
 			_panel.start_panel();
 		});
 	}
@@ -63,13 +51,6 @@ public partial class mgr_gui : MonoBehaviour
 	{
 		GameObject any = create_ui_by_path("res_ui_base/panel/panel_mail_reward", e_ui_anchor._e_center);
 		ui_panel_mail_reward _panel = any.GetComponent<ui_panel_mail_reward>();
-		// The grade badges the prefab holds, grades 1 to 6.
-		while (_panel._list_grade.Count < 6)
-		{
-			GameObject _grade = new GameObject("grade" + (_panel._list_grade.Count + 1));
-			_grade.transform.parent = any.transform;
-			_panel._list_grade.Add(_grade);
-		}
 		_panel.set_depth(get_popup_depth());
 		_panel.InitGetItem(p_list);
 		_panel.start_panel();

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -23,12 +22,6 @@ public partial class mgr_gui : MonoBehaviour
 		}
 		GameObject any = create_ui_by_path("res_ui_base/panel/panel_shop_etc", e_ui_anchor._e_center);
 		ui_panel_shop_etc _panel = any.GetComponent<ui_panel_shop_etc>();
-		wire_list(_panel.textList, 6, any);
-		wire_list(_panel._lst_trs_gacha, 3, any);
-		GameObject _scroll_view = new GameObject("ScrollView");
-		_scroll_view.transform.parent = _panel.Pf_scrollview.transform;
-		_scroll_view.AddComponent<UIPanel>();
-		_scroll_view.AddComponent<UIScrollView>();
 		_panel.set_depth(get_popup_depth_normal(0));
 		_panel.start_panel();
 		_panel.restart();
@@ -38,11 +31,6 @@ public partial class mgr_gui : MonoBehaviour
 	{
 		GameObject any = create_ui_by_path("res_ui_base/panel/panel_equip_buy_popup", e_ui_anchor._e_center);
 		ui_panel_equip_buy_popup _popup = any.GetComponent<ui_panel_equip_buy_popup>();
-		wire_list(_popup._lst_l_text, 4, any);
-		wire_list(_popup._lst_l_attr, 1, any);
-		wire_list(_popup._lst_skill_attr, 1, any);
-		wire_list(_popup._lst_lbl_name, 4, any);
-		wire_list(_popup._lst_lbl_attr, 4, any);
 		_popup.set_depth(get_popup_depth());
 		_popup.InitScene(p_info);
 		_popup.start_panel();
@@ -109,19 +97,6 @@ public partial class mgr_gui : MonoBehaviour
 				return "icon_honor";
 			default:
 				return string.Empty;
-		}
-	}
-
-	// A blank prefab leaves a panel's lists of widgets empty; the panels reach them by position, so
-	// the opener gives them the blank widgets the prefab wires.
-	static void wire_list<T>(List<T> p_list, int p_count, GameObject p_parent) where T : Component
-	{
-		while (p_list.Count < p_count)
-		{
-			GameObject _go = new GameObject(typeof(T).Name + p_list.Count);
-			_go.transform.parent = p_parent.transform;
-			T _c = _go.GetComponent<T>();
-			p_list.Add(null != _c ? _c : _go.AddComponent<T>());
 		}
 	}
 }
