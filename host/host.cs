@@ -76,7 +76,7 @@ public static class host
 		_gui.m_res_ui = new int[(int)e_panel_type._e_max];
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;
-		wire_prefabs(_gui);
+		prefabs.wire_training(_gui);
 		_gui.m_lst_obj_class_icon = new string[] { "icon_class_knight", "icon_class_magician", "icon_class_assassin" };
 		_mgr.AddComponent<mgr_loader>();
 		_mgr.AddComponent<mgr_reset>();
@@ -102,37 +102,6 @@ public static class host
 		EngineLoop.add_scene(build_stage_scene);
 		Application.LoadLevel(0);
 		return _mgr;
-	}
-
-	// The wiring a placeholder prefab can't have (the project's own components, arrays), as the
-	// scene and the prefabs hold it: mgr_gui's common buttons, and the difficulty picker's three
-	// slots with its button.
-	static void wire_prefabs(mgr_gui p_gui)
-	{
-		p_gui._prefab_ui_button = prefab<ui_button>("res_ui_base/common/ui_button");
-		p_gui._prefab_ui_button_back = prefab<ui_button>("res_ui_base/common/ui_button_back");
-		string _path = "res_ui_base/panel/panel_training_area_select_difficulty";
-		ui_panel_training_area_select_difficulty _picker = prefab<ui_panel_training_area_select_difficulty>(_path);
-		if (null != _picker._prefab__ui_training_area_difficulty_button) return;
-		_picker._prefab__ui_training_area_difficulty_button = prefab<ui_training_area_difficulty_button>(_path + "/difficulty_button");
-		_picker._transforminfo__difficulty_button = new UIWidget[3];
-		for (int _i = 0; _i < 3; ++_i)
-		{
-			_picker._transforminfo__difficulty_button[_i] = prefab<UIWidget>(_path + "/slot_" + _i);
-			_picker._transforminfo__difficulty_button[_i].transform.parent = _picker.transform;
-		}
-		UISprite[] _icons = _picker._prefab__ui_training_area_difficulty_button._sprite_list;
-		for (int _i = 0; _i < _icons.Length; ++_i)
-		{
-			_icons[_i] = prefab<UISprite>(_path + "/difficulty_button/icon_" + _i);
-			_icons[_i].spriteName = "icon_difficulty_" + (_i + 1);
-			_icons[_i].transform.parent = _picker._prefab__ui_training_area_difficulty_button.transform;
-		}
-	}
-
-	static T prefab<T>(string p_path) where T : Component
-	{
-		return Resources.placeholder(p_path).GetComponent<T>();
 	}
 
 	static void build_title_scene()

@@ -251,4 +251,25 @@ public static class prefabs
 		part<UIPanel>(p_path, p_scroll.transform);
 		part<UIScrollView>(p_path, null);
 	}
+
+	// The training area: mgr_gui's common buttons, and the difficulty picker's three slots with
+	// its button.
+	public static void wire_training(mgr_gui p_gui)
+	{
+		p_gui._prefab_ui_button = part<ui_button>("res_ui_base/common/ui_button", null);
+		p_gui._prefab_ui_button_back = part<ui_button>("res_ui_base/common/ui_button_back", null);
+		string _path = "res_ui_base/panel/panel_training_area_select_difficulty";
+		ui_panel_training_area_select_difficulty _picker = part<ui_panel_training_area_select_difficulty>(_path, null);
+		if (null != _picker._prefab__ui_training_area_difficulty_button) return;
+		_picker._prefab__ui_training_area_difficulty_button = part<ui_training_area_difficulty_button>(_path + "/difficulty_button", null);
+		_picker._transforminfo__difficulty_button = new UIWidget[3];
+		for (int _i = 0; _i < 3; ++_i)
+			_picker._transforminfo__difficulty_button[_i] = part<UIWidget>(_path + "/slot_" + _i, _picker);
+		UISprite[] _icons = _picker._prefab__ui_training_area_difficulty_button._sprite_list;
+		for (int _i = 0; _i < _icons.Length; ++_i)
+		{
+			_icons[_i] = part<UISprite>(_path + "/difficulty_button/icon_" + _i, _picker._prefab__ui_training_area_difficulty_button);
+			_icons[_i].spriteName = "icon_difficulty_" + (_i + 1);
+		}
+	}
 }
