@@ -27,6 +27,10 @@ namespace FenteRio
 		{
 		}
 
+		protected packet_pvp2_ranking(string p_pid) : base(p_pid)
+		{
+		}
+
 		protected override IPacket get_response()
 		{
 			return _response;
