@@ -33,6 +33,8 @@ public static class prefabs
 	{
 		stage("scene/2020");
 		stage("scene/1001");
+		stage("scene/2000");
+		stage("scene/2010");
 		ui_panel_hud_boss _boss = part<ui_panel_hud_boss>("res_ui_base/panel/panel_hud_boss", null);
 		if (null != _boss._tw_slider && _boss._tw_slider.gameObject == _boss._pb_hp.gameObject) return;
 		_boss._tw_slider = _boss._pb_hp.gameObject.AddComponent<TweenUISlider>();

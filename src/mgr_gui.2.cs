@@ -590,6 +590,13 @@ public partial class mgr_gui : MonoBehaviour
     /////////////////////////////////////////////////////////////////////////////////////////////////
     public void request_finish_all_panel()
     {
+        // The stacked panels close and leave the stack, and the input lock they set goes with them.
+        foreach (panel_stack_data _data in _current_ui_stack)
+        {
+            if (null != _data._panel) _data._panel.request_finish();
+        }
+        _current_ui_stack.Clear();
+        mgr_input.singleton._lock = false;
     }
 
     /////////////////////////////////////////////////////////////////////////////////////////////////

@@ -7,9 +7,10 @@ using UnityEngine;
 public partial class mgr_gui : MonoBehaviour
 {
 	/// <summary>
-	/// The team screen's start: the dungeon chosen on dungeon ready loads; on its scene the
-	/// player's avatars stand at full HP, its quest (its steps from its script) is the active one
-	/// and the HUD opens.
+	/// The team screen's start: the server starts the quest of the dungeon chosen on dungeon ready
+	/// (it takes its cost, or refuses); then the panels stacked before it close and its scene
+	/// loads; on its scene the player's avatars stand at full HP, its quest (its steps from its
+	/// script) is the active one and the HUD opens.
 	/// </summary>
 	public void request_battle_start()
 	{
@@ -17,7 +18,12 @@ public partial class mgr_gui : MonoBehaviour
 		{
 			return;
 		}
-		mgr_loader.singleton.request_next_scene(_team_setting_slot_info.get_scene_info().info_id, on_battle_scene);
+		scene_info _info = _team_setting_slot_info.get_scene_info();
+		mgr_quest.singleton.request_quest_start(_info.info_quest_id, delegate ()
+		{
+			request_finish_all_panel();
+			mgr_loader.singleton.request_next_scene(_info.info_id, on_battle_scene);
+		});
 	}
 
 	/// <summary>
@@ -40,6 +46,7 @@ public partial class mgr_gui : MonoBehaviour
 		quest.load_script(p_info.info_quest_id);
 		quest.set_info(p_info.info_quest_id);
 		mgr_quest.singleton._active_quest = quest;
+		mgr_blackboard.singleton._save_pl_info._e_type = ui_panel_info.e_type._siege;
 		request_hud();
 	}
 

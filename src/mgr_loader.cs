@@ -79,6 +79,7 @@ public class mgr_loader : MonoBehaviour
 	}
 
 	const int _level_stage = 1;	// the engine's level of a stage: its UI root and camera
+	public const int _scene_lobby = 100000;	// the scene mgr_gui.request_exit_game goes back to
 	query_scene _query_scene;
 
 	public void request_next_scene(int p_scene)
@@ -89,7 +90,7 @@ public class mgr_loader : MonoBehaviour
 	/// <summary>
 	/// The next scene (a table_scene id) is loaded behind the load panel: the stage's level replaces
 	/// the scene's objects (DontDestroyOnLoad ones stay), then the scene's own objects and camera
-	/// are picked up and p_query gets the scene's row.
+	/// are picked up and p_query gets the scene's row. The lobby's scene loads the lobby.
 	/// </summary>
 	public void request_next_scene(int p_scene, query_scene p_query)
 	{
@@ -103,6 +104,15 @@ public class mgr_loader : MonoBehaviour
 	{
 		yield return null;
 		Application.LoadLevel(_level_stage);
+		if (_scene_lobby == m_next_scene)
+		{
+			// the lobby as after login: the first load's panel reads the player's state, then
+			// opens the lobby
+			m_next_scene = -1;
+			_b_first_load = true;
+			mgr_gui.singleton.request_load();
+			yield break;
+		}
 		create_scene(m_next_scene.ToString());
 		_dh_cam = FindObjectOfType<dh_camera>();
 		scene_info info = table_scene.singleton.find_info(m_next_scene);

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The quests of the scene and the one being played, and what their steps act on: the battle's
 /// sides (mgr_obj's friend and enemy lists), the PvP and crusader teams, the moves sent to the
-/// scene's team positions, the step's triggers, and the hidden dungeon's end at the server.
+/// scene's team positions, the step's triggers, and the quest's start and end (and the hidden
+/// dungeon's end) at the server.
 /// </summary>
 public class mgr_quest : MonoBehaviour
 {
@@ -310,6 +311,49 @@ public class mgr_quest : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Starts the quest p_quest_id at the server, which takes its entry's cost; p_query runs once
+	/// the server has let it start (a refusal is shown by the web).
+	/// </summary>
+	public void request_quest_start(int p_quest_id, query_empty p_query)
+	{
+		FenteRio.web.singleton.send_quest_start_req((uint)p_quest_id, delegate (object[] p_parameters)
+		{
+			if ((bool)p_parameters[0] && null != p_query)
+			{
+				p_query();
+			}
+		});
+	}
+
+	/// <summary>
+	/// Ends the quest p_quest_id at the server with p_end_type; its reply goes to p_query_rep,
+	/// then p_query; p_b_remove_quest: the active quest ends with it.
+	/// </summary>
+	public void request_quest_end(int p_quest_id, FenteRio.e_quest_end_type p_end_type, query_quest_end p_query_rep, query_empty p_query, bool p_b_remove_quest)
+	{
+		FenteRio.web.singleton.send_quest_end_req((uint)p_quest_id, p_end_type, delegate (object[] p_parameters)
+		{
+			if (null != p_query_rep && 1 < p_parameters.Length && (bool)p_parameters[0])
+			{
+				p_query_rep((FenteRio.packet_quest_end.response)p_parameters[1]);
+			}
+			end_reply(p_query, p_b_remove_quest);
+		});
+	}
+
+	void end_reply(query_empty p_query, bool p_b_remove_quest)
+	{
+		if (null != p_query)
+		{
+			p_query();
+		}
+		if (p_b_remove_quest && null != _active_quest)
+		{
+			_active_quest.change_state(StateID.qt_remove_quest);
+		}
+	}
+
+	/// <summary>
 	/// Ends the hidden dungeon p_quest_id at the server (p_b_clear: cleared); its reply goes to
 	/// p_query_rep, then p_query; p_b_remove_quest: the active quest ends with it.
 	/// </summary>
@@ -321,14 +365,7 @@ public class mgr_quest : MonoBehaviour
 			{
 				p_query_rep((FenteRio.packet_hidden_dungeon_end.response)p_parameters[1]);
 			}
-			if (null != p_query)
-			{
-				p_query();
-			}
-			if (p_b_remove_quest && null != _active_quest)
-			{
-				_active_quest.change_state(StateID.qt_remove_quest);
-			}
+			end_reply(p_query, p_b_remove_quest);
 		});
 	}
 }

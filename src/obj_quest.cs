@@ -9,7 +9,7 @@ using UnityEngine;
 /// by a state machine over StateID.qt_*. A step runs its conditions (check_rule) while its fail
 /// conditions are watched (check_fail), then its completing conditions (check_complete); then the
 /// step set_transition chose, else the next one, starts. After the last step the quest is cleared
-/// (qt_reward).
+/// (qt_reward); cleared or failed, the played quest's end goes to the server, then the lobby.
 /// </summary>
 public class obj_quest : MonoBehaviour
 {
@@ -21,6 +21,7 @@ public class obj_quest : MonoBehaviour
 	public qt_transition[] _transitions = new qt_transition[0];
 	public int _idx_trans = 0;
 	public int _next_trans = -1;	// the step set_transition chose
+	bool _b_end_sent;
 
 	private info_quest _info_quest;
 	private info_quest_form _info_form;
@@ -41,7 +42,7 @@ public class obj_quest : MonoBehaviour
 	/// The quest's script (quest/quest_ID): one condition a row: its step, its list (condi: the
 	/// step's conditions, fail: its fail conditions, complete: its completing ones), its kind,
 	/// then its fields as name=value (a list's values comma-separated). Each step becomes a
-	/// transition under the quest.
+	/// transition under the quest; a time check's _time is the quest's time limit.
 	/// </summary>
 	public void load_script(int p_quest_id)
 	{
@@ -60,6 +61,10 @@ public class obj_quest : MonoBehaviour
 				set_field(_condi, _row[_i].Split('='));
 			}
 			_steps[_step][Array.IndexOf(s_lists, _row[1])].Add(_condi);
+			if (e_qt_condi._e_check_time == _condi._type)
+			{
+				_time_limit = _condi._time;
+			}
 		}
 		foreach (List<qt_condi>[] _lists in _steps)
 		{
@@ -136,6 +141,14 @@ public class obj_quest : MonoBehaviour
 		_state = p_state;
 	}
 
+	// the stage's characters go and the lobby loads as after login
+	static void to_lobby()
+	{
+		mgr_quest.singleton.clear_all_avatar();
+		mgr_blackboard.singleton._save_pl_info._e_type = ui_panel_info.e_type._lobby;
+		mgr_gui.singleton.request_exit_game();
+	}
+
 	void Update()
 	{
 		if (StateID.qt_process == _state || StateID.qt_complete == _state)
@@ -188,6 +201,16 @@ public class obj_quest : MonoBehaviour
 			_idx_trans = -1 < _next_trans ? _next_trans : _idx_trans + 1;
 			_next_trans = -1;
 			change_state(StateID.qt_start);
+			break;
+		case StateID.qt_reward:
+		case StateID.qt_fail:
+			// the played quest's end goes to the server once; on its reply the player goes back
+			// to the lobby and the quest is removed
+			if (mgr_quest.singleton._active_quest == this && !_b_end_sent)
+			{
+				_b_end_sent = true;
+				mgr_quest.singleton.request_quest_end(get_quest_id(), StateID.qt_reward == _state ? FenteRio.e_quest_end_type.e_succeed : FenteRio.e_quest_end_type.e_fail, null, to_lobby, true);
+			}
 			break;
 		case StateID.qt_remove_quest:
 			if (mgr_quest.singleton._active_quest == this)

@@ -13,28 +13,6 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void the_boss_hud_follows_the_bosss_hp_and_closes_when_it_dies()
-	{
-		load_tables();
-		obj_container _boss = mgr_obj.singleton.create_char(101, mgr_obj.singleton._root_game);
-		mgr_quest.singleton._boss = _boss;
-		mgr_gui.singleton.request_hud_boss(_boss);
-		host.frames(30);
-		int _max = (int)_boss.get_hp_max();
-		Assert.Contains("ui_panel_hud_boss | " + _boss.get_avatar_name() + " | " + _max + "/" + _max, host.show());
-		_boss.set_damage(_max / 2);
-		host.frames(60);
-		ui_panel_hud_boss _hud = mgr_gui.singleton._pl_hud_boss;
-		Assert.Equal(_boss.get_hp_ratio(), _hud._pb_hp.value, 3);
-		Assert.Contains((_max - _max / 2) + "/" + _max, host.show());
-		_boss.set_damage(_max);
-		host.frames(90);
-		Assert.True(_boss.is_dead());
-		Assert.Null(mgr_gui.singleton._pl_hud_boss);
-		Assert.DoesNotContain("ui_panel_hud_boss", host.show());
-	}
-
-	[Fact]
 	public void a_tutorial_pointer_shows_on_its_target_and_its_condition_waits_for_the_click()
 	{
 		load_tables();

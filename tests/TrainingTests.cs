@@ -93,6 +93,24 @@ public class TrainingTests
 		Assert.Equal(ui_panel_team_new.e_panel_team_type.set_dungeon_team, mgr_gui.singleton._team_setting_type);
 	}
 
+	// The client's copy of Water's record predates the day's tries (made elsewhere), so the
+	// picker lets the entry through: the server refuses it at the start with its message, no
+	// scene loads and the stamina stays.
+	[Fact]
+	public void a_stage_with_no_entries_left_is_refused_at_the_start_with_its_message_and_stays_in_the_lobby()
+	{
+		to_training_area();
+		st_event_info _events = web.singleton._user_info._st_player._event_info;
+		_events._st_event_list.Remove(_events.get_st_event(2));
+		run("click ui_panel_training_area on_click_button_2\nframes 40\n");
+		((ui_panel_training_area_select_difficulty)host.find("ui_panel_training_area_select_difficulty"))._transforminfo__difficulty_button[0].GetComponentInChildren<ui_training_area_difficulty_button>().on_click();
+		string _shown = run("frames 20\nclick ui_panel_dungeon_ready on_click_start\nframes 5\nclick mgr_gui request_battle_start\nframes 30\nshow\n");
+		Assert.Contains("ui_panel_msg | No entries are left today.\n", _shown);
+		Assert.Contains("ui_panel_main | Hero | Lv 1 | 1000 | 50 | 5/10", _shown);
+		Assert.DoesNotContain("ui_panel_hud", _shown);
+		Assert.True(null == mgr_quest.singleton.get_active());
+	}
+
 	// The panel lists the reward group's own rewards; the item-source view also opens its prize
 	// draw, whose avatar group is missing: the groups after it still count.
 	[Fact]

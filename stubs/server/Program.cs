@@ -19,6 +19,7 @@
 //   /on_mail_select ...           the mailbox's pids (mail_state.cs)
 //   /on_pvp2_info ...             the arena's pids (arena_state.cs)
 //   /on_hidden_dungeon_end        a hidden-dungeon play's end (hidden_state.cs)
+//   /on_quest_start /on_quest_end a quest's entry and end (quest_state.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +35,7 @@ public class Program
 	static mail_state m_mail_state;
 	static arena_state m_arena_state;
 	static hidden_state m_hidden_state;
+	static quest_state m_quest_state;
 
 	public static int Main(string[] p_args)
 	{
@@ -89,6 +91,7 @@ public class Program
 		m_mail_state = new mail_state(m_game_state);
 		m_arena_state = new arena_state(m_game_state, arena_new);
 		m_hidden_state = new hidden_state(m_game_state);
+		m_quest_state = new quest_state(m_game_state);
 		Console.WriteLine("server stand-in listening on " + m_state.m_base_url);
 
 		while (true)
@@ -144,7 +147,7 @@ public class Program
 			p_args.TryGetValue("acc_id", out acc_id);
 			return json.write(m_state.answer_server_status(null == acc_id ? string.Empty : acc_id.ToString()));
 		}
-		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args) ?? m_arena_state.answer(p_path, p_args) ?? m_hidden_state.answer(p_path, p_args);
+		Dictionary<string, object> game_answer = m_game_state.answer(p_path, p_args) ?? m_game_state.m_avatar_state.answer(p_path, p_args, m_game_state) ?? m_shop_state.answer(p_path, p_args) ?? m_mail_state.answer(p_path, p_args) ?? m_arena_state.answer(p_path, p_args) ?? m_hidden_state.answer(p_path, p_args) ?? m_quest_state.answer(p_path, p_args);
 		if ("/on_shop_info_select" == p_path && null != game_answer && game_answer.ContainsKey("shop_basis"))
 		{
 			m_game_state.m_avatar_state.add_products(game_answer);

@@ -203,7 +203,7 @@ public class game_state
 		return result;
 	}
 
-	static string arg(Dictionary<string, object> p_args, string p_key)
+	public static string arg(Dictionary<string, object> p_args, string p_key)
 	{
 		object value;
 		return p_args.TryGetValue(p_key, out value) && null != value ? value.ToString() : string.Empty;

@@ -70,6 +70,34 @@ public class trial_state
 	}
 
 	/// <summary>
+	/// A trial's quest (quest 20DT: difficulty D of the trial whose event's first scene is 200T)
+	/// takes one of its event's tries of the day and starts the cooldown; false when its tries are
+	/// used up. Other quests take none.
+	/// </summary>
+	public static bool take_try(string p_acc_id, uint p_quest)
+	{
+		Dictionary<string, object> info = s_events.Find(delegate (Dictionary<string, object> p_info) { return p_quest / 100 == 20 && (int)p_info["key1"] == 2000 + (int)(p_quest % 10); });
+		if (null == info)
+		{
+			return true;
+		}
+		event_info(p_acc_id);
+		st_record record = s_records[p_acc_id].Find(delegate (st_record p_record) { return p_record._info_id == (int)info["id"]; });
+		if (null == record)
+		{
+			record = new st_record { _info_id = (int)info["id"] };
+			s_records[p_acc_id].Add(record);
+		}
+		if ((int)info["daily_max"] <= record._cnt)
+		{
+			return false;
+		}
+		++record._cnt;
+		record._cool_end = service_state.now_unxs() + COOL_SEC;
+		return true;
+	}
+
+	/// <summary>
 	/// The answer for an event pid, or null when it is not one.
 	/// </summary>
 	public Dictionary<string, object> answer(string p_pid, Dictionary<string, object> p_args)
