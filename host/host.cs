@@ -108,6 +108,7 @@ public static class host
 	{
 		mgr_gui _gui = mgr_gui.singleton;
 		_gui.m_ui_2d_anchor = anchors("ui_root");
+		_gui.m_ui_2d_anchor[0].transform.parent.gameObject.AddComponent<UICamera>();
 		_gui.m_ui_top_anchor = anchors("ui_top");
 		_gui.m_ui_3d_anchor = new GameObject("ui_3d");
 		_gui._ui_top_layer = new GameObject("top_layer");
@@ -123,6 +124,7 @@ public static class host
 	{
 		mgr_gui _gui = mgr_gui.singleton;
 		_gui.m_ui_2d_anchor = anchors("ui_root");
+		_gui.m_ui_2d_anchor[0].transform.parent.gameObject.AddComponent<UICamera>();
 		_gui.m_ui_top_anchor = anchors("ui_top");
 		_gui.m_ui_3d_anchor = new GameObject("ui_3d");
 		_gui._ui_top_layer = new GameObject("top_layer");
@@ -168,13 +170,34 @@ public static class host
 		frames(1);
 	}
 
+	// A drag from screen (X1, Y1) to (X2, Y2) as Unity gives it: the touch begins (the mouse
+	// button goes down), moves a step each frame for p_frames frames with the button held, then
+	// ends (the button comes up).
+	public static void drag(float p_x1, float p_y1, float p_x2, float p_y2, int p_frames)
+	{
+		Vector3 _from = new Vector3(p_x1, p_y1, 0f);
+		Vector3 _step = (new Vector3(p_x2, p_y2, 0f) - _from) / p_frames;
+		Input.mouse(0, true, _from);
+		Input.s_touches.Add(new Touch { position = _from, phase = TouchPhase.Began, tapCount = 1 });
+		frames(1);
+		for (int _i = 1; _i <= p_frames; ++_i)
+		{
+			Input.mousePosition = _from + _step * _i;
+			Input.s_touches.Add(new Touch { position = Input.mousePosition, deltaPosition = _step, phase = TouchPhase.Moved, tapCount = 1 });
+			frames(1);
+		}
+		Input.mouse(0, false, Input.mousePosition);
+		Input.s_touches.Add(new Touch { position = Input.mousePosition, phase = TouchPhase.Ended, tapCount = 1 });
+		frames(1);
+	}
+
 	// One command a line until quit, the end of input, or Application.Quit.
 	public static void run(TextReader p_in, TextWriter p_out)
 	{
 		string _line;
 		while (!Application.quit_requested && (_line = p_in.ReadLine()) != null)
 		{
-			string[] _w = _line.Trim().Split(new char[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+			string[] _w = _line.Trim().Split(new char[] { ' ' }, _line.StartsWith("drag") ? 6 : 4, StringSplitOptions.RemoveEmptyEntries);
 			if (_w.Length == 0) continue;
 			try
 			{
@@ -209,7 +232,10 @@ public static class host
 			frames(1);
 			break;
 		case "touch":
-			touch(float.Parse(p_w[1], CultureInfo.InvariantCulture), float.Parse(p_w[2], CultureInfo.InvariantCulture));
+			touch(number(p_w[1]), number(p_w[2]));
+			break;
+		case "drag":
+			drag(number(p_w[1]), number(p_w[2]), number(p_w[3]), number(p_w[4]), p_w.Length > 5 ? int.Parse(p_w[5]) : 10);
 			break;
 		case "quit":
 			return false;
@@ -218,6 +244,11 @@ public static class host
 			break;
 		}
 		return true;
+	}
+
+	static float number(string p_word)
+	{
+		return float.Parse(p_word, CultureInfo.InvariantCulture);
 	}
 
 	// The newest active component of that type name, as the top of the screen.

@@ -61,6 +61,15 @@ public static class prefabs
 		_scene._cameras = new Camera[] { part<Camera>(p_path + "/camera_0", _scene) };
 		_scene._cameras[0].transform.localPosition = new Vector3(0f, 30f, 0f);
 		_scene._battle_areas = new obj_battle_area[] { part<obj_battle_area>(p_path + "/battle_area_0", _scene) };
+		ground(part<BoxCollider>(p_path + "/ground", _scene));
+	}
+
+	// A scene's ground, which a tap on the field hits.
+	static void ground(BoxCollider p_ground)
+	{
+		p_ground.gameObject.layer = LayerMask.NameToLayer("layer_ground");
+		p_ground.center = new Vector3(0f, -0.5f, 0f);
+		p_ground.size = new Vector3(100f, 1f, 100f);
 	}
 
 	// The avatar info's panels and the slots they show, and mgr_gui's prefabs and frames for them.
@@ -86,6 +95,7 @@ public static class prefabs
 		ui_panel_avatar_info _info = part<ui_panel_avatar_info>("res_ui_base/panel/panel_avatar_info", null);
 		_info._bottom = part<ui_container_avatar_info__bottom>("res_ui_base/panel/panel_avatar_info/bottom", _info);
 		_info._bottom._list = part<UIDragScrollViewListHorizontal>("res_ui_base/panel/panel_avatar_info/bottom/list", _info._bottom);
+		_info._bottom._list._panel.GetComponent<UIScrollView>();	// its panel scrolls
 		_info._bottom._list._prefab_ui_slot_container = column("prefab/avatar_info_column", p_gui._prefab_ui_avatar_slot_type1.gameObject);
 		part<ui_panel_avatar_info_option>("res_ui_base/panel/panel_avatar_info_option", null);
 
@@ -152,10 +162,7 @@ public static class prefabs
 		// The lobby: its ground, five hero slots in a row, a close-up view of each and the
 		// lobby's own view (the camera's start).
 		db_scene _lobby = part<db_scene>("scene/lobby_3d", null);
-		BoxCollider _ground = part<BoxCollider>("scene/lobby_3d/ground", _lobby);
-		_ground.gameObject.layer = LayerMask.NameToLayer("layer_ground");
-		_ground.center = new Vector3(0f, -0.5f, 0f);
-		_ground.size = new Vector3(100f, 1f, 100f);
+		ground(part<BoxCollider>("scene/lobby_3d/ground", _lobby));
 		_lobby._trs_prop = part<Transform>("scene/lobby_3d/prop", _lobby);
 		_lobby._tf_hero_slot = parts<Transform>("scene/lobby_3d/hero_slot_", _lobby, 5);
 		_lobby._tf_view_slot = parts<Transform>("scene/lobby_3d/view_slot_", _lobby, 6);

@@ -331,6 +331,14 @@ public partial class qt_transition : MonoBehaviour
 		p_con._respawn_tf_group = p_condi._tf_group;
 		p_con._respawn_tf_idx = p_tf_index;
 		p_con._friend_ship = p_friendship;
+		// pickable as the lobby's heroes are: an enemy on the enemy layer, a friend on the character layer
+		p_con.gameObject.layer = LayerMask.NameToLayer(e_friendship._e_enemy == p_friendship ? "layer_enemy" : "layer_char");
+		if (null == p_con.GetComponent<BoxCollider>())
+		{
+			BoxCollider l_box = p_con.gameObject.AddComponent<BoxCollider>();
+			l_box.center = new Vector3(0f, 1f, 0f);
+			l_box.size = new Vector3(1f, 2f, 1f);
+		}
 		List<obj_container> l_lst = e_friendship._e_enemy == p_friendship ? mgr_obj.singleton._lst_enemy : mgr_obj.singleton._lst_friend;
 		if (!l_lst.Contains(p_con))
 		{

@@ -73,4 +73,29 @@ public class InputTests
 		}
 		Assert.Empty(mgr_input.singleton._lst_sel_all);
 	}
+
+	[Fact]
+	public void a_drag_in_the_lobby_turns_the_heroes_one_slot()
+	{
+		obj_control _control = to_lobby("input_swipe");
+		obj_container _hero = _control._lst_lobby_hero[0];
+		Assert.Equal(0, _hero._lobby_camera_slot_id);
+
+		run("drag 0 0 -300 0 5\nframes 5\n");
+		Assert.Equal(2, _hero._lobby_camera_slot_id);
+		Assert.Equal(mgr_loader.singleton._db_scene._tf_hero_slot[2].position, _hero.transform.position);
+		Assert.False(mgr_input.singleton._lock);
+	}
+
+	[Fact]
+	public void a_drag_over_the_avatar_list_scrolls_its_hidden_column_into_view()
+	{
+		to_lobby("input_scroll");
+		run("click mgr_gui request_avatar_info\nframes 40\n");
+		UIDragScrollViewListHorizontal _list = ((ui_panel_avatar_info)host.find("ui_panel_avatar_info"))._bottom._list;
+		Assert.Null(_list.get_column_container(2).get_slot());
+
+		run("drag 100 0 -100 0 10\nframes 2\n");
+		Assert.NotNull(_list.get_column_container(2).get_slot());
+	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UIDragScrollView: passes a drag on its object to the scroll view. The host
-// has no drags, so it only stands on the object, enabled or not.
+// Stand-in for NGUI's UIDragScrollView: it only stands on the object, enabled or not; UICamera
+// passes a drag over a scroll view's clip region to that view.
 using UnityEngine;
 
 public class UIDragScrollView : MonoBehaviour
