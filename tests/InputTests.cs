@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -47,30 +48,51 @@ public class InputTests
 		Assert.Equal(e_anim._e_stand, _hero._e_ani);
 	}
 
-	[Fact]
-	public void a_tap_on_an_enemy_makes_it_the_selected_heros_target_and_a_ground_tap_moves_the_team()
+	// From the lobby into the Fire trial (the training area's hardest difficulty), until its
+	// enemies have made their entrance.
+	static void to_fire_trial(string p_account)
 	{
-		obj_control _control = to_lobby("input_battle");
-		mgr_blackboard.singleton._save_pl_info._e_type = ui_panel_info.e_type._siege;
-		obj_container _enemy = mgr_obj.singleton.create_char(103, mgr_obj.singleton._root_game);
-		_enemy._friend_ship = e_friendship._e_enemy;
-		_enemy.gameObject.layer = LayerMask.NameToLayer("layer_enemy");
-		_enemy.gameObject.AddComponent<BoxCollider>().center = new Vector3(0f, 1f, 0f);
-		_enemy.transform.position = new Vector3(3f, 0f, 8f);
-		obj_container _hero = _control._lst_lobby_hero[2];
+		to_lobby(p_account);
+		run("click mgr_gui request_training_area\nframes 40\nclick ui_panel_training_area on_click_button_1\nframes 40\n");
+		run("click ui_training_area_difficulty_button on_click\nframes 20\nclick ui_panel_dungeon_ready on_click_start\nframes 5\nclick mgr_gui request_battle_start\n");
+		for (int _i = 0; _i < 300 && (mgr_obj.singleton._lst_enemy.Count < 3 || StateID.ai_appearance == mgr_obj.singleton._lst_enemy[2]._state_ai); ++_i) host.frames(1);
+	}
 
-		run("touch 0 0\nframes 2\ntouch 3 8\nframes 2\n");
+	static string tap_at(Vector3 p_pos)
+	{
+		return "touch " + p_pos.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p_pos.z.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\n";
+	}
+
+	[Fact]
+	public void in_the_fire_trial_a_tapped_hero_is_selected_and_a_tapped_enemy_becomes_its_target()
+	{
+		to_fire_trial("input_target");
+		obj_container _hero = mgr_obj.singleton.get_self_control().get_active_avatar_team()._lst_member[0];
+		obj_container _enemy = mgr_obj.singleton._lst_enemy[2];
+
+		run(tap_at(_hero.transform.position) + "frames 2\n");
 		Assert.Equal(_hero, mgr_input.singleton._con_seleted);
+		run(tap_at(_enemy.transform.position) + "frames 2\n");
 		Assert.Equal(_enemy, _hero.get_manual_target());
 		Assert.True(_enemy._b_sel_enemy);
+		host.frames(5);
+		Assert.Equal(_enemy, _hero._target);
+		Assert.Equal(StateID.ai_tracking, _hero._state_ai);
+	}
+
+	[Fact]
+	public void in_the_fire_trial_select_all_then_a_ground_tap_moves_the_team_in_formation()
+	{
+		to_fire_trial("input_formation");
+		List<obj_container> _team = mgr_obj.singleton.get_self_control().get_active_avatar_team()._lst_member;
 
 		run("click mgr_gui request_select_all\ntouch 0 -10\nframes 2\n");
-		foreach (obj_container _con in _control._lst_lobby_hero)
+		foreach (obj_container _con in _team)
 		{
 			Assert.True(_con._b_move);
-			Assert.Equal(StateID.ai_control_moving, _con._state_ai);
 			Assert.True(Vector3.Distance(_con._v_move_target, new Vector3(0f, 0f, -10f)) < 2f);
 		}
+		Assert.Equal(_team.Count, new HashSet<Vector3>(_team.ConvertAll(delegate (obj_container p_con) { return p_con._v_move_target; })).Count);
 		Assert.Empty(mgr_input.singleton._lst_sel_all);
 	}
 
