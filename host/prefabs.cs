@@ -28,17 +28,37 @@ public static class prefabs
 		return _sprite;
 	}
 
-	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite; the tested stages' scenes.
+	// The boss HUD: its bar's tweens sit on the bar and on the fill sprite; the tested stages' scenes;
+	// the skill slots' slot; the skills' checker (table_resource 900): its target rules.
 	public static void wire_battle(mgr_gui p_gui)
 	{
 		stage("scene/2020");
 		stage("scene/1001");
+		p_gui._prefab_ui_skill_slot_type2 = part<ui_skill_slot_base>("prefab/ui_skill_slot_type2", null);
+		checker(part<skill_checker>("skill_checker/checker_900", null));
 		ui_panel_hud_boss _boss = part<ui_panel_hud_boss>("res_ui_base/panel/panel_hud_boss", null);
 		if (null != _boss._tw_slider && _boss._tw_slider.gameObject == _boss._pb_hp.gameObject) return;
 		_boss._tw_slider = _boss._pb_hp.gameObject.AddComponent<TweenUISlider>();
 		_boss._tw_slider.enabled = false;
 		_boss._tw_sprfill = _boss._spr_fill.gameObject.AddComponent<TweenUISpriteFill>();
 		_boss._tw_sprfill.enabled = false;
+	}
+
+	// A skill's target: the player's pick, else the owner's target, else the nearest foe with a
+	// free attack position (each a living enemy).
+	static void checker(skill_checker p_checker)
+	{
+		if (0 < p_checker._lst_condi.Count) return;
+		skill_condi.e_condi[] _condis = { skill_condi.e_condi._e_manual_target, skill_condi.e_condi._e_selected_target, skill_condi.e_condi._e_distance };
+		foreach (skill_condi.e_condi _c in _condis)
+		{
+			skill_condi _rule = new skill_condi();
+			_rule._condi = _c;
+			_rule._target = skill_condi.e_target._e_enemy;
+			_rule._b_value = true;
+			_rule._op = skill_condi.e_operator._e_sort_ascending;
+			p_checker._lst_condi.Add(_rule);
+		}
 	}
 
 	// A stage's scene: its team positions (group 0 the player's team at z -4, group 1 the enemies

@@ -21,6 +21,10 @@ public class info_skill
 	public ZENVOVIA.e_interface_target info_interface_target;
 	public ZENVOVIA.e_status info_re_status;
 	public ZENVOVIA.e_cast_type info_cast_type;
+	/// <summary>
+	/// Its strike's damage in percent of the owner's plain strike.
+	/// </summary>
+	public int info_damage;
 	public List<ZENVOVIA.buff_target> _lst_target = new List<ZENVOVIA.buff_target>();
 	public Dictionary<ZENVOVIA.e_weapon, info_skill_res> _dic_res = new Dictionary<ZENVOVIA.e_weapon, info_skill_res>();
 

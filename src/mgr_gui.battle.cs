@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,8 +9,8 @@ public partial class mgr_gui : MonoBehaviour
 {
 	/// <summary>
 	/// The team screen's start: the dungeon chosen on dungeon ready loads; on its scene the
-	/// player's avatars stand at full HP, its quest (its steps from its script) is the active one
-	/// and the HUD opens.
+	/// player's avatars stand at full HP with their skills, its quest (its steps from its script) is
+	/// the active one and the HUD opens with the skill slots.
 	/// </summary>
 	public void request_battle_start()
 	{
@@ -35,12 +36,25 @@ public partial class mgr_gui : MonoBehaviour
 		foreach (obj_container con in mgr_obj.singleton.get_self_control().get_avatar_container_list_from_inven())
 		{
 			con.reset_hp();
+			con.load_skill();
 		}
 		obj_quest quest = new GameObject("quest_" + p_info.info_quest_id).AddComponent<obj_quest>();
 		quest.load_script(p_info.info_quest_id);
 		quest.set_info(p_info.info_quest_id);
 		mgr_quest.singleton._active_quest = quest;
 		request_hud();
+		// The team is the enemies' foe; the player uses its skills from the slots, which show the
+		// selected hero's (the first one until one is picked).
+		List<obj_container> team = mgr_obj.singleton.get_self_control().get_active_avatar_team()._lst_member;
+		foreach (obj_container con in team)
+		{
+			if (null != con && !mgr_obj.singleton._lst_friend.Contains(con))
+			{
+				mgr_obj.singleton._lst_friend.Add(con);
+			}
+		}
+		request_auto_skill(false);
+		request_skill_slot(team.Contains(mgr_input.singleton._con_seleted) ? mgr_input.singleton._con_seleted : team[0]);
 	}
 
 	public void request_hud()

@@ -64,6 +64,7 @@ public class mgr_loader : MonoBehaviour
 		table_quest_form.singleton.load_data("table_quest_form");
 		table_buff.singleton.load_data("table_buff");
 		table_buff_string.singleton.load_data("table_buff_string");
+		table_skill.singleton.load_data("table_skill");
 		mgr_dungeon_map.singleton.initialize();
 		_b_table_loaded = true;
 	}

@@ -62,8 +62,8 @@ public class mgr_obj : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A character of an avatar row under p_parent, with a new cid; its stats at level 1 until
-	/// its record is given.
+	/// A character of an avatar row under p_parent, with a new cid and its attack positions; its
+	/// stats at level 1 until its record is given.
 	/// </summary>
 	public obj_container create_char(int p_avatar_table_index, GameObject p_parent)
 	{
@@ -74,8 +74,31 @@ public class mgr_obj : MonoBehaviour
 		con._char.set_info(p_avatar_table_index);
 		con.calc_level(false);
 		con._b_change_mtl = _b_change_mtl;
+		create_attack_lock(con);
 		_dic_container[con.get_cid()] = con;
 		return con;
+	}
+
+	/// <summary>
+	/// The positions its attackers take around a character: ahead, right, behind, left.
+	/// </summary>
+	void create_attack_lock(obj_container p_con)
+	{
+		GameObject go = new GameObject("attack_lock");
+		go.SetActive(false);
+		go.transform.parent = p_con.transform;
+		go.transform.localPosition = Vector3.zero;
+		obj_attack_lock attack_lock = go.AddComponent<obj_attack_lock>();
+		foreach (Vector3 pos in new Vector3[] { Vector3.forward, Vector3.right, Vector3.back, Vector3.left })
+		{
+			Transform tf = new GameObject("pos_" + attack_lock._lst_pos.Count).transform;
+			tf.parent = go.transform;
+			tf.localPosition = pos * 1.2f;
+			attack_lock._lst_pos.Add(tf);
+		}
+		go.SetActive(true);
+		attack_lock.set_owner(p_con);
+		p_con._attack_lock = attack_lock;
 	}
 
 	public obj_container find_container_obj_by_cid(int p_cid)

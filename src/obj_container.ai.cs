@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The character's combat AI: with no target it picks one (the player's manual target, else its
 /// skill's target rules, else the nearest living enemy), runs to it (an attack position around it
-/// when it has one) and strikes at its attack speed; dead, it stops.
+/// when it has one) and strikes at its attack speed, using its skills when they are ready (in auto
+/// mode); dead, it stops. Its skills cool down and charge each frame.
 /// </summary>
 public partial class obj_container
 {
@@ -91,6 +92,84 @@ public partial class obj_container
 	}
 
 	/// <summary>
+	/// A char_skill (with its checker) for each of its record's skills, once, when the stage takes
+	/// it in.
+	/// </summary>
+	public void load_skill()
+	{
+		if (0 < _lst_skill.Count)
+		{
+			return;
+		}
+		info_avatar _avatar = get_info_avatar();
+		ZENVOVIA.e_weapon _weapon = null == _avatar ? ZENVOVIA.e_weapon.NONE : _avatar.info_weapon_type;
+		foreach (int _id in _char._lst_skill)
+		{
+			storage_skill _storage = new storage_skill();
+			_storage.set_info(_id, _weapon);
+			if (null == _storage._info)
+			{
+				continue;
+			}
+			char_skill _skill = new char_skill();
+			_skill.set_info(_storage);
+			_skill.set_owner(this);
+			_lst_skill.Add(_skill);
+		}
+	}
+
+	/// <summary>
+	/// A use of p_skill (a slot's click, or the AI in auto mode): when it is ready and its checker
+	/// picks a living foe, it is used on it.
+	/// </summary>
+	public bool request_skill(char_skill p_skill)
+	{
+		if (_b_dead || !p_skill.is_enable() || !p_skill.check_skill() || !is_alive_in_battle(p_skill._checker._select))
+		{
+			return false;
+		}
+		use_skill(p_skill, p_skill._checker._select);
+		return true;
+	}
+
+	/// <summary>
+	/// Uses p_skill on p_target: its cooldown starts and its cost is taken, the other active skills
+	/// wait their group cooldown, and its trigger strikes the target.
+	/// </summary>
+	public void use_skill(char_skill p_skill, obj_container p_target)
+	{
+		p_skill.apply();
+		p_skill.reset_skill_cost();
+		foreach (char_skill _skill in _lst_skill)
+		{
+			if (_skill != p_skill && ZENVOVIA.e_skill_equip.ACTIVE == _skill.get_skill_equip())
+			{
+				_skill.apply_group();
+			}
+		}
+		play_ani(e_anim._e_attack, 0);
+		p_skill.create_trigger_skill(this, p_target);
+	}
+
+	/// <summary>
+	/// In auto mode, the first skill that is ready and whose checker picks a living foe is used.
+	/// </summary>
+	void update_skill()
+	{
+		if (!_b_auto_skill)
+		{
+			return;
+		}
+		foreach (char_skill _skill in _lst_skill)
+		{
+			if (request_skill(_skill))
+			{
+				return;
+			}
+		}
+	}
+
+	/// <summary>
 	/// Seconds between two strikes: the attack speed, quickened by its rate (per mille).
 	/// </summary>
 	public float get_atk_interval()
@@ -115,6 +194,10 @@ public partial class obj_container
 	/// </summary>
 	void update_ai()
 	{
+		foreach (char_skill _skill in _lst_skill)
+		{
+			_skill.process(Time.deltaTime);
+		}
 		if (_b_dead)
 		{
 			if (StateID.ai_dead != _state_ai)
@@ -155,10 +238,12 @@ public partial class obj_container
 			}
 			break;
 		case StateID.ai_tracking:
+			update_skill();
 			update_tracking();
 			break;
 		case StateID.ai_use_skill:
 		case StateID.ai_delay_skill:
+			update_skill();
 			update_attack();
 			break;
 		}

@@ -309,8 +309,9 @@ public partial class qt_transition : MonoBehaviour
 	}
 
 	/// <summary>
-	/// p_con stands at the step's position p_tf_index of its group on side p_friendship and counts
-	/// as created; an empty slot (null) counts too, keeping the created list in slot order.
+	/// p_con stands at the step's position p_tf_index of its group on side p_friendship with its
+	/// skills and counts as created; an empty slot (null) counts too, keeping the created list in
+	/// slot order.
 	/// </summary>
 	void place_char(qt_condi p_condi, obj_container p_con, e_friendship p_friendship, int p_tf_index)
 	{
@@ -331,6 +332,7 @@ public partial class qt_transition : MonoBehaviour
 		p_con._respawn_tf_group = p_condi._tf_group;
 		p_con._respawn_tf_idx = p_tf_index;
 		p_con._friend_ship = p_friendship;
+		p_con.load_skill();
 		List<obj_container> l_lst = e_friendship._e_enemy == p_friendship ? mgr_obj.singleton._lst_enemy : mgr_obj.singleton._lst_friend;
 		if (!l_lst.Contains(p_con))
 		{

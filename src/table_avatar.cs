@@ -84,7 +84,8 @@ public class table_avatar : MonoBehaviour
 
 	// avatar id name grade class element subelement exp_type atlas icon weapon_type weapon enchant_id
 	// max_enchant max_level set HP ATK PHY_DEF MAG_DEF and their growths, recovery, critical damage and
-	// rate, hit, dodge, attack speed and its rate (per mille), max energy, the name's three prefixes
+	// rate, hit, dodge, attack speed and its rate (per mille), max energy, the name's three prefixes,
+	// its skills
 	void read_avatar(string[] p_row, int[] p_v)
 	{
 		info_avatar _info = new info_avatar();
@@ -122,6 +123,7 @@ public class table_avatar : MonoBehaviour
 		_info.info_prefix_01_id = p_v[32];
 		_info.info_prefix_02_id = p_v[33];
 		_info.info_prefix_03_id = p_v[34];
+		_info._lst_skill.AddRange(Array.ConvertAll(p_row[35].Split(','), int.Parse));
 		_dic_info[_info.info_id] = _info;
 	}
 

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A fired skill in the world: the skill, who fired it and at whom.
+/// A fired skill in the world: the skill, who fired it and at whom. It strikes its target once,
+/// for the skill's damage, and goes.
 /// </summary>
 public class trigger_skill : MonoBehaviour
 {
@@ -10,4 +11,15 @@ public class trigger_skill : MonoBehaviour
 	public int _owner_cid = -1;
 	public Transform _tf_target;
 	public int _target_cid = -1;
+
+	void Start()
+	{
+		obj_container _target = mgr_obj.singleton.get_obj_by_cid(_target_cid);
+		if (null != _target && null != _con_owner && null != _info._info)
+		{
+			_target._last_hitter = _con_owner;
+			_target.set_damage(_con_owner.calc_damage(_target) * _info._info.info_damage / 100);
+		}
+		Destroy(gameObject);
+	}
 }

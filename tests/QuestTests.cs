@@ -14,7 +14,7 @@ public class QuestTests
 	}
 
 	// From the start to the Fire trial's dungeon ready, then the team screen's start.
-	static obj_quest enter_battle(string p_account)
+	internal static obj_quest enter_battle(string p_account)
 	{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
@@ -43,12 +43,13 @@ public class QuestTests
 		frames_to_step(_quest, 1, 60);
 		host.frames(10);
 		Assert.Equal(3, mgr_obj.singleton._lst_enemy.Count);
-		for (int _i = 0; _i < 3; ++_i)
+		// (the skills' target rules sort the list by distance)
+		foreach (obj_container _enemy in mgr_obj.singleton._lst_enemy)
 		{
-			obj_container _enemy = mgr_obj.singleton._lst_enemy[_i];
 			Assert.Equal(201, _enemy.get_enemy_data().info_id);
-			Assert.Equal(mgr_loader.singleton._db_scene.get_team_pos(1, _i).position, _enemy.transform.position);
+			Assert.Equal(mgr_loader.singleton._db_scene.get_team_pos(1, _enemy._respawn_tf_idx).position, _enemy.transform.position);
 		}
+		Assert.Equal(3, new System.Collections.Generic.HashSet<int>(mgr_obj.singleton._lst_enemy.ConvertAll(delegate (obj_container p_con) { return p_con._respawn_tf_idx; })).Count);
 		// the team stands at its positions
 		obj_container _member = mgr_obj.singleton.get_self_control().get_active_avatar_team()._lst_member[0];
 		Assert.Equal(mgr_loader.singleton._db_scene.get_team_pos(0, 0).position, _member.transform.position);
@@ -102,7 +103,7 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void the_first_tutorial_quest_is_entered_from_the_lobby_and_shows_its_notice()
+	public void the_first_tutorial_quest_is_entered_from_the_lobby_and_its_skill_tap_ends_its_step()
 	{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
@@ -110,13 +111,19 @@ public class QuestTests
 		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\nclick ui_panel_select_server on_select_pre_server\nframes 40\nclick ui_panel_enter_game on_connect_sns\nframes 40\n");
 		run("type ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\n");
 		Assert.Contains("ui_panel_dungeon_ready", run("click mgr_gui request_first_quest\nframes 20\nshow\n"));
-		string _shown = run("click ui_panel_dungeon_ready on_click_start\nframes 5\nclick mgr_gui request_battle_start\nframes 10\nshow\n");
+		run("click ui_panel_dungeon_ready on_click_start\nframes 5\nclick mgr_gui request_battle_start\nframes 10\n");
 		obj_quest _quest = mgr_quest.singleton.get_active();
 		Assert.Equal(1001, _quest.get_quest_id());
-		Assert.Contains("ui_panel_tut_notice | Tap the skill to strike", _shown);
-		frames_to_step(_quest, 1, 90);
-		host.frames(5);
+		frames_to_step(_quest, 1, 60);
+		Assert.Contains("ui_panel_tut_notice | Tap the skill to strike", run("frames 5\nshow\n"));
 		Assert.Single(mgr_obj.singleton._lst_enemy);
+
+		// While the enemy makes its entrance the skill has no target; after it, the tap uses it.
+		run("click ui_skill_slot_base on_click\nframes 2\n");
+		Assert.Equal(1, _quest._idx_trans);
+		run("frames 60\nclick ui_skill_slot_base on_click\nframes 10\n");
+		Assert.Equal(2, _quest._idx_trans);
+		Assert.DoesNotContain("ui_panel_tut_notice", run("show\n"));
 		mgr_obj.singleton._lst_enemy[0].set_damage((int)mgr_obj.singleton._lst_enemy[0].get_hp_max());
 		host.frames(5);
 		Assert.Equal(StateID.qt_reward, _quest._state);

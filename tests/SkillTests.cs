@@ -2,8 +2,30 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
+// Skills in a running battle: the characters as the stage's load makes them (their skills from
+// table_skill with the checker's target rules, their attack positions), played from the start.
 public class SkillTests
 {
+	static string run(string p_commands)
+	{
+		System.IO.StringWriter _out = new System.IO.StringWriter();
+		host.run(new System.IO.StringReader(p_commands), _out);
+		return _out.ToString().Replace("\r", "");
+	}
+
+	// From the start to the Fire trial's stage, until its three enemies have made their entrance.
+	static void enter_fire_trial(string p_account)
+	{
+		obj_quest _quest = QuestTests.enter_battle(p_account);
+		for (int _i = 0; _i < 60 && _quest._idx_trans < 1; ++_i) host.frames(1);
+		for (int _i = 0; _i < 120 && (mgr_obj.singleton._lst_enemy.Count < 3 || mgr_obj.singleton._lst_enemy.Exists(delegate (obj_container p_con) { return StateID.ai_appearance == p_con._state_ai; })); ++_i) host.frames(1);
+	}
+
+	static List<obj_container> team()
+	{
+		return mgr_obj.singleton.get_self_control().get_active_avatar_team()._lst_member;
+	}
+
 	// The scene with its tables, no server.
 	static void load_tables()
 	{
@@ -12,21 +34,24 @@ public class SkillTests
 		mgr_loader.singleton.load_table_base();
 	}
 
-	// A character of an avatar row on a side at a place, with full HP and p_locks attack positions.
-	static obj_container character(int p_avatar, e_friendship p_side, float p_x, int p_locks)
+	// A character of an avatar row on a side at a place, with its skills, as a stage takes it in.
+	static obj_container character(int p_avatar, e_friendship p_side, float p_x)
 	{
 		obj_container _con = mgr_obj.singleton.create_char(p_avatar, mgr_obj.singleton._root_game);
 		_con._friend_ship = p_side;
-		_con._hp = (int)_con._stat._stat_result._hp_max;
 		_con.transform.position = new Vector3(p_x, 0f, 0f);
-		GameObject _go = new GameObject("attack_lock");
-		_go.SetActive(false);
-		_con._attack_lock = _go.AddComponent<obj_attack_lock>();
-		for (int _i = 0; _i < p_locks; ++_i)
-			_con._attack_lock._lst_pos.Add(new GameObject("pos_" + _i).transform);
-		_go.SetActive(true);
+		_con.load_skill();
 		(e_friendship._e_enemy == p_side ? mgr_obj.singleton._lst_enemy : mgr_obj.singleton._lst_friend).Add(_con);
 		return _con;
+	}
+
+	// The owner's skill with its checker's rules cleared, for a test's own.
+	static char_skill rules_of(obj_container p_owner)
+	{
+		char_skill _skill = p_owner._lst_skill[0];
+		Assert.Equal(p_owner, _skill._checker._owner);
+		_skill._checker._lst_condi.Clear();
+		return _skill;
 	}
 
 	static skill_condi rule(skill_condi.e_condi p_condi, skill_condi.e_target p_target, params skill_condi[] p_sub)
@@ -38,36 +63,90 @@ public class SkillTests
 		return _rule;
 	}
 
-	// A skill of the owner with a checker made as its prefab would be (a table_resource row).
-	static char_skill skill(obj_container p_owner, float p_cool, int p_cost)
+	[Fact]
+	public void a_heros_skill_from_the_slots_strikes_its_target_then_waits_its_cooldown()
 	{
-		info_skill _info = new info_skill();
-		_info.info_id = 7;
-		_info.info_equip_type = ZENVOVIA.e_skill_equip.ACTIVE;
-		_info.info_cool_time = p_cool;
-		_info.info_cost = p_cost;
-		_info._dic_res[ZENVOVIA.e_weapon.NONE] = new info_skill_res();
-		_info._dic_res[ZENVOVIA.e_weapon.NONE].info_checker = 900;
-		table_skill.singleton._dic_info[7] = _info;
-		storage_skill _storage = new storage_skill();
-		_storage.set_info(7, ZENVOVIA.e_weapon.NONE);
-		char_skill _skill = new char_skill();
-		_skill.set_info(_storage);
-		_skill.set_owner(p_owner);
-		p_owner._lst_skill.Add(_skill);
-		return _skill;
+		enter_fire_trial("skill_slot");
+		obj_container _hero = team()[0];
+		char_skill _skill = Assert.Single(_hero._lst_skill);
+		ui_panel_skill_slot _panel = mgr_gui.singleton._pl_skill_slot;
+		Assert.Equal(_hero, _panel._con);
+		ui_skill_slot_base _slot = Assert.Single(_panel._lst_slot);
+		Assert.Equal("icon_skill_strike", _slot._spr_icon.spriteName);
+		Assert.Equal("", _slot._lbl_cool.text);
+
+		Dictionary<obj_container, int> _hp = new Dictionary<obj_container, int>();
+		foreach (obj_container _enemy in mgr_obj.singleton._lst_enemy) _hp[_enemy] = _enemy.get_hp();
+		run("click ui_skill_slot_base on_click\nframes 2\n");
+		obj_container _struck = _skill._checker._select;
+		Assert.True(_struck.is_enemy(_hero));
+		Assert.Equal(_hp[_struck] - _hero.calc_damage(_struck) * 3, _struck.get_hp());
+		Assert.Equal(_hero, _struck.get_last_hitter());
+		Assert.Equal("5", _slot._lbl_cool.text);
+		Assert.InRange(_slot._spr_cool.fillAmount, 0.001f, 0.1f);
+
+		int _after = _struck.get_hp();
+		run("click ui_skill_slot_base on_click\nframes 2\n");
+		Assert.Equal(_after, _struck.get_hp());
+		Assert.False(_skill.is_enable());
+		run("frames 150\n");
+		Assert.True(_skill.is_enable());
+		Assert.Equal("", _slot._lbl_cool.text);
+	}
+
+	// As the enemies' entrance ends they use their skills (the heroes' wait for the player),
+	// before any strike reaches: the team loses each one's skill damage.
+	[Fact]
+	public void the_enemies_use_their_skills_on_the_team()
+	{
+		enter_fire_trial("skill_enemy");
+		host.frames(3);
+		int _hp = 0, _lost = 0;
+		foreach (obj_container _hero in team())
+		{
+			_hp += (int)_hero.get_hp_max();
+			Assert.True(_hero._lst_skill[0].is_enable());
+		}
+		foreach (obj_container _enemy in mgr_obj.singleton._lst_enemy)
+		{
+			char_skill _skill = Assert.Single(_enemy._lst_skill);
+			Assert.False(_skill.is_enable());
+			Assert.Contains(_skill._checker._select, team());
+			_lost += _enemy.calc_damage(_skill._checker._select) * 2;
+		}
+		foreach (obj_container _hero in team()) _hp -= _hero.get_hp();
+		Assert.Equal(_lost, _hp);
+	}
+
+	// Two enemies die; the three heroes take free positions around the last one.
+	[Fact]
+	public void attackers_of_one_target_stand_at_different_positions_around_it()
+	{
+		enter_fire_trial("skill_lock");
+		List<obj_container> _enemies = new List<obj_container>(mgr_obj.singleton._lst_enemy);
+		_enemies[0].set_damage((int)_enemies[0].get_hp_max());
+		_enemies[1].set_damage((int)_enemies[1].get_hp_max());
+		obj_attack_lock _lock = _enemies[2]._attack_lock;
+		for (int _i = 0; _i < 200 && _lock._lst_lock_view.FindAll(delegate (int p_v) { return 1 == p_v; }).Count < 3; ++_i) host.frames(1);
+		List<Vector3> _pos = new List<Vector3>();
+		foreach (obj_container _hero in team())
+		{
+			atk_lock _l = _lock.get_lock_by_con(_hero);
+			Assert.Equal(_enemies[2], _l._owner);
+			Assert.True(Vector3.Distance(_l._tm.position, _hero.get_pos()) < 0.5f);
+			Assert.DoesNotContain(_l._tm.position, _pos);
+			_pos.Add(_l._tm.position);
+		}
 	}
 
 	[Fact]
 	public void an_ai_character_picks_the_skill_and_the_target_its_rules_choose()
 	{
 		load_tables();
-		obj_container _owner = character(101, e_friendship._e_friend, 0f, 0);
-		obj_container _knight = character(102, e_friendship._e_enemy, 2f, 1);
-		obj_container _wizard = character(103, e_friendship._e_enemy, 5f, 1);
-		char_skill _skill = skill(_owner, 5f, 0);
-		Assert.Equal(_owner, _skill._checker._owner);
-		Assert.NotNull(_skill._target_checker);
+		obj_container _owner = character(101, e_friendship._e_friend, 0f);
+		obj_container _knight = character(102, e_friendship._e_enemy, 2f);
+		obj_container _wizard = character(103, e_friendship._e_enemy, 5f);
+		char_skill _skill = rules_of(_owner);
 
 		// Low on HP: heal itself (11); else the nearest enemy if it is a wizard (12); else the
 		// farthest enemy (13, moving in).
@@ -104,10 +183,10 @@ public class SkillTests
 	public void a_passing_distance_rule_matches_and_the_class_rule_reads_the_targets_class()
 	{
 		load_tables();
-		obj_container _owner = character(101, e_friendship._e_friend, 0f, 0);
-		obj_container _knight = character(102, e_friendship._e_enemy, 2f, 1);
+		obj_container _owner = character(101, e_friendship._e_friend, 0f);
+		obj_container _knight = character(102, e_friendship._e_enemy, 2f);
 		_owner._target = _knight;
-		char_skill _skill = skill(_owner, 5f, 0);
+		char_skill _skill = rules_of(_owner);
 
 		skill_condi _in_range = rule(skill_condi.e_condi._e_distance, skill_condi.e_target._e_enemy);
 		_in_range._op = skill_condi.e_operator._e_less_equal; _in_range._value_a = 3; _in_range._skill_id = 21;
@@ -123,56 +202,30 @@ public class SkillTests
 	}
 
 	[Fact]
-	public void a_skill_slot_is_unusable_while_cooling_down_or_short_of_cost_and_usable_after()
+	public void a_skill_is_unusable_while_short_of_cost_and_charges_by_points_or_by_time()
 	{
 		load_tables();
-		obj_container _owner = character(101, e_friendship._e_friend, 0f, 0);
-		char_skill _skill = skill(_owner, 2f, 3);
+		obj_container _owner = character(101, e_friendship._e_friend, 0f);
+		char_skill _skill = _owner._lst_skill[0];
+		_skill._info._info.info_cost = 3;
 		Assert.False(_skill.is_enable());
-		_skill.set_skill_cost(3);
+		_skill.set_skill_cost(5);
 		Assert.True(_skill.is_enable());
+		Assert.Equal(1f, _skill.get_rate_cost());
 
-		_skill.apply();
-		_skill.reset_skill_cost();
-		_skill.set_skill_cost(3);
-		Assert.False(_skill.is_enable());
-		Assert.Equal(2, _skill.get_cool_time());
-		_skill.process(1.5f);
-		Assert.False(_skill.is_enable());
-		_skill.process(0.6f);
-		Assert.True(_skill.is_enable());
+		// Its use charges the active skills by points, and then its own cost is taken.
+		_owner.use_skill(_skill, null);
+		Assert.Equal(0f, _skill._current_cost);
 
 		// By time, only the owner's active skill charges, one a second.
 		mgr_obj.singleton._b_skill_cool_time = true;
+		_skill.process(5f);
+		Assert.False(_skill.is_enable());
 		_owner._active_skill = _skill;
-		_skill.reset_skill_cost();
 		_skill.process(2f);
 		Assert.False(_skill.is_enable());
 		_skill.process(1.5f);
 		Assert.True(_skill.is_enable());
-	}
-
-	[Fact]
-	public void attack_positions_are_given_out_until_full_and_come_back_on_release()
-	{
-		load_tables();
-		obj_container _target = character(102, e_friendship._e_enemy, 0f, 2);
-		obj_container _a = character(101, e_friendship._e_friend, 1f, 0);
-		obj_container _b = character(101, e_friendship._e_friend, 2f, 0);
-		obj_container _c = character(101, e_friendship._e_friend, 3f, 0);
-		obj_attack_lock _lock = _target._attack_lock;
-		_lock.set_owner(_target);
-
-		Assert.Equal(0, _lock.request_lock(_a)._idx);
-		Assert.Equal(0, _lock.request_lock(_a)._idx);
-		Assert.Equal(1, _lock.request_lock(_b)._idx);
-		Assert.Null(_lock.request_lock(_c));
-		Assert.Null(_target.is_enable_lock(_c));
-		Assert.Equal(new List<int> { 1, 1 }, _lock._lst_lock_view);
-
-		_lock.release_lock(_a);
-		Assert.Equal(0, _lock.request_lock(_c)._idx);
-		Assert.Equal(_target, _lock.get_lock_by_con(_c)._owner);
 	}
 
 	[Fact]
