@@ -3,25 +3,30 @@ using UnityEngine;
 
 /// <summary>
 /// The selected character's skill slots on the HUD: a slot a skill; a slot's click uses its skill.
-/// It follows the player's selection of a hero.
+/// It follows the player's new pick of a hero.
 /// </summary>
 public class ui_panel_skill_slot : ui_panel_base
 {
 	public obj_container _con;	// whose skills the slots show
 	public List<ui_skill_slot_base> _lst_slot = new List<ui_skill_slot_base>();
+	obj_container _sel;	// the player's selection last seen
 
 	public override void start_panel()
 	{
+		_sel = mgr_input.singleton._con_seleted;
 		set_con(_con);
 		base.start_panel();
 	}
 
 	void Update()
 	{
-		obj_container _sel = mgr_input.singleton._con_seleted;
-		if (null != _sel && _sel != _con && e_friendship._e_friend == _sel.get_friend_ship())
+		if (_sel != mgr_input.singleton._con_seleted)
 		{
-			set_con(_sel);
+			_sel = mgr_input.singleton._con_seleted;
+			if (null != _sel && e_friendship._e_friend == _sel.get_friend_ship())
+			{
+				set_con(_sel);
+			}
 		}
 		foreach (ui_skill_slot_base _slot in _lst_slot)
 		{

@@ -92,6 +92,13 @@ public class SkillTests
 		run("frames 150\n");
 		Assert.True(_skill.is_enable());
 		Assert.Equal("", _slot._lbl_cool.text);
+
+		// The player's pick of another hero (a tap) brings its skills to the slots.
+		mgr_input.singleton.select_player(team()[1]);
+		run("frames 1\nclick ui_skill_slot_base on_click\nframes 2\n");
+		Assert.Equal(team()[1], _panel._con);
+		Assert.False(team()[1]._lst_skill[0].is_enable());
+		Assert.True(_skill.is_enable());
 	}
 
 	// As the enemies' entrance ends they use their skills (the heroes' wait for the player),
