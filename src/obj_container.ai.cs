@@ -92,8 +92,8 @@ public partial class obj_container
 	}
 
 	/// <summary>
-	/// A char_skill (with its checker) for each of its record's skills, once, when the stage takes
-	/// it in.
+	/// A char_skill (with its checker) for each of its skills (its enemy row's, else its record's),
+	/// once, when the stage takes it in.
 	/// </summary>
 	public void load_skill()
 	{
@@ -103,7 +103,7 @@ public partial class obj_container
 		}
 		info_avatar _avatar = get_info_avatar();
 		ZENVOVIA.e_weapon _weapon = null == _avatar ? ZENVOVIA.e_weapon.NONE : _avatar.info_weapon_type;
-		foreach (int _id in _char._lst_skill)
+		foreach (int _id in null != _info_enemy && 0 < _info_enemy._lst_skill.Count ? _info_enemy._lst_skill : _char._lst_skill)
 		{
 			storage_skill _storage = new storage_skill();
 			_storage.set_info(_id, _weapon);

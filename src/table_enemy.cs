@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The enemies and monster groups: "enemy" rows (id, avatar, type), "group" rows (id, enemies
-/// comma-separated) and "package" rows (package id, enemy, chance in percent).
+/// The enemies and monster groups: "enemy" rows (id, avatar, type, skills comma-separated),
+/// "group" rows (id, enemies comma-separated) and "package" rows (package id, enemy, chance in
+/// percent).
 /// </summary>
 public class table_enemy : MonoBehaviour
 {
@@ -59,6 +60,7 @@ public class table_enemy : MonoBehaviour
 			_info.info_id = int.Parse(_row[1]);
 			_info.info_avatar_id = int.Parse(_row[2]);
 			_info.info_enemy_type = (ZENVOVIA.e_enemy_type)Enum.Parse(typeof(ZENVOVIA.e_enemy_type), _row[3]);
+			_info._lst_skill.AddRange(Array.ConvertAll(_row[4].Split(','), int.Parse));
 			_dic_info[_info.info_id] = _info;
 		}
 	}

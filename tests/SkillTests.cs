@@ -101,8 +101,8 @@ public class SkillTests
 		Assert.True(_skill.is_enable());
 	}
 
-	// As the enemies' entrance ends they use their skills (the heroes' wait for the player),
-	// before any strike reaches: the team loses each one's skill damage.
+	// As the enemies' entrance ends they use their skills (their enemy row's; the heroes' wait for
+	// the player), before any strike reaches: the team loses each one's skill damage.
 	[Fact]
 	public void the_enemies_use_their_skills_on_the_team()
 	{
