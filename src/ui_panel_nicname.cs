@@ -122,12 +122,13 @@ public class ui_panel_nicname : ui_panel_base
     {
         Debug.Log("_query_result------------login fail");
         string smsg = string.Empty;
-        // An empty p_val counts as failure. The server's error text is shown and the button is
-        // re-enabled.
+        // An empty p_val counts as failure. The processing message gives way to the server's
+        // error text and the button is re-enabled.
         if (string.IsNullOrEmpty(p_val))
         {
             m_btn_msg.enabled = true;
             smsg = p_error;
+            mgr_gui.singleton.hide_type_msg(e_ui_msg_type._e_processing);
             
             mgr_gui.singleton.show_msg(e_ui_msg_type._e_normal,
                                        smsg,
@@ -220,7 +221,7 @@ public class ui_panel_nicname : ui_panel_base
 
     public override void finish()
     {
-        // The processing message is hidden here, so it stays up until the panel finishes.
+        // The processing message is hidden here too, when the panel closes after a success.
         if (null != m_bg_layer)
         {
             GameObject.DestroyObject(m_bg_layer);

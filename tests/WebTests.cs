@@ -94,6 +94,7 @@ public class WebTests
 		run("click ui_panel_msg on_ok\nframes 40\n");
 		Assert.Contains("ui_panel_msg | This nickname is taken.", run("type ui_panel_nicname m_inp_nicname Knight\nclick ui_panel_nicname send_nicname\nframes 5\nshow\n"));
 		run("click ui_panel_msg on_ok\nframes 40\n");
+		Assert.False(mgr_gui.singleton.is_exist_type_msg(e_ui_msg_type._e_processing));
 		string _lobby = run("type ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\nshow\n");
 		Assert.Contains("ui_panel_main | Hero | Lv 1 | 1000 | 50 | 5/10", _lobby);
 		Assert.DoesNotContain("ui_panel_nicname", _lobby);
