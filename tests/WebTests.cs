@@ -65,7 +65,7 @@ public class WebTests
 	}
 
 	[Fact]
-	public void a_second_request_of_a_pid_still_in_flight_is_dropped()
+	public void a_second_request_of_a_pid_still_in_flight_or_not_yet_applied_is_dropped()
 	{
 		host.load_scene(server_stand_in.service_url());
 		host.frames(1);
@@ -74,8 +74,13 @@ public class WebTests
 		web.singleton._account_id = "no_session";
 		int _first = 0, _second = 0, _third = 0;
 		web.singleton.send_select_user_info_by_account_id_req(p => ++_first);
-		web.singleton.send_select_user_info_by_account_id_req(p => ++_second);
-		host.frames(3);
+		// Repeated every frame until the reply is applied: also between its arrival and its handling.
+		for (int _i = 0; _i < 300 && 0 == _first; ++_i)
+		{
+			web.singleton.send_select_user_info_by_account_id_req(p => ++_second);
+			host.frames(1);
+			Thread.Sleep(10);
+		}
 		Assert.Equal(1, _first);
 		Assert.Equal(0, _second);
 		web.singleton.send_select_user_info_by_account_id_req(p => ++_third);

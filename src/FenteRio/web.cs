@@ -911,13 +911,11 @@ namespace FenteRio
 			_packet._request_time = DateTime.Now;
 			m_web_packet_tran.begin_tran(_packet._pid);
 			// WWW with a body sends a POST to the server address plus the pid path plus the query
-			// argument. The transaction stays open until end_tran below, and while it is open
-			// request() drops repeats of the same pid.
+			// argument. The transaction stays open until its reply is applied in process() or the
+			// request fails below, and while it is open request() drops repeats of the same pid.
 			WWW www = new WWW(_server_url + _packet._pid + _packet._arg, _packet.write());
 			yield return www;
-			// end_tran runs on both success and failure, so the pid is never left blocked after
-			// the request finishes.
-			m_web_packet_tran.end_tran(_packet._pid, _packet);
+			_packet._response_time = DateTime.Now;
 			if (www.error == null)
 			{
 				string _rep_laps = "RSP : " + _packet._pid + " : laps : " + _packet.process_laps + " ms";
@@ -940,6 +938,7 @@ namespace FenteRio
 			else
 			{
 				Debug.Log("WWW ERROR: " + www.error);
+				m_web_packet_tran.end_tran(_packet._pid, _packet);
 				// On a transport error the pause is cleared at once. The packet is never queued,
 				// so route and its handlers do not run for this pid.
 				on_web_pause(_packet._pid, false);
@@ -967,8 +966,10 @@ namespace FenteRio
 				packet _packet = m_web_resp_queue.Dequeue();
 				if (_packet != null)
 				{
-					// route runs before the pause flag is cleared. A handler can therefore start a
-					// follow-up request while the screen is still marked as waiting for this pid.
+					// The pid's transaction ends as its reply is applied, so a handler may send it
+					// again. route runs before the pause flag is cleared. A handler can therefore
+					// start a follow-up request while the screen is still marked as waiting for this pid.
+					m_web_packet_tran.end_tran(_packet._pid, _packet);
 					route(_packet);
 					on_web_pause(_packet._pid, false);
 				}

@@ -30,7 +30,6 @@ namespace FenteRio
 		public void end_tran(string p_pid, packet p_packet)
 		{
 			m_pid_set.Remove(p_pid);
-			p_packet._response_time = DateTime.Now;
 		}
 
 		public string get_url_protocol_str(string p_pid)
