@@ -125,19 +125,22 @@ public class WebTests
 	}
 
 	[Fact]
-	public void a_chat_message_makes_the_round_trip()
+	public void the_chat_joins_the_channel_shows_the_lines_sent_from_its_input_and_leaves_on_close()
 	{
 		to_lobby();
-		web.singleton.send_chat_channel_guide_req(null);
+		run("click mgr_gui request_chatting\nframes 5\n");
 		Assert.True(wait_until(() => "#lobby" == web.singleton._chat_channel));
-		web.singleton.send_normal_chat("hello");
+		run("type ui_panel_chatting m_inp_chat hello there\nclick ui_panel_chatting on_send\n");
 		Assert.True(wait_until(() => 1 == web.singleton._lst_chat.Count));
-		web.singleton.send_normal_chat("again");
+		run("type ui_panel_chatting m_inp_chat again\nclick ui_panel_chatting on_send\n");
 		Assert.True(wait_until(() => 2 == web.singleton._lst_chat.Count));
-		Assert.Equal("Hero", web.singleton._lst_chat[0]._nick);
-		Assert.Equal("hello", web.singleton._lst_chat[0]._data);
-		Assert.Equal("again", web.singleton._lst_chat[1]._data);
-		web.singleton.cs_disconnect();
+		// An empty line is sent as it is (nothing checks it) and comes back under the sender's name.
+		run("type ui_panel_chatting m_inp_chat\nclick ui_panel_chatting on_send\n");
+		Assert.True(wait_until(() => 3 == web.singleton._lst_chat.Count));
+		Assert.Contains("ui_panel_chatting | Hero: hello there | Hero: again | Hero: \n", run("frames 1\nshow\n"));
+		run("click ui_panel_chatting on_exit\nframes 40\n");
+		Assert.True(wait_until(() => string.Empty == web.singleton._chat_channel));
+		Assert.DoesNotContain("ui_panel_chatting", run("show\n"));
 	}
 
 	[Fact]
