@@ -37,9 +37,10 @@ public class WebTests
 		run("frames 60\n");
 	}
 
+	// The chat socket runs in real time: seconds on a busy machine.
 	static bool wait_until(Func<bool> p_done)
 	{
-		for (int _i = 0; _i < 300 && !p_done(); ++_i)
+		for (int _i = 0; _i < 1500 && !p_done(); ++_i)
 		{
 			host.frames(1);
 			Thread.Sleep(10);
