@@ -37,9 +37,10 @@ public class WebTests
 		run("frames 60\n");
 	}
 
+	// The chat socket runs in real time: seconds on a busy machine.
 	static bool wait_until(Func<bool> p_done)
 	{
-		for (int _i = 0; _i < 300 && !p_done(); ++_i)
+		for (int _i = 0; _i < 1500 && !p_done(); ++_i)
 		{
 			host.frames(1);
 			Thread.Sleep(10);
@@ -65,7 +66,7 @@ public class WebTests
 	}
 
 	[Fact]
-	public void a_second_request_of_a_pid_still_in_flight_is_dropped()
+	public void a_second_request_of_a_pid_still_in_flight_or_not_yet_applied_is_dropped()
 	{
 		host.load_scene(server_stand_in.service_url());
 		host.frames(1);
@@ -74,8 +75,13 @@ public class WebTests
 		web.singleton._account_id = "no_session";
 		int _first = 0, _second = 0, _third = 0;
 		web.singleton.send_select_user_info_by_account_id_req(p => ++_first);
-		web.singleton.send_select_user_info_by_account_id_req(p => ++_second);
-		host.frames(3);
+		// Repeated every frame until the reply is applied: also between its arrival and its handling.
+		for (int _i = 0; _i < 300 && 0 == _first; ++_i)
+		{
+			web.singleton.send_select_user_info_by_account_id_req(p => ++_second);
+			host.frames(1);
+			Thread.Sleep(10);
+		}
 		Assert.Equal(1, _first);
 		Assert.Equal(0, _second);
 		web.singleton.send_select_user_info_by_account_id_req(p => ++_third);
@@ -94,6 +100,7 @@ public class WebTests
 		run("click ui_panel_msg on_ok\nframes 40\n");
 		Assert.Contains("ui_panel_msg | This nickname is taken.", run("type ui_panel_nicname m_inp_nicname Knight\nclick ui_panel_nicname send_nicname\nframes 5\nshow\n"));
 		run("click ui_panel_msg on_ok\nframes 40\n");
+		Assert.False(mgr_gui.singleton.is_exist_type_msg(e_ui_msg_type._e_processing));
 		string _lobby = run("type ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\nshow\n");
 		Assert.Contains("ui_panel_main | Hero | Lv 1 | 1000 | 50 | 5/10", _lobby);
 		Assert.DoesNotContain("ui_panel_nicname", _lobby);
@@ -119,19 +126,22 @@ public class WebTests
 	}
 
 	[Fact]
-	public void a_chat_message_makes_the_round_trip()
+	public void the_chat_joins_the_channel_shows_the_lines_sent_from_its_input_and_leaves_on_close()
 	{
 		to_lobby();
-		web.singleton.send_chat_channel_guide_req(null);
+		run("click mgr_gui request_chatting\nframes 5\n");
 		Assert.True(wait_until(() => "#lobby" == web.singleton._chat_channel));
-		web.singleton.send_normal_chat("hello");
+		run("type ui_panel_chatting m_inp_chat hello there\nclick ui_panel_chatting on_send\n");
 		Assert.True(wait_until(() => 1 == web.singleton._lst_chat.Count));
-		web.singleton.send_normal_chat("again");
+		run("type ui_panel_chatting m_inp_chat again\nclick ui_panel_chatting on_send\n");
 		Assert.True(wait_until(() => 2 == web.singleton._lst_chat.Count));
-		Assert.Equal("Hero", web.singleton._lst_chat[0]._nick);
-		Assert.Equal("hello", web.singleton._lst_chat[0]._data);
-		Assert.Equal("again", web.singleton._lst_chat[1]._data);
-		web.singleton.cs_disconnect();
+		// An empty line is sent as it is (nothing checks it) and comes back under the sender's name.
+		run("type ui_panel_chatting m_inp_chat\nclick ui_panel_chatting on_send\n");
+		Assert.True(wait_until(() => 3 == web.singleton._lst_chat.Count));
+		Assert.Contains("ui_panel_chatting | Hero: hello there | Hero: again | Hero: \n", run("frames 1\nshow\n"));
+		run("click ui_panel_chatting on_exit\nframes 40\n");
+		Assert.True(wait_until(() => string.Empty == web.singleton._chat_channel));
+		Assert.DoesNotContain("ui_panel_chatting", run("show\n"));
 	}
 
 	[Fact]
