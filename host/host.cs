@@ -237,6 +237,9 @@ public static class host
 		case "drag":
 			drag(number(p_w[1]), number(p_w[2]), number(p_w[3]), number(p_w[4]), p_w.Length > 5 ? int.Parse(p_w[5]) : 10);
 			break;
+		case "sleep":
+			System.Threading.Thread.Sleep((int)(number(p_w[1]) * 1000f));
+			break;
 		case "quit":
 			return false;
 		default:
