@@ -173,11 +173,15 @@ public partial class mgr_gui : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The back key: the stacked panel goes back when it allows it. False when no panel is
-	/// stacked, so the key asks to quit.
+	/// The back key: the open panel's own on_back first, then the stacked panel goes back when it
+	/// allows it. False when neither takes it, so the key asks to quit.
 	/// </summary>
 	public bool request_ui_pl_back()
 	{
+		if (null != _pl_current && _pl_current.on_back())
+		{
+			return true;
+		}
 		panel_stack_data _top = get_top_panel_stack_data();
 		if (null == _top)
 		{
