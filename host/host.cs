@@ -22,12 +22,19 @@ public static class host
 			if (p_args[_i] == "--prefs") _prefs = p_args[_i + 1];
 			if (p_args[_i] == "--service-url") _service_url = p_args[_i + 1];
 		}
-		PlayerPrefs.use_file(_prefs);
+		use_files(_prefs);
 		load_scene(_service_url);
 		run(Console.In, Console.Out);
 		WWW.wait_all();
 		PlayerPrefs.Save();
 		return 0;
+	}
+
+	// PlayerPrefs kept in p_prefs, and the bundle cache beside it (prefs.txt: prefs.cache.txt).
+	public static void use_files(string p_prefs)
+	{
+		PlayerPrefs.use_file(p_prefs);
+		Caching.use_file(Path.ChangeExtension(p_prefs, ".cache.txt"));
 	}
 
 	// The first scene: the managers' object, kept across scene loads, with the scene's settings
@@ -77,6 +84,7 @@ public static class host
 		_gui.m_res_ui[(int)e_panel_type._e_msg] = 1;
 		_gui.m_res_ui[(int)e_panel_type._e_loader_msg] = 2;
 		prefabs.wire_training(_gui);
+		prefabs.wire_title(_gui);
 		_gui.m_lst_obj_class_icon = new string[] { "icon_class_knight", "icon_class_magician", "icon_class_assassin" };
 		_mgr.AddComponent<mgr_loader>();
 		_mgr.AddComponent<mgr_reset>();

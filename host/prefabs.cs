@@ -272,4 +272,26 @@ public static class prefabs
 			_icons[_i].spriteName = "icon_difficulty_" + (_i + 1);
 		}
 	}
+
+	// The screens before login: server select's full list (paged), its recommended and
+	// last-played list and one row of its wrapped list of groups; the terms' two agreement
+	// toggles, each telling the panel of its change; the reset screen.
+	public static void wire_title(mgr_gui p_gui)
+	{
+		part<ui_panel_reset>("res_ui_base/panel/panel_reset", null);
+		string _path = "res_ui_base/panel/panel_termsofuse";
+		ui_panel_termsofuse _terms = part<ui_panel_termsofuse>(_path, null);
+		for (int _i = 1; _i <= 2; ++_i)
+		{
+			UIToggle _toggle = part<UIToggle>(_path + "/toggle_" + _i, _terms);
+			if (0 == _toggle.onChange.Count) _toggle.onChange.Add(new EventDelegate(_terms, "on_terms_" + _i));
+		}
+
+		_path = "res_ui_base/panel/panel_select_server";
+		ui_panel_select_server _panel = part<ui_panel_select_server>(_path, null);
+		if (null != _panel._ui_server_lst) return;
+		_panel._ui_server_lst = part<ui_server_lst>(_path + "/server_lst", _panel);
+		_panel._ui_reco_server_lst = part<ui_reco_server_lst>(_path + "/reco_server_lst", _panel);
+		_panel._lst_group.Add(part<ui_gp_server_lst>(_path + "/gp_server_lst", _panel._ui_wrap_cont));
+	}
 }

@@ -78,9 +78,13 @@ public class ui_server_lst : MonoBehaviour
 		return string.Format("{0}. {1} ({2})", p_info._code, p_info._name, p_info._status);
 	}
 
+	/// <summary>
+	/// A full server is refused; so is one under maintenance, which keeps FULL (its status is not
+	/// sent).
+	/// </summary>
 	public static void select(ui_panel_select_server p_panel, service_info.st_gsg_info p_info)
 	{
-		if (null == p_info)
+		if (null == p_info || "FULL" == p_info._status)
 		{
 			return;
 		}

@@ -132,7 +132,17 @@ namespace UnityEngine
 			return _go;
 		}
 
-		static void remap_fields(Object p_obj, Dictionary<Object, Object> p_map)
+		// A serialized class in a list (an NGUI EventDelegate, say) is copied with its references
+		// remapped, as Unity's clone does; anything else stays as it is.
+		static object copy_serialized(object p_obj, Dictionary<Object, Object> p_map)
+		{
+			if (p_obj == null || p_obj is Object || p_obj is string || !p_obj.GetType().IsClass || !p_obj.GetType().IsSerializable) return p_obj;
+			object _copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_obj, null);
+			remap_fields(_copy, p_map);
+			return _copy;
+		}
+
+		static void remap_fields(object p_obj, Dictionary<Object, Object> p_map)
 		{
 			for (Type _t = p_obj.GetType(); _t != null && _t != typeof(MonoBehaviour) && _t != typeof(Behaviour) && _t != typeof(Component); _t = _t.BaseType)
 			{
@@ -161,7 +171,7 @@ namespace UnityEngine
 						foreach (object _o in (IList)_v)
 						{
 							Object _n;
-							_lst.Add(_o is Object && p_map.TryGetValue((Object)_o, out _n) ? _n : _o);
+							_lst.Add(_o is Object && p_map.TryGetValue((Object)_o, out _n) ? _n : copy_serialized(_o, p_map));
 						}
 						_f.SetValue(p_obj, _lst);
 					}

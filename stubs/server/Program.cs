@@ -4,6 +4,7 @@
 //   PORT             the port on 127.0.0.1
 //   --closed         seeds a CHK (maintenance) notice in its window, so the service reads closed
 //   --min-version X  the minimum bundle version (the current version is raised to it if lower)
+//   --current-version X  the current bundle version (the game's 1.0.0 below it but not below the minimum: the update is offered)
 //   --account ID     the account whose last servers on_service_info_select returns (default: this machine's name, the device id the game sends before login)
 //   --item-slots N   the item inventory's size (default 50)
 //   --arena-new      accounts have not joined the arena yet (no defence team)
@@ -45,6 +46,7 @@ public class Program
 		}
 		bool closed = false;
 		string min_version = null;
+		string current_version = null;
 		string account_id = null;
 		uint item_slots = 50;
 		bool arena_new = false;
@@ -57,6 +59,10 @@ public class Program
 			else if ("--min-version" == p_args[i] && i + 1 < p_args.Length)
 			{
 				min_version = p_args[++i];
+			}
+			else if ("--current-version" == p_args[i] && i + 1 < p_args.Length)
+			{
+				current_version = p_args[++i];
 			}
 			else if ("--account" == p_args[i] && i + 1 < p_args.Length)
 			{
@@ -78,6 +84,10 @@ public class Program
 		}
 
 		m_state = new service_state(port, closed, min_version, account_id);
+		if (null != current_version)
+		{
+			m_state.m_ver_cur = current_version;
+		}
 
 		HttpListener listener = new HttpListener();
 		listener.Prefixes.Add(m_state.m_base_url + "/");
