@@ -212,6 +212,14 @@ public partial class mgr_gui : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The reset screen: after its wait the game restarts from its start scene.
+	/// </summary>
+	public void request_reset()
+	{
+		create_ui_by_path("res_ui_base/panel/panel_reset", e_ui_anchor._e_center);
+	}
+
+	/// <summary>
 	/// The notices of the day, each in a web view.
 	/// </summary>
 	public void request_notice()

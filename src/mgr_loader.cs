@@ -41,10 +41,14 @@ public class mgr_loader : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The data tables, read once the patch is in.
+	/// The data tables, read once the patch is in; a restart finds them loaded.
 	/// </summary>
 	public void load_table_base()
 	{
+		if (_b_table_loaded)
+		{
+			return;
+		}
 		table_avatar_transcend.singleton.load_data("table_avatar_transcend");
 		table_trial_dungeon.singleton.load_data("table_trial_dungeon");
 		table_weapon.singleton.load_data("table_weapon");

@@ -26,6 +26,8 @@ public class mgr_reset : MonoBehaviour
 	public void request_restart()
 	{
 		_b_rest = true;
+		// The service status is read anew by the restarted start.
+		mgr_gui.singleton._b_service_status_from_server = false;
 		Application.LoadLevel(0);
 	}
 }

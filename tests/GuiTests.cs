@@ -94,15 +94,16 @@ public class GuiTests
 	}
 
 	[Fact]
-	public void the_reset_screen_restarts_after_its_wait()
+	public void the_reset_screen_restarts_and_reaches_server_select_again()
 	{
+		host.use_files(null);
+		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
 		host.load_scene(server_stand_in.service_url());
-		host.frames(70);
-		new GameObject("panel_reset").AddComponent<ui_panel_reset>();
-		host.frames(80);
-		Assert.False(mgr_reset.singleton._b_rest);
-		host.frames(20);
-		Assert.True(mgr_reset.singleton._b_rest);
-		Assert.Equal("ui_panel_logo_title\n", host.show());
+		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\n");
+		string _out = run("click mgr_gui request_reset\nframes 100\nshow\nframes 200\nshow\n");
+		Assert.Contains("ui_panel_logo_title\n", _out);
+		Assert.DoesNotContain("error", _out);
+		Assert.Contains("ui_panel_select_server", host.show());
+		Assert.Single(FenteRio.service_info.singleton.get_notice_list("NORM"));
 	}
 }

@@ -161,8 +161,7 @@ namespace FenteRio
         }
 
 		/// <summary>
-		/// Notices are appended to per-type lists that are never cleared here, so reading a second
-		/// response keeps earlier notices alongside the new ones.
+		/// A second response's notices replace the earlier ones.
 		/// </summary>
 		private void read_service_info(Dictionary<string, object> _dic)
 		{
@@ -193,6 +192,7 @@ namespace FenteRio
 			}
 
 
+			_type_st_notice_list_dic.Clear();
 			List<object> _popup_list = json_dic_parse.parse_list ("popup_list", _dic);
 			if (null != _popup_list && 0 < _popup_list.Count)
 			{
