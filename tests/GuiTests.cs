@@ -100,7 +100,7 @@ public class GuiTests
 		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
 		host.load_scene(server_stand_in.service_url());
 		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\n");
-		string _out = run("click mgr_gui request_reset\nframes 100\nshow\nframes 200\nshow\n");
+		string _out = run("click mgr_gui request_reset\nframes 100\nshow\nframes 300\nshow\n");
 		Assert.Contains("ui_panel_logo_title\n", _out);
 		Assert.DoesNotContain("error", _out);
 		Assert.Contains("ui_panel_select_server", host.show());

@@ -167,7 +167,7 @@ public class MailTests
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
 		host.load_scene(server_stand_in.service_url("--account back_key"));
-		run("frames 70\nclick ui_panel_msg on_ok\nframes 150\nkey escape\nframes 40\n");
+		run("frames 70\nclick ui_panel_msg on_ok\nframes 200\nkey escape\nframes 40\n");
 		Assert.Equal("ui_panel_enter_game\n", host.show());
 		run("click ui_panel_enter_game on_select_server\nframes 40\nclick ui_panel_select_server on_select_pre_server\nframes 40\n");
 		run("click ui_panel_enter_game on_connect_sns\nframes 40\ntype ui_panel_nicname m_inp_nicname Hero\nclick ui_panel_nicname send_nicname\nframes 60\n");

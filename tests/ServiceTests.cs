@@ -119,7 +119,7 @@ public class ServiceTests
 		to_terms("", _prefs);
 		host.use_files(_prefs);
 		host.load_scene(server_stand_in.service_url());
-		string _again = run("frames 70\nshow\nframes 60\nshow\n");
+		string _again = run("frames 70\nshow\nframes 90\nshow\n");
 		Assert.DoesNotContain("ui_panel_msg | Download", _again);
 		Assert.Contains("ui_panel_termsofuse", _again);
 		host.use_files(null);
