@@ -173,11 +173,15 @@ public partial class mgr_gui : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The back key: the stacked panel goes back when it allows it. False when no panel is
-	/// stacked, so the key asks to quit.
+	/// The back key: the open panel's own on_back first, then the stacked panel goes back when it
+	/// allows it. False when neither takes it, so the key asks to quit.
 	/// </summary>
 	public bool request_ui_pl_back()
 	{
+		if (null != _pl_current && _pl_current.on_back())
+		{
+			return true;
+		}
 		panel_stack_data _top = get_top_panel_stack_data();
 		if (null == _top)
 		{
@@ -205,6 +209,14 @@ public partial class mgr_gui : MonoBehaviour
 	{
 		GameObject any = create_ui_by_path("res_ui_base/panel/panel_termsofuse", e_ui_anchor._e_center);
 		any.GetComponent<ui_panel_termsofuse>().start_panel();
+	}
+
+	/// <summary>
+	/// The reset screen: after its wait the game restarts from its start scene.
+	/// </summary>
+	public void request_reset()
+	{
+		create_ui_by_path("res_ui_base/panel/panel_reset", e_ui_anchor._e_center);
 	}
 
 	/// <summary>
