@@ -1,6 +1,6 @@
 // Game server stand-in: answers the game's HTTP requests on 127.0.0.1 from a state seeded at start.
 //
-// Usage: mono Server.exe PORT [--closed] [--min-version X] [--account ID] [--item-slots N] [--arena-new]
+// Usage: mono Server.exe PORT [--closed] [--min-version X] [--current-version X] [--account ID] [--item-slots N] [--arena-new]
 //   PORT             the port on 127.0.0.1
 //   --closed         seeds a CHK (maintenance) notice in its window, so the service reads closed
 //   --min-version X  the minimum bundle version (the current version is raised to it if lower)
@@ -43,7 +43,7 @@ public class Program
 		int port;
 		if (p_args.Length < 1 || !int.TryParse(p_args[0], out port))
 		{
-			Console.Error.WriteLine("usage: Server.exe PORT [--closed] [--min-version X] [--account ID] [--item-slots N]");
+			Console.Error.WriteLine("usage: Server.exe PORT [--closed] [--min-version X] [--current-version X] [--account ID] [--item-slots N] [--arena-new]");
 			return 2;
 		}
 		bool closed = false;
