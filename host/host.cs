@@ -114,14 +114,7 @@ public static class host
 
 	static void build_title_scene()
 	{
-		mgr_gui _gui = mgr_gui.singleton;
-		_gui.m_ui_2d_anchor = anchors("ui_root");
-		_gui.m_ui_2d_anchor[0].transform.parent.gameObject.AddComponent<UICamera>();
-		_gui.m_ui_top_anchor = anchors("ui_top");
-		_gui.m_ui_3d_anchor = new GameObject("ui_3d");
-		_gui._ui_top_layer = new GameObject("top_layer");
-		_gui._ui_top_layer.transform.parent = _gui.m_ui_top_anchor[(int)e_ui_anchor._e_center].transform;
-		_gui._ui_top_layer.AddComponent<ui_panel_top_layer>();
+		mgr_gui _gui = build_ui_roots();
 		GameObject _logo = new GameObject("panel_logo_title");
 		_logo.transform.parent = _gui.m_ui_2d_anchor[(int)e_ui_anchor._e_center].transform;
 		_logo.AddComponent<ui_panel_logo_title>();
@@ -129,6 +122,15 @@ public static class host
 
 	// Level 1, a stage: its UI root and its camera; the stage's own objects come from its prefab.
 	static void build_stage_scene()
+	{
+		build_ui_roots();
+		GameObject _cam = new GameObject("stage_camera");
+		_cam.AddComponent<Camera>();
+		_cam.AddComponent<dh_camera>();
+	}
+
+	// Each scene's UI roots: the 2D one (with its UICamera) and the top one with its top layer.
+	static mgr_gui build_ui_roots()
 	{
 		mgr_gui _gui = mgr_gui.singleton;
 		_gui.m_ui_2d_anchor = anchors("ui_root");
@@ -138,9 +140,7 @@ public static class host
 		_gui._ui_top_layer = new GameObject("top_layer");
 		_gui._ui_top_layer.transform.parent = _gui.m_ui_top_anchor[(int)e_ui_anchor._e_center].transform;
 		_gui._ui_top_layer.AddComponent<ui_panel_top_layer>();
-		GameObject _cam = new GameObject("stage_camera");
-		_cam.AddComponent<Camera>();
-		_cam.AddComponent<dh_camera>();
+		return _gui;
 	}
 
 	static GameObject[] anchors(string p_root)

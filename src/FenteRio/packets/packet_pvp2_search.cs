@@ -24,6 +24,10 @@ namespace FenteRio
 		{
 		}
 
+		protected packet_pvp2_search(string p_pid) : base(p_pid)
+		{
+		}
+
 		protected override IPacket get_response()
 		{
 			return _response;
