@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The popup: a message with a button set by e_ui_msg. OK and Cancel call the receiver's method
 /// by name, then the popup hides unless that event is locked. A typed popup keeps its type taken
-/// in mgr_gui until it is gone; an indexed one frees its id.
+/// in mgr_gui until it closes; an indexed one frees its id.
 /// </summary>
 public class ui_panel_msg : ui_panel_base
 {
@@ -42,6 +42,7 @@ public class ui_panel_msg : ui_panel_base
 			return;
 		}
 
+		release();
 		if (null != _expire_callback)
 		{
 			_expire_callback();
@@ -107,6 +108,7 @@ public class ui_panel_msg : ui_panel_base
 	public void on_ok()
 	{
 		if (m_lock_button) return;
+		if (!_lock_evt_hide[(int)e_msg_event._e_ok]) release();
 		send_callback(m_callback_ok);
 		if (!_lock_evt_hide[(int)e_msg_event._e_ok]) hide_msg();
 	}
@@ -114,6 +116,7 @@ public class ui_panel_msg : ui_panel_base
 	public void on_cancel()
 	{
 		if (m_lock_button) return;
+		if (!_lock_evt_hide[(int)e_msg_event._e_cancel]) release();
 		send_callback(m_callback_cancel);
 		if (!_lock_evt_hide[(int)e_msg_event._e_cancel]) hide_msg();
 	}
@@ -128,10 +131,12 @@ public class ui_panel_msg : ui_panel_base
 
 	public void hide_msg()
 	{
+		release();
 		request_finish();
 	}
 
-	// The popup's type and id are free again once it is gone.
+	// The popup's type and id are free again as soon as it closes, before its callback, so the
+	// popup that the callback or the next action asks for shows.
 	private void release()
 	{
 		if (null == mgr_gui.singleton) return;

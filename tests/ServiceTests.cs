@@ -109,7 +109,9 @@ public class ServiceTests
 		host.use_files(null);
 		host.load_scene(server_stand_in.service_url("--current-version 1.1.0"));
 		Assert.Contains("ui_panel_msg | Update | A new version is out. | Later | Update", run("frames 80\nshow\n"));
-		Assert.Contains("ui_panel_check_patch | Checking the game data...", run("click ui_panel_msg on_ok\nframes 10\nshow\n"));
+		string _later = run("click ui_panel_msg on_ok\nframes 150\nshow\n");
+		Assert.Contains("ui_panel_check_patch | Checking the game data...", _later);
+		Assert.Contains("ui_panel_msg | Download | New data to download", _later);
 	}
 
 	[Fact]
