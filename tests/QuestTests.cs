@@ -113,7 +113,7 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void the_first_tutorial_quest_is_entered_from_the_lobby_and_its_skill_tap_ends_its_step()
+	public void the_first_tutorial_quest_is_entered_from_the_lobby_and_its_skill_tap_ends_its_step_however_late()
 	{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("TERMS_OF_USE", 1);
@@ -128,10 +128,11 @@ public class QuestTests
 		Assert.Contains("ui_panel_tut_notice | Tap the skill to strike", run("frames 5\nshow\n"));
 		Assert.Single(mgr_obj.singleton._lst_enemy);
 
-		// While the enemy makes its entrance the skill has no target; after it, the tap uses it.
+		// While the enemy makes its entrance the skill has no target; the team is held, so a tap
+		// long after it (when the team alone would have killed the enemy) still uses it.
 		run("click ui_skill_slot_base on_click\nframes 2\n");
 		Assert.Equal(1, _quest._idx_trans);
-		run("frames 60\nclick ui_skill_slot_base on_click\nframes 10\n");
+		run("frames 300\nclick ui_skill_slot_base on_click\nframes 10\n");
 		Assert.Equal(2, _quest._idx_trans);
 		Assert.DoesNotContain("ui_panel_tut_notice", run("show\n"));
 		mgr_obj.singleton._lst_enemy[0].set_damage((int)mgr_obj.singleton._lst_enemy[0].get_hp_max());
