@@ -34,6 +34,9 @@ public static class server_stand_in
 		_drain.IsBackground = true;
 		_drain.Start();
 		_url = "http://127.0.0.1:" + _port + "/service_info";
+		// A first answer warms it: a new process answers its first requests slowly, while the
+		// frames that wait for them run on.
+		new WebClient().DownloadString(_url);
 		s_urls[p_options] = _url;
 		return _url;
 	}
