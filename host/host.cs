@@ -262,18 +262,20 @@ public static class host
 		return float.Parse(p_word, CultureInfo.InvariantCulture);
 	}
 
-	// The newest active component of that type name, as the top of the screen.
+	// The newest active component of that type name, as the top of the screen; TYPE:N the Nth
+	// of them from the first (0), as a list's rows or a picker's buttons.
 	public static Component find(string p_type)
 	{
-		Component _found = null;
+		string[] _name = p_type.Split(':');
+		List<Component> _found = new List<Component>();
 		foreach (GameObject _go in EngineLoop.all_objects())
 		{
 			if (!_go.activeInHierarchy) continue;
 			foreach (MonoBehaviour _c in _go.GetComponents<MonoBehaviour>())
-				if (_c.GetType().Name == p_type) _found = _c;
+				if (_c.GetType().Name == _name[0]) _found.Add(_c);
 		}
-		if (_found == null) throw new ArgumentException("no active " + p_type);
-		return _found;
+		if (_found.Count == 0) throw new ArgumentException("no active " + _name[0]);
+		return _found[_name.Length > 1 ? int.Parse(_name[1]) : _found.Count - 1];
 	}
 
 	// What a prefab's button does: calls the method on the component.
@@ -304,7 +306,7 @@ public static class host
 		((UIInput)_f.GetValue(_c)).value = p_text;
 	}
 
-	// Each active panel with the text of its active labels.
+	// Each active panel with the text of its active labels, then the value of its active bars.
 	public static string show()
 	{
 		StringBuilder _sb = new StringBuilder();
@@ -316,6 +318,8 @@ public static class host
 				_sb.Append(_panel.GetType().Name);
 				foreach (UILabel _lbl in _go.GetComponentsInChildren<UILabel>())
 					if (_lbl.text.Length > 0) _sb.Append(" | ").Append(_lbl.text.Replace("\n", " "));
+				foreach (UIProgressBar _bar in _go.GetComponentsInChildren<UIProgressBar>())
+					_sb.Append(" | bar ").Append(_bar.value.ToString("0.##", CultureInfo.InvariantCulture));
 				_sb.AppendLine();
 			}
 		}

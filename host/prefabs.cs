@@ -239,6 +239,7 @@ public static class prefabs
 		list(_shop.textList, _path + "/text", _shop, 6);
 		list(_shop._lst_trs_gacha, _path + "/gacha", _shop, 3);
 		scroll_view(_path + "/scrollview/ScrollView", _shop.Pf_scrollview);
+		apart(_shop.pf_topmenu, _shop.Pf_scrollview, _shop._pf_gacha, _shop.Pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_unit);
 
 		_path = "res_ui_base/panel/panel_equip_buy_popup";
 		ui_panel_equip_buy_popup _popup = part<ui_panel_equip_buy_popup>(_path, null);
@@ -256,7 +257,9 @@ public static class prefabs
 		string _path = "res_ui_base/panel/panel_mail";
 		ui_panel_mail _mail = part<ui_panel_mail>(_path, null);
 		scroll_view(_path + "/scrollview/ScrollView", _mail.pf_scrollview);
-		ui_unit_mail _unit = _mail.pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_row.GetComponent<ui_mail_row_container>()._pf_unit.GetComponent<ui_unit_mail>();
+		GameObject _row = _mail.pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_row;
+		ui_unit_mail _unit = _row.GetComponent<ui_mail_row_container>()._pf_unit.GetComponent<ui_unit_mail>();
+		apart(_mail.pf_topmenu, _mail.pf_scrollview, _row, _unit.gameObject);
 		if (0 == _unit._list_reward_str.Count)
 			foreach (FenteRio.e_mail_attach_type _type in System.Enum.GetValues(typeof(FenteRio.e_mail_attach_type)))
 				_unit._list_reward_str.Add(p_gui.getRewardImage(_type.ToString()));
@@ -265,6 +268,13 @@ public static class prefabs
 		ui_panel_mail_reward _reward = part<ui_panel_mail_reward>(_path, null);
 		while (_reward._list_grade.Count < 6)
 			_reward._list_grade.Add(part<Transform>(_path + "/grade" + (_reward._list_grade.Count + 1), _reward).gameObject);
+	}
+
+	// The prefabs that fields name stand apart as assets of their own, not as children that each
+	// copy carries along (a placeholder makes them children): only the copies are a list's rows.
+	static void apart(params GameObject[] p_prefabs)
+	{
+		foreach (GameObject _pf in p_prefabs) _pf.transform.parent = null;
 	}
 
 	// A list of p_count blank parts under p_parent, by position.
