@@ -239,7 +239,7 @@ public static class prefabs
 		list(_shop.textList, _path + "/text", _shop, 6);
 		list(_shop._lst_trs_gacha, _path + "/gacha", _shop, 3);
 		scroll_view(_path + "/scrollview/ScrollView", _shop.Pf_scrollview);
-		apart(_shop.pf_topmenu, _shop.Pf_scrollview, _shop._pf_gacha, _shop.Pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_unit);
+		apart(_shop.Pf_scrollview, _shop._pf_gacha, _shop.Pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_unit);
 
 		_path = "res_ui_base/panel/panel_equip_buy_popup";
 		ui_panel_equip_buy_popup _popup = part<ui_panel_equip_buy_popup>(_path, null);
@@ -259,7 +259,7 @@ public static class prefabs
 		scroll_view(_path + "/scrollview/ScrollView", _mail.pf_scrollview);
 		GameObject _row = _mail.pf_scrollview.GetComponent<UIScrollViewExtension>()._pf_row;
 		ui_unit_mail _unit = _row.GetComponent<ui_mail_row_container>()._pf_unit.GetComponent<ui_unit_mail>();
-		apart(_mail.pf_topmenu, _mail.pf_scrollview, _row, _unit.gameObject);
+		apart(_mail.pf_scrollview, _row, _unit.gameObject);
 		if (0 == _unit._list_reward_str.Count)
 			foreach (FenteRio.e_mail_attach_type _type in System.Enum.GetValues(typeof(FenteRio.e_mail_attach_type)))
 				_unit._list_reward_str.Add(p_gui.getRewardImage(_type.ToString()));
