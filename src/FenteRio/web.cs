@@ -977,7 +977,12 @@ namespace FenteRio
 
 			if (m_ws_result_queue != null && 0 < m_ws_result_queue.Count)
 			{
-				ws_result _ws_result = m_ws_result_queue.Dequeue();
+				// Only this thread dequeues, so the count read above stays above 0 here.
+				ws_result _ws_result;
+				lock (m_ws_result_queue)
+				{
+					_ws_result = m_ws_result_queue.Dequeue();
+				}
 				if (_ws_result != null)
 				{
 					switch (_ws_result._result)
@@ -1163,7 +1168,10 @@ namespace FenteRio
 			// WebSocketSharp raises this event off the Unity main thread. Only a ws_result is
 			// queued here, and process() handles it on the main thread during Update, where Unity
 			// APIs may be called.
-			m_ws_result_queue.Enqueue(_ws_result);
+			lock (m_ws_result_queue)
+			{
+				m_ws_result_queue.Enqueue(_ws_result);
+			}
 		}
 		#endregion
 
