@@ -123,6 +123,9 @@ public class mgr_inven : MonoBehaviour {
 	public int get_number_of_item() {
 		string aid = obj_control.get_user_aid();
 		data_item_inven inven = get_player_inven(aid);
+		if(null == inven) {
+			return 0;
+		}
 		return inven._dic_item.Count;
 	}
 	
@@ -270,6 +273,9 @@ public class mgr_inven : MonoBehaviour {
 	
 	public void add_char(string p_player, obj_container p_char) {
 		data_item_inven _data_item_inven = get_player_inven (p_player);
+		if(null == _data_item_inven) {
+			return;
+		}
 		_data_item_inven.add_char (p_char.get_cid(), p_char);
 	}
 	
