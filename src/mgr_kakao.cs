@@ -36,7 +36,7 @@ public class mgr_kakao : MonoBehaviour {
 			return;
 		}
 
-		jc.Call(strFuncName);
+		jc.CallStatic(strFuncName);
 	}
 	
 	private void SetJavaLog(string strJavaLog){

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's AndroidJavaObject and AndroidJavaClass (Java objects and classes
-// reached through JNI). There is no Android here: each call is logged (the last one kept in
+// reached through JNI). There is no Android here: each static call is logged (the last one kept in
 // s_last_call) and does nothing.
 namespace UnityEngine
 {
@@ -10,7 +10,7 @@ namespace UnityEngine
 
 		protected AndroidJavaObject() { }
 
-		public void Call(string p_method, params object[] p_args)
+		public void CallStatic(string p_method, params object[] p_args)
 		{
 			s_last_call = m_class_name + "." + p_method;
 			Debug.Log("AndroidJava " + s_last_call + ": no Android here, not called");
