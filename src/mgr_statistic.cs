@@ -178,6 +178,9 @@ public class storage_char
 		_drop_exp = 0;
 
 		_b_base_skill = false;
+		_b_enemy = false;
+		_info = null;
+		_enemy = null;
 
 		// Emptying the list lets the next set_info refill it from the avatar table.
 		_lst_skill.Clear();
