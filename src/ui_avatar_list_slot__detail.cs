@@ -225,8 +225,13 @@ public class ui_avatar_list_slot__detail : MonoBehaviour
             }
 
             int consume_item_index = info_enchant_material.info_consume_item_id[array_index];
-            // A zero id skips this index, and that slot keeps whatever visibility it had before.
-            if (consume_item_index == 0) continue;
+            // A zero id hides the slot and its background at this index.
+            if (consume_item_index == 0)
+            {
+                util_common.set_active(_material_slot_list[array_index].gameObject, false);
+                util_common.set_active(_sprite_matrial_slot_bg[array_index].gameObject, false);
+                continue;
+            }
 
             UIWidget transforminfo = _transforminfo__enchant_materials[array_index];
             ui_enchant_material_slot_base slot = _material_slot_list[array_index];
