@@ -311,6 +311,7 @@ public class ui_container_avatar_info__bottom : MonoBehaviour
         if (null == _avatar_list)
         {
             log_reporter.ReportError("make own avatar list failed. avatar list is null.");
+            _avatar_list = new List<obj_container>();
             return;
         }
 
