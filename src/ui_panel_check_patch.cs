@@ -174,9 +174,9 @@ public class ui_panel_check_patch : ui_panel_base
         int _z_cur = 0;
 
         List<string> _lst_bundle = new List<string>();
-        bool _succeed = false;
+        bool _succeed = (_z_total == 0);
 
-        do
+        while (_succeed == false)
         {
             string _el_asset = _lst_asset[_z_cur];
             string _z_ab = _el_asset + ".assetBundle";
@@ -237,7 +237,7 @@ public class ui_panel_check_patch : ui_panel_base
 
             yield return null;
 
-        } while (_succeed == false);
+        }
 
         foreach (string _el_asset in _lst_asset)
         {
