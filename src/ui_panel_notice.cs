@@ -195,32 +195,25 @@ public class ui_panel_notice : ui_panel_base
             return;
         }
 
-        FenteRio.service_info.st_notice st_noti = _st_notice_list[0];
-        if (null == st_noti)
+        // Null, out-of-time and URL-less notices are skipped, as on_btn_close skips them.
+        _sequence = 0;
+        FenteRio.service_info.st_notice st_noti = _st_notice_list[_sequence];
+        while (null == st_noti || false == st_noti.is_in_time() || string.IsNullOrEmpty(st_noti._url))
         {
-            // No web view exists yet, so on_btn_close finishes the panel here rather than moving
-            // to the next notice.
-            on_btn_close();
-            return;
-        }
-        if (false == st_noti.is_in_time())
-        {
-            on_btn_close();
-            return;
+            _sequence++;
+            if (_sequence >= _st_notice_list.Count)
+            {
+                finish();
+                return;
+            }
+            st_noti = _st_notice_list[_sequence];
         }
 
         string url = st_noti._url;
-        if (string.IsNullOrEmpty(url))
-        {
-            on_btn_close();
-        }
-        else
-        {
-            _b_load_web = false;
-            mgr_wrap_native.singleton._qy_web_start = new query_empty(load_complete_web);
-            mgr_wrap_native.singleton._qy_web_close = new query_empty(close_web);
-            _webview = mgr_wrap_native.singleton.request_webviewer(url, _frame_height, 0, 0, 0);
-        }
+        _b_load_web = false;
+        mgr_wrap_native.singleton._qy_web_start = new query_empty(load_complete_web);
+        mgr_wrap_native.singleton._qy_web_close = new query_empty(close_web);
+        _webview = mgr_wrap_native.singleton.request_webviewer(url, _frame_height, 0, 0, 0);
     }
 
     public override void end_panel()
