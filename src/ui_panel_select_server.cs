@@ -141,9 +141,9 @@ public class ui_panel_select_server : ui_panel_base
         }        
 
         int cnt_data = lst_info.Count;
-        // Integer division drops the remainder. For example, 45 entries with _item 10 gives 4
-        // rows.
-        int cnt_row = cnt_data / _item;
+        // Division rounds up so a partial last row is kept. For example, 45 entries with _item 10
+        // gives 5 rows.
+        int cnt_row = (cnt_data + _item - 1) / _item;
         
         // Rows are indexed downward from 0, so minIndex is negative and on_initialize takes the
         // absolute value.
@@ -155,7 +155,7 @@ public class ui_panel_select_server : ui_panel_base
         }        
 
         // With 4 rows, _lst_row becomes [4,3,2,1,0] and minIndex becomes -3. With 5 entries,
-        // cnt_row is 0, giving [0] and minIndex 1.
+        // cnt_row is 1, giving [0] and minIndex -1: NGUI reads equal bounds as no bounds.
         if (1 == cnt_row)
         {
             _lst_row.Add(0);
