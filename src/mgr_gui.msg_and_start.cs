@@ -723,8 +723,7 @@ public partial class mgr_gui : MonoBehaviour
     public void complete_connect_server()
     {
         if (_pl_connect_server == null) return;
-        // Server type 0 is compared as a raw int, not by enum name.
-        if ((int)mgr_network.singleton._server_type == 0)
+        if (mgr_network.singleton._server_type == e_server_type._e_normal)
         {
            _pl_connect_server.on_connect_gs();
         }
@@ -737,10 +736,10 @@ public partial class mgr_gui : MonoBehaviour
         singleton.hide_type_msg(e_ui_msg_type._e_processing);
         if (null != _pl_nickname) _pl_nickname.request_finish();
         if (_pl_connect_web == null) return;
-        // The web server type loads base data. Type 0 goes straight on to the game-server
+        // The web server type loads base data. The normal type goes straight on to the game-server
         // connection.
         if (mgr_network.singleton._server_type == e_server_type._e_web) _pl_connect_web.set_base_data();
-        else if ((int)mgr_network.singleton._server_type == 0) _pl_connect_web.on_connect_gs();
+        else if (mgr_network.singleton._server_type == e_server_type._e_normal) _pl_connect_web.on_connect_gs();
     }
 
     public void complete_connect_gs()
