@@ -149,7 +149,7 @@ public class aniheroCamera : MonoBehaviour
     {
         // Syncing stops first so Update no longer moves the cameras being switched.
         sync = false;
-        ((Camera)obj_maincamera.GetComponent<Camera>()).enabled = false;
+        obj_maincamera.GetComponent<Camera>().enabled = false;
         obj_herocamera.SetActive(true);
         mgr_gui.singleton.request_lobbyhero_info(_obj_con);
     }

@@ -124,17 +124,17 @@ public class table_weapon : MonoBehaviour
 	{                                
 		data_weapon _info = new data_weapon();
 		// A row whose index cell is not an integer is skipped entirely.
-		if(false == int.TryParse(_dtable.Rows[(int)_row]["index"].ToString(), out _info._index))
+		if(false == int.TryParse(_dtable.Rows[_row]["index"].ToString(), out _info._index))
 		{
 			Debug.Log("false  _info._index : " + _info._index);
 			return;
 		}
 
 		// A cell that fails to parse leaves its field at 0.
-		float.TryParse(_dtable.Rows[(int)_row]["damage_min_min"].ToString(), out _info._damage._min);
-		float.TryParse(_dtable.Rows[(int)_row]["damage_min_max"].ToString(), out _info._damage._max);
+		float.TryParse(_dtable.Rows[_row]["damage_min_min"].ToString(), out _info._damage._min);
+		float.TryParse(_dtable.Rows[_row]["damage_min_max"].ToString(), out _info._damage._max);
 
-		int.TryParse(_dtable.Rows[(int)_row]["animation"].ToString(), out _info._anim);
+		int.TryParse(_dtable.Rows[_row]["animation"].ToString(), out _info._anim);
 
 		// Dictionary.Add throws on a repeated index, so a duplicate index in the sheet stops the
 		// import at that row.
