@@ -99,6 +99,21 @@ public partial class mgr_gui : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Closes the top and bottom bars; a bar that finished at once is already gone.
+	/// </summary>
+	public void disappear_hud_bg()
+	{
+		foreach (ui_panel_hud_bg bg in _lst_hud_bg)
+		{
+			if (null != bg)
+			{
+				bg.request_finish();
+			}
+		}
+		_lst_hud_bg.Clear();
+	}
+
+	/// <summary>
 	/// The HUD's panel in one corner: one a corner, kept in _lst_game_hud.
 	/// </summary>
 	public void request_hud_ui(e_ui_anchor p_anchor)

@@ -99,6 +99,7 @@ public class ui_panel_hud : ui_panel_base
             // The eco bar, time and minimap panels are closed here too, though start never opens
             // them.
             mgr_gui.singleton.disappear_lobby_eco_bar();
+            mgr_gui.singleton.disappear_hud_bg();
             mgr_gui.singleton.disappear_hud_ui(e_ui_anchor._e_bottom_left);
             mgr_gui.singleton.disappear_hud_ui(e_ui_anchor._e_bottom_right);
             mgr_gui.singleton.disappear_hud_ui(e_ui_anchor._e_top_left);

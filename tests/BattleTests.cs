@@ -77,6 +77,8 @@ public class BattleTests
 		Assert.True(util_battle.is_in_battle());
 		foreach (obj_container _con in mgr_obj.singleton.get_self_control().get_avatar_container_list_from_inven())
 			Assert.Equal((int)_con.get_hp_max(), _con.get_hp());
+		// The HUD closes with its top and bottom bars.
+		Assert.DoesNotContain("ui_panel_hud", run("click mgr_gui disappear_hud\nframes 40\nshow\n"));
 	}
 
 	// A panel whose UI target 2 is a button at (40, 10, 0).
