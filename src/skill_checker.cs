@@ -580,7 +580,7 @@ public class skill_checker : MonoBehaviour
                 {
                     obj_container _o = _owner.get_target();
 
-                    if (_o.get_class() == _codi._value_class &&
+                    if (null != _o && _o.get_class() == _codi._value_class &&
                         _o.is_dead() == _codi._b_dead)
                     {
                         _lst_select.Add(_o);
@@ -1571,7 +1571,7 @@ public class skill_checker : MonoBehaviour
                 {
                     obj_container _o = _owner.get_target();
 
-                    if (_o.get_class() == _codi._value_class &&
+                    if (null != _o && _o.get_class() == _codi._value_class &&
                         _o.is_dead() == _codi._b_dead)
                     {
                         _lst_select.Add(_o);

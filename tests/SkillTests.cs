@@ -206,6 +206,12 @@ public class SkillTests
 		_skill._checker._lst_condi[0] = _target_knight;
 		Assert.True(_skill._checker.check_skill());
 		Assert.Equal(_knight, _skill._checker.selec_target());
+
+		// Without a target the class rule, alone or under another rule, matches nothing.
+		_owner._target = null;
+		Assert.False(_skill._checker.check_skill());
+		_skill._checker._lst_condi[0] = rule(skill_condi.e_condi._e_none, skill_condi.e_target._e_enemy, _target_knight);
+		Assert.False(_skill._checker.check_skill());
 	}
 
 	[Fact]
