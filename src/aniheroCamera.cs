@@ -161,7 +161,7 @@ public class aniheroCamera : MonoBehaviour
         {
             mgr_gui.singleton._pl_lobbyhero_info.on_active_main();
         }
-        else
+        else if (mgr_gui.singleton._pl_visit_friend != null)
         {
             foreach (obj_container oc in mgr_gui.singleton._pl_visit_friend._dic_hero.Values)
             {
