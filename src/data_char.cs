@@ -74,6 +74,7 @@ public class data_char
 		p_writer.Write(_avatar);
 		p_writer.Write(_weapon);
 		p_writer.Write(_armor);
+		p_writer.Write(_accessories);
 		p_writer.Write(_skill_base);
 		p_writer.Write(_skill_active);
 		p_writer.Write(_skill_passive);
@@ -121,6 +122,7 @@ public class data_char
 		_avatar = p_reader.ReadInt32();
 		_weapon = p_reader.ReadInt32();
 		_armor = p_reader.ReadInt32();
+		_accessories = p_reader.ReadInt32();
 		_skill_base = p_reader.ReadInt32();
 		_skill_active = p_reader.ReadInt32();
 		_skill_passive = p_reader.ReadInt32();
