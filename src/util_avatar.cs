@@ -370,7 +370,8 @@ public class util_avatar_slot_info
 
     /// <summary>
     /// initialize does not touch _st_avatar, exp or enchant step. Exp and step are written
-    /// afterwards and become the cached values, so the container is not consulted for them.
+    /// afterwards and become the cached values, so the container is not consulted for them; the
+    /// cached level is cleared so that it follows the new exp.
     /// </summary>
     public void set_data__st_avatar(FenteRio.st_avatar p_st_avatar)
     {
@@ -379,6 +380,7 @@ public class util_avatar_slot_info
         set_data__info_avatar(p_st_avatar._info_avatar);
 
         _exp = (int)p_st_avatar._exp;
+        _level = -1;
         _enchant_step = (int)p_st_avatar._enchant_step;
     }
 
@@ -455,8 +457,8 @@ public class util_avatar_stat
     /// <summary>
     /// Equips the weapon from the stored avatar record only when the container's weapon has a
     /// different db id, reads the combined stats, then removes the item it added and any inventory
-    /// it created. An inventory that already existed is kept, and the container is not switched
-    /// back to its previous weapon.
+    /// it created. An inventory that already existed is kept, and the container is switched back
+    /// to its previous weapon.
     /// </summary>
     public static void get_result_stat_from_obj_container_with_equip_weapon(obj_container p_obj_container, 
                                                                             ref util_avatar_stat.avatar_stat_data p_avatar_stat_data)
@@ -500,6 +502,8 @@ public class util_avatar_stat
 
         if (create_temp_item)
         {
+            p_obj_container.change_weapon(real_weapon_item);
+            p_obj_container.calc_level(false);
             real_inven.remove_item(st_avatar._st_equips._weapon_st_item._id);
         }
 
