@@ -1120,10 +1120,7 @@ public partial class qt_transition : MonoBehaviour
 							else 
 							{
 								ui_panel_tut_click ut_c = mgr_gui.singleton.request_tut_click();
-								// This compares the interface type with the skill slot type inside
-								// the tut-click branch, where the type is tut-click, so set_info
-								// is never reached here.
-								if ( e_qt_interface._e_pl_skill_slot == dt._e_qt_interface && null != mgr_gui.singleton._pl_skill_slot ) 
+								if ( e_qt_tutorial._e_pl_tut_skill_slot == dt._e_qt_tut && null != mgr_gui.singleton._pl_skill_slot ) 
 								{
 									ui_panel_base base_ui = mgr_gui.singleton._pl_skill_slot;
 									ut_c.set_info( base_ui, dt );

@@ -1164,7 +1164,7 @@ public partial class qt_transition : MonoBehaviour
 						{
 							//	create
 							ui_panel_tut_click l_tut = mgr_gui.singleton.request_tut_click();
-							if(   e_qt_interface._e_pl_skill_slot == l_condi._e_qt_interface 
+							if(   e_qt_tutorial._e_pl_tut_skill_slot == l_condi._e_qt_tut 
 								&& null != mgr_gui.singleton._pl_skill_slot)
 							{
 								ui_panel_base l_pl = mgr_gui.singleton._pl_skill_slot;

@@ -704,7 +704,7 @@ public partial class qt_transition : MonoBehaviour
                         else
                         {
                             ui_panel_tut_click ui = mgr_gui.singleton.request_tut_click();
-                            if (condiSub._e_qt_interface == e_qt_interface._e_pl_skill_slot && mgr_gui.singleton._pl_skill_slot != null)
+                            if (condiSub._e_qt_tut == e_qt_tutorial._e_pl_tut_skill_slot && mgr_gui.singleton._pl_skill_slot != null)
                             {
                                 ui_panel_base baseUI = mgr_gui.singleton._pl_skill_slot;
                                 ui.set_info(baseUI, condiSub);

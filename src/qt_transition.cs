@@ -1153,7 +1153,7 @@ public partial class qt_transition : MonoBehaviour
 							else
 							{
 								var ret_tut_ui = mgr_gui.singleton.request_tut_click();
-								if (con._e_qt_interface == e_qt_interface._e_pl_skill_slot)
+								if (con._e_qt_tut == e_qt_tutorial._e_pl_tut_skill_slot)
 								{
 									if (mgr_gui.singleton._pl_skill_slot != null)
 									{
